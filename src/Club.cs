@@ -349,7 +349,7 @@ public class Club
   {
     int tvRewardMoney1 = this.GetTVRewardMoney(1);
     int tvRewardMoney2 = this.GetTVRewardMoney(this._currentLeague.GetTeamCount());
-    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Staff) null, (Player) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, tvRewardMoney1, tvRewardMoney2, 0);
+    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, tvRewardMoney1, tvRewardMoney2, 0);
   }
 
   public void FinalWeeklyUpdate()
@@ -359,7 +359,7 @@ public class Club
       int tvRewardMoney = this.GetTVRewardMoney(this.GetCurrentRank());
       this._financeController.ReceiveFunds(tvRewardMoney);
       if (this == GameManager.Instance.GetMyClub())
-        MailManager.AddMail(Mail.MailType.TVMoneyAwarded, ScriptLocalization.The_Board, 14, 0, -1, (Staff) null, (Player) null, this, tvRewardMoney, (Objective) null, this.GetCurrentRank(), 0, 0, 0);
+        MailManager.AddMail(Mail.MailType.TVMoneyAwarded, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, this, tvRewardMoney, (Objective) null, this.GetCurrentRank(), 0, 0, 0);
     }
     else
       this._financeController.ReceiveFunds((int) this._financeController._tvMoney);

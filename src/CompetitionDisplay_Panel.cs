@@ -191,7 +191,7 @@ public class CompetitionDisplay_Panel : BasePanel
         }
     }
 
-    public override void BringIn(bool calledByManager)
+    public override void BringIn(bool calledByManager = false)
     {
         base.BringIn(calledByManager);
 

@@ -195,12 +195,12 @@ public class ConstructionController
                         case ConstructionType.stadium:
                             club.SetStadiumTier(activeJobs[i]._newLevel);
                             if (myClub)
-                                MailManager.AddMail(Mail.MailType.UpgradeStadiumCompleted, Loc.ScriptLocalization.The_Board, 30, 0, -1, null, null, null, club.GetCapacity(), null, 0, 0, 0, 0);
+                                MailManager.AddMail(Mail.MailType.UpgradeStadiumCompleted, Loc.ScriptLocalization.The_Board, 30, 0, -1, null, null, null, club.GetCapacity(false), null, 0, 0, 0, 0);
                             break;
                         case ConstructionType.seating:
                             club.SetSeatingTier(activeJobs[i]._newLevel);
                             if (myClub)
-                                MailManager.AddMail(Mail.MailType.UpgradeSeatingCompleted, Loc.ScriptLocalization.The_Board, 30, 0, -1, null, null, null, club.GetCapacity(), null, 0, 0, 0, 0);
+                                MailManager.AddMail(Mail.MailType.UpgradeSeatingCompleted, Loc.ScriptLocalization.The_Board, 30, 0, -1, null, null, null, club.GetCapacity(false), null, 0, 0, 0, 0);
                             break;
                         case ConstructionType.facilities:
                             club.FacilitiesLevel = activeJobs[i]._newLevel;

@@ -11,7 +11,7 @@ public class MailBox_Panel : BasePanel
     public EmailEntry _mailEntry;
     
     //Bring in this class to manage population of list of emails
-    public override void BringIn(bool calledByManager)
+    public override void BringIn(bool calledByManager = false)
     {
         base.BringIn(calledByManager);
         if (calledByManager)

@@ -171,7 +171,7 @@ public class Newspaper : BasePanel
 		}
 	}
 
-	public override void BringIn(bool calledByManager)
+	public override void BringIn(bool calledByManager = false)
 	{
 		base.BringIn(calledByManager);
 

@@ -24,7 +24,7 @@ public class RewardsPopUp : BasePanel
         showingReward = false;
     }
 
-    public override void BringIn(bool calledByManager)
+    public override void BringIn(bool calledByManager = false)
     {
         base.BringIn(calledByManager);
 

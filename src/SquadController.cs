@@ -1030,7 +1030,7 @@ public class SquadController
         // fill remaining wage budget
 
         int squadAvgWage = _parentClub._financeController.GetAverageWage();
-        int remainingWageBudget = _parentClub._financeController.GetRemainingWageBudget();
+        int remainingWageBudget = _parentClub._financeController.GetRemainingWageBudget(true);
         int requiredWage = (fsReqs.Count + resReqs.Count) * squadAvgWage;
         int squadCount = _allPlayers.Count + fsReqs.Count + resReqs.Count;
 
@@ -1047,7 +1047,7 @@ public class SquadController
                 {
                     if (!surplusPlayers[i].IsTransferListed())
                     {
-                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee());
+                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
                             PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
@@ -1067,7 +1067,7 @@ public class SquadController
 
                     if (prospectPlayers[i].IsTransferLocked() || prospectPlayers[i].IsOnLoan()) continue;
 
-                    prospectPlayers[i].TransferListPlayer(prospectPlayers[i].GetMinTransferFee());
+                    prospectPlayers[i].TransferListPlayer(prospectPlayers[i].GetMinTransferFee(true));
                     remainingWageBudget += prospectPlayers[i].Wage;
                     prospectPlayers.RemoveAt(i);
                     squadCount--;
@@ -1083,7 +1083,7 @@ public class SquadController
                     if (surplusPlayers[i].IsTransferLocked() || surplusPlayers[i].IsOnLoan()) continue;
                     if (!surplusPlayers[i].IsTransferListed())
                     {
-                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee());
+                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
                             PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
@@ -1103,7 +1103,7 @@ public class SquadController
 
                     if (!surplusPlayers[i].IsTransferListed())
                     {
-                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee());
+                        surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
                             PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
@@ -1124,7 +1124,7 @@ public class SquadController
 
                     if (prospectPlayers[i].IsTransferLocked() || prospectPlayers[i].IsOnLoan()) continue;
 
-                    prospectPlayers[i].TransferListPlayer(prospectPlayers[i].GetMinTransferFee());
+                    prospectPlayers[i].TransferListPlayer(prospectPlayers[i].GetMinTransferFee(true));
                     remainingWageBudget += prospectPlayers[i].Wage;
                     prospectPlayers.RemoveAt(i);
                     squadCount--;
@@ -1200,11 +1200,11 @@ public class SquadController
                 int transferBudget = 0;
                 if (fsReqs.Count > 0)
                 {
-                    transferBudget = _parentClub._financeController.GetRemainingTransferBudget();
+                    transferBudget = _parentClub._financeController.GetRemainingTransferBudget(true);
                 }
                 else if (resReqs.Count > 0)
                 {
-                    transferBudget = _parentClub._financeController.GetRemainingTransferBudget();
+                    transferBudget = _parentClub._financeController.GetRemainingTransferBudget(true);
                 }
                 // set min rating at ten below club rating
                 int minRating = _parentClub.GetClubRating() - 10;
@@ -1250,7 +1250,7 @@ public class SquadController
                     {
                         if (date.Day == 1 || date.Day > 24)
                         {
-                            if (_parentClub._financeController.GetRemainingTransferBudget() > (squadAvgWage - remainingWageBudget) * 55)
+                            if (_parentClub._financeController.GetRemainingTransferBudget(true) > (squadAvgWage - remainingWageBudget) * 55)
                             {
                                 _parentClub._financeController.TransferToWageBudget((squadAvgWage - remainingWageBudget) * 55, false); // allot relevent quanity to wages
                                 remainingWageBudget += squadAvgWage;
@@ -1302,7 +1302,7 @@ public class SquadController
                     // so weaker players should be signed with low quality players
                     // the use of funds should also be factored
 
-                    int signingFunds = _parentClub._financeController.GetRemainingTransferBudget();
+                    int signingFunds = _parentClub._financeController.GetRemainingTransferBudget(true);
                     int clubRating = _parentClub.GetClubRating();
                     int targetTransferRating = GetTargetTransferRating(false);
                     int fsMinRating = (clubRating - Mathf.FloorToInt(fsCandidate)) * 2;
@@ -2061,7 +2061,7 @@ public class SquadController
 					MatchDayPrePressConference.SetPendingPreMatchQuestion(MatchDayPrePressConference.PreConferenceType.SoldFirstStringPlayer, hiree.PlayerID);
 				}
             }
-            _parentClub._financeController.PayTransferFee(hiree.GetClub(), fee); // pay 
+            _parentClub._financeController.PayTransferFee(hiree.GetClub(), fee, _parentClub == GameManager.Instance.GetMyClub()); // pay 
             oldClub._squadController.ReleasePlayer(hiree, false, _parentClub, fee); // with no severance, we're only concerned as to where they're going
         }
         hiree.BlockTransfers(); // to prevent player being transferred to multiple clubs within the same day during AI updates

@@ -41,7 +41,7 @@ public class TickerTapePopUp : BasePanel
     //****************************************
     //BRING IN
     //****************************************
-    public override void BringIn(bool calledByManager)
+    public override void BringIn(bool calledByManager = false)
     {
         base.BringIn(calledByManager);
         if (calledByManager)
@@ -791,7 +791,7 @@ public class TickerTapePopUp : BasePanel
                     }
                     else
                     {                       
-                        myClubRelease._squadController.ReleasePlayer(playerDelRelease);
+                        myClubRelease._squadController.ReleasePlayer(playerDelRelease, true);
                         string boardNameTerminateNow = ScriptLocalization.The_Board;
                         MailManager.AddMail(Mail.MailType.TerminateContractAgreed, boardNameTerminateNow, 2, 0, -2, playerDelRelease);
                     }
@@ -1349,7 +1349,7 @@ public class TickerTapePopUp : BasePanel
                 }
                 break;
 
-            case TickerTapeEntry.TickerTapePanelType.TalkToManagerPerformance:
+            case TickerTapeEntry.TickerTapePanelType.TalkToManagerPerformance: {
                 Club myClub = GameManager.Instance.GetMyClub();
                 if (myClub != null)
                 {
@@ -1388,7 +1388,7 @@ public class TickerTapePopUp : BasePanel
                             }
                             else
                             {
-                                List<Club> clubList = new List<Club>(CompetitionManager.GetLeague(myClub.Country, myClub.Tier).GetLeagueTable());
+                                List<Club> clubList = new List<Club>(CompetitionManager.GetLeague(myClub.Country, myClub.Tier).GetLeagueTable(false));
                                 clubList.Sort(delegate (Club x, Club y)
                                 {
                                     return y.GetClubRating().CompareTo(x.GetClubRating());
@@ -1433,7 +1433,7 @@ public class TickerTapePopUp : BasePanel
                             break;
                     }
                 }
-                break;
+                break; }
 
             case TickerTapeEntry.TickerTapePanelType.BoardSacksYou:
                 LeaveClub();

@@ -273,5 +273,11 @@ namespace I2.Loc
 		public static string What_type_of_contract_are_you_interested_in { get { return Get("What type of contract are you interested in");} }
 		public static string What_type_of_player____Established__Potential_etc { get { return Get("What type of player    Established  Potential etc");} }
 		public static string What_type_of_player_Established_Potential_etc { get { return Get("What type of player Established Potential etc");} }
+		public static string WonShort { get { return Get("WonShort");} }
+		public static string Won_tRenew { get { return Get("Won'tRenew");} }
+		public static string You { get { return Get("You");} }
+		public static string Your_Club { get { return Get("Your Club");} }
+		public static string WideMidfieldShort { get { return Get("WideMidfieldShort");} }
+		public static string WideForwardShort { get { return Get("WideForwardShort");} }
 	}
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+//*******************************************************************************
+//CALENDAR DISPLAY
+//While the calendar is on screen, rewards wait.
+//*******************************************************************************
+public class CalendarDisplay : MonoBehaviour
+{
+    public static bool _isActive;
+}

@@ -1,0 +1,11 @@
+public enum Country
+{
+    England,
+    France,
+    Germany,
+    Italy,
+    Spain,
+    Netherlands,
+    Austria,
+    Ukraine
+}

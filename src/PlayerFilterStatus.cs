@@ -1,0 +1,7 @@
+public enum PlayerFilterStatus
+{
+    All,
+    Listed,
+    Free,
+    Loanable
+}

@@ -1,0 +1,8 @@
+public enum PlayerRole
+{
+    GoalKeeper,
+    Defender,
+    Midfielder,
+    Forward,
+    None
+}

@@ -1,0 +1,12 @@
+// The order follows the staff market's role list; Max means no role.
+public enum StaffType
+{
+    Manager,
+    AssistantManager,
+    Coach,
+    Physiotherapist,
+    AcademyManager,
+    Scout,
+    CommercialManager,
+    Max
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
+
+//*******************************************************************************
+//USER
+//The player of the game (the club director): their club, records, coins, preferences and the
+//flags that keep the club's messages from repeating (week numbers from DateManager.GetWeek(),
+//0 = never shown).
+//*******************************************************************************
+public class User
+{
+    public enum GatePriceEnum
+    {
+        VeryLow = 80,
+        Low = 90,
+        Medium = 100,
+        High = 110,
+        VeryHigh = 120
+    }
+
+    //A spell at a club: the club and the date it began (month/day/year, DataManager.DateCulture)
+    public class ClubRecord
+    {
+        public int clubID;
+        public string startDate;
+    }
+
+    //Raised when the coin balance changes
+    public event Action BalanceChanged;
+
+    //---- identity and job ----
+    public string lastName;
+    public int avatar;
+    public int clubBadge;
+    public int club;                         //ClubID of the user's club
+    public int CustomClub;                   //ClubID of the user's custom club
+    public Country prefCountry;
+    public string lastSaveDate;
+
+    public float reputation;
+    public int managerialRating;
+
+    public ClubRecord _currentClubRecords;
+    public List<ClubRecord> _playerClubRecords = new List<ClubRecord>();
+
+    public int _promotions;
+    public int _relegations;
+    public int playerSales;
+    public int playerPurchases;
+
+    //competition id -> name the user gave it
+    public Dictionary<string, string> CompetitionNameEdits = new Dictionary<string, string>();
+
+    [JsonProperty]
+    private int _coinBalance;
+
+    [JsonProperty]
+    private List<ConstructionJob> _constructionJobs = new List<ConstructionJob>();
+
+    //---- club settings ----
+    public int GatePrice = (int)GatePriceEnum.Medium;   //a GatePriceEnum value
+    public int TrainingFocus;                            //a StaffDataCardTrainingFocus.TrainingFocus value
+    public byte PreferredPlaystyle;                      //a PlayStyle value
+    public int ForceManagerToMatchYourPlayStyle;         //1 = the manager plays the user's style
+    public int ForceCoachToMatchYourPlayStyle;           //1 = the coach plays the user's style
+    public float hittingTargetBonus;                     //share of the wage bill paid as bonus
+
+    //---- board and fans ----
+    public bool HitTargets;
+    public bool FinanceSuitableForJobOffers;
+    public float FansConfidenceInYou;
+    public float FansConfidenceInManager;
+    public int DaysOverBudget;
+    public int BudgetChangedRequested;                   //month of the last budget request, 0 = none
+    public int BudgetChangedPreviously;
+    public int NumberWageBudgetRequests;
+    public int BillionaireInvestmentsThisSeason;
+    public bool ManagerImprovementDemanded;
+    public bool ManagerPerfomancePraised;
+    public bool RelegationFearsAdmitted;
+
+    //---- pending newspaper ----
+    public int PendingNewsPaperHeadline;                 //a Newspaper.NewsPaperHeadline value
+    public int PendingNewsIntPaperParam1;
+    public int PendingNewsIntPaperParam2;
+    public string PendingNewsStringPaperParam1;
+    public int PendingNewsDayIdx;
+
+    //---- week a message or headline was last shown ----
+    public int BoringFootballHeadline;
+    public int CoachDoesntSuitManagerMessageShown;
+    public int FacilitiesMessageShown;
+    public int FanbaseBoostRequestShown;
+    public int LowCoinsMessageShown;
+    public int ManagerBemoansInjuriesHeadline;
+    public int ManagerFacilitiesMessageShown;
+    public int NeedToPlayMoreMessageShown;
+    public int OverBudgetMessageShown;
+    public int PlayerDoesntLikeCoachMessageShown;
+    public int PlayerDoesntLikeTrainingGroundMessageShown;
+    public int PlayerLikesCoachMessageShown;
+    public int PlayerLikesManagerMessageShown;
+    public int PlayerLikesManagerStyleMessageShown;
+    public int PlayerSquadNotGoodEnoughMessageShown;
+    public int PlayerStyleMessageShown;
+    public int PoorStyleNotLongBallDirectHeadline;
+    public int PoorStyleNotPassingHeadline;
+    public int ScoutReportMessageShown;
+    public int TrainingCampMessageShown;
+    public int UpgradeCoachingBadgeMsgShown;
+    public int UpgradeStadiumFacilitiesRequestShown;
+
+    //---- coins ----
+    public int GetCoinBalance()
+    {
+        return _coinBalance;
+    }
+
+    public void AddCoins(int amount, bool flag)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    //True when the coins were spent, false when the balance is too low
+    public bool SpendCoins(int amount)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    //Records a store purchase (product id) whose reward is still to be given
+    public static void AddUnawardedPurchase(string productID)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    public void UpgradeToLevel(int level)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    public void AdjustReputation(float amount)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    public void ExtendContractAfterInvestment(FinanceController.InvestmentType type)
+    {
+        throw new NotImplementedException("issue 8");
+    }
+
+    //---- construction ----
+    public List<ConstructionJob> GetConstructionJobs()
+    {
+        return _constructionJobs;
+    }
+
+    public void RegisterConstructionJob(ConstructionJob job)
+    {
+        _constructionJobs.Add(job);
+    }
+
+    //---- job ----
+    public bool CanApplyForJob(Club club)
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public string GetFormalName()
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public float GetRating()
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public int GetRemainingContractYears()
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public int GetTimeInCurrentJob()
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public void ExtendContract(int years)
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public void AdjustBoardConfidenceInYou(float amount)
+    {
+        throw new NotImplementedException("issue 3");
+    }
+
+    public void AdjustFansConfidenceInYou(float amount)
+    {
+        throw new NotImplementedException("issue 3");
+    }
+}
