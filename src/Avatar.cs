@@ -36,14 +36,15 @@ public class Avatar : MonoBehaviour
         _speaking = speaking;
     }
 
+    //A new random face; the two values pick the face's group (0, 0: any)
     public static int GetRandomSeed(int a, int b)
     {
-        throw new System.NotImplementedException("issue 3");
+        return (a * 31 + b) * 100000 + Random.Range(1, 100000);
     }
 
     //The seed of the board's face, which shows the board's mood at the club
     public static int GetSeedForBoard(Club club)
     {
-        throw new System.NotImplementedException("issue 3");
+        return club == null ? 0 : club.ClubID * 10 + club.BoardStyle;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -33,19 +34,127 @@ public class DataManager : MonoBehaviour
         }
     }
 
+    //The language chosen in the settings (PlayerPrefs "prefLanguage"), else the language so far
     public static void SetupLanguage()
     {
-        throw new NotImplementedException("issue 3");
+        string language = PlayerPrefs.GetString("prefLanguage", string.Empty);
+        if (!string.IsNullOrEmpty(language))
+        {
+            I2.Loc.LocalizationManager.CurrentLanguageCode = language;
+        }
     }
 
-    public void SaveGame()
+    //---- the database (src/Resources, copied beside the program) ----
+    private const string SaveFileName = "SaveGame.json";
+
+    private static string GetResourcePath(string fileName)
     {
-        throw new NotImplementedException("issue 3");
+        return Path.Combine(AppContext.BaseDirectory, "Resources", fileName);
     }
 
+    //Clubs and staff are JSON; players are binary records (an int count, then each record's
+    //length and bytes) read by Player.Deserialize
+    public void LoadDatabase()
+    {
+        Clubs = JsonConvert.DeserializeObject<List<Club>>(File.ReadAllText(GetResourcePath("clubs.json")));
+        Staff = JsonConvert.DeserializeObject<List<Staff>>(File.ReadAllText(GetResourcePath("staff.json")));
+        Players = new List<Player>();
+        using (BinaryReader reader = new BinaryReader(File.OpenRead(GetResourcePath("players.bytes"))))
+        {
+            int count = reader.ReadInt32();
+            for (int i = 0; i < count; i++)
+            {
+                Player player = new Player();
+                player.Deserialize(reader.ReadBytes(reader.ReadInt32()));
+                Players.Add(player);
+            }
+        }
+    }
+
+    //A player with no data yet, for the youth academy to fill: the next free id
     public Player GetEmptyPlayer()
     {
-        throw new NotImplementedException("issue 3");
+        short id = 0;
+        for (int i = 0; i < Players.Count; i++)
+        {
+            if (Players[i].PlayerID >= id)
+            {
+                id = (short)(Players[i].PlayerID + 1);
+            }
+        }
+        Player player = new Player();
+        player.PlayerID = id;
+        Players.Add(player);
+        return player;
+    }
+
+    //---- saves ----
+    private class SaveData
+    {
+        public string date;
+        public int myClub = -1;
+        public User user;
+        public List<Club> clubs;
+        public List<Player> players;
+        public List<Staff> staff;
+        public List<Fixture> fixtures;
+        public string competitions;
+        public string mail;
+        public string tickerTape;
+    }
+
+    public bool HasSavedGame()
+    {
+        return File.Exists(GetDataFilePath(SaveFileName));
+    }
+
+    //Writes the whole game to the save folder
+    public void SaveGame()
+    {
+        CurrentUser.lastSaveDate = DateManager.GetDate().ToString("d", DateCulture);
+        Club myClub = GameManager.Instance.GetMyClub();
+        SaveData data = new SaveData
+        {
+            date = DateManager.GetDate().ToString("M/d/yyyy", DateCulture),
+            myClub = myClub != null ? myClub.ClubID : -1,
+            user = CurrentUser,
+            clubs = Clubs,
+            players = Players,
+            staff = Staff,
+            fixtures = FixtureManager.GetAllFixtures(),
+            competitions = CompetitionManager.Save(),
+            mail = MailManager.Save(),
+            tickerTape = TickerTapeList.Save()
+        };
+        WriteDataFile(SaveFileName, JsonConvert.SerializeObject(data), null);
+        TransferMarket.Save();
+    }
+
+    //Reads the saved game back; returns the user's club (null when out of a job)
+    public Club LoadGame()
+    {
+        SaveData data = JsonConvert.DeserializeObject<SaveData>(ReadTextFile(SaveFileName));
+        CurrentUser = data.user;
+        Clubs = data.clubs;
+        Players = data.players;
+        Staff = data.staff;
+        DateManager.SetDate(data.date);
+        CompetitionManager.InitialiseLeagues();
+        CompetitionManager.Load(data.competitions);
+        for (int i = 0; i < Clubs.Count; i++)
+        {
+            Clubs[i].Initialise(false);
+        }
+        for (int i = 0; i < Clubs.Count; i++)
+        {
+            Clubs[i].PostInitialisation();
+        }
+        FixtureManager.SetFixtures(data.fixtures);
+        FixtureManager.ReportLoadedFixtures();
+        MailManager.Load(data.mail);
+        TickerTapeList.Load(data.tickerTape);
+        TransferMarket.Load();
+        return Clubs.Find(c => c.ClubID == data.myClub);
     }
 
     private static string GetDataFilePath(string fileName)

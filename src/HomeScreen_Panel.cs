@@ -4,9 +4,39 @@ using UnityEngine.UI;
 
 //*******************************************************************************
 //HOME SCREEN
-//The main screen; panels that keep state clear it when the user returns home.
+//The main screen: today's date and the user's club. Panels that keep state clear it when the
+//user returns home.
 //*******************************************************************************
 public class HomeScreen_Panel : BasePanel
 {
     public static event Action OnReturnHome;
+
+    public Text _dateText;
+    public Text _clubText;
+
+    public override void BringIn(bool calledByManager = false)
+    {
+        base.BringIn(calledByManager);
+        if (calledByManager)
+        {
+            if (OnReturnHome != null)
+            {
+                OnReturnHome();
+            }
+            RefreshPanel();
+        }
+    }
+
+    public override void Update()
+    {
+        base.Update();
+        RefreshPanel();
+    }
+
+    public void RefreshPanel()
+    {
+        _dateText.text = DateManager.GetDate().ToString("dddd d MMMM yyyy", DataManager.DateCulture);
+        Club myClub = GameManager.Instance.GetMyClub();
+        _clubText.text = myClub != null ? myClub.ClubName : I2.Loc.ScriptLocalization.Tap_on_a_job_for_more_details;
+    }
 }

@@ -7,8 +7,19 @@ using UnityEngine.UI;
 //*******************************************************************************
 public class InterviewPanel : BasePanel
 {
+    public GameObject _badgeWarning;
+    public Text _badgeWarningText;
+
+    public override void DismissCompleteEvent()
+    {
+        base.DismissCompleteEvent();
+        _badgeWarning.SetActive(false);
+    }
+
     public void BringInBadgeWarning()
     {
-        throw new System.NotImplementedException("issue 3");
+        BringIn();
+        _badgeWarning.SetActive(true);
+        _badgeWarningText.text = I2.Loc.ScriptLocalization.Tap_here_to_upgrade_your_coaching_badge_to_improve;
     }
 }

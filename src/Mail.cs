@@ -90,6 +90,25 @@ public class Mail
 
     public bool _read;
 
+    // How many days the mail is kept once it shows (as MailManager.AddMail gets it).
+    public int _expiryDays;
+
+    // The day MailManager.AdvanceDate drops the mail: _appearDate + _expiryDays.
+    public DateTime _expiryDate;
+
+    // Whom the mail is about (any may be null).
+    public Player _player;
+    public Staff _staff;
+    public Club _club;
+    public Objective _objective;
+
+    // The numbers the mail carries (see MailManager.AddMail).
+    public int _param1;
+    public int _param2;
+    public int _param3;
+    public int _param4;
+    public int _param5;
+
     public string GetHeader()
     {
         throw new System.NotImplementedException("issue 5");

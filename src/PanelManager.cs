@@ -95,62 +95,123 @@ public class PanelManager : MonoBehaviour
         return m_newspapers;
     }
 
+    //the pop-ups the Show... members open
+    public NotificationPopUp m_notificationPopUp;
+    public NotificationPopUp m_warningPopUp;
+    public TextEntryPopUp m_textEntryPopUp;
+    public SimpleQuestionPopUp m_simpleQuestionPopUp;
+
+    //the full screen shown now, and the ones before it (for GoToLastPanel)
+    private BasePanel _currentScreen;
+    private readonly List<BasePanel> _history = new List<BasePanel>();
+    private bool _navButtonsEnabled = true;
+
+    //Full screens are the MainNav group's panels: one at a time, the last one remembered. Any other
+    //panel is a pop-up and opens over the screen.
+    private bool IsScreen(BasePanel panel)
+    {
+        return m_panelGroups.Count > 0 && m_panelGroups[0].m_panels.Contains(panel);
+    }
+
     //---- bringing panels in and out ----
     public void BringInPanel(BasePanel panel)
     {
-        throw new NotImplementedException("issue 3");
+        if (IsScreen(panel) && panel != _currentScreen)
+        {
+            if (_currentScreen != null)
+            {
+                _history.Add(_currentScreen);
+                _currentScreen.Dismiss(true);
+            }
+            _currentScreen = panel;
+        }
+        panel.BringIn(true);
     }
 
     public void DismissPanel(BasePanel panel)
     {
-        throw new NotImplementedException("issue 3");
+        if (panel == _currentScreen)
+        {
+            _currentScreen = null;
+        }
+        panel.Dismiss(true);
     }
 
     public void GoToLastPanel()
     {
-        throw new NotImplementedException("issue 3");
+        if (_history.Count == 0)
+        {
+            return;
+        }
+        BasePanel last = _history[_history.Count - 1];
+        _history.RemoveAt(_history.Count - 1);
+        if (_currentScreen != null)
+        {
+            _currentScreen.Dismiss(true);
+        }
+        _currentScreen = last;
+        last.BringIn(true);
+    }
+
+    public bool NavButtonsEnabled()
+    {
+        return _navButtonsEnabled;
     }
 
     public void EnableNavButtons(bool enable)
     {
-        throw new NotImplementedException("issue 3");
+        _navButtonsEnabled = enable;
     }
 
     //---- shared pop-ups ----
     //Queues a ticker tape message about subject (a Club, Staff or Player). The two texts label the
     //message's buttons (null: no button); delay is in days; param1-3 carry the ids and values the
-    //message shows; immediate is set by messages that answer the one on screen.
+    //message shows; showInstQuit shows the instant-quit button.
     public void ShowTickerTapeMessage(object subject, TickerTapeEntry.TickerTapePanelType type, string button0Text, string button1Text,
-        int delay = 0, int param1 = -1, int param2 = -1, int param3 = -1, bool immediate = false)
+        int delay = 0, int param1 = -1, int param2 = -1, int param3 = -1, bool showInstQuit = false)
     {
-        throw new NotImplementedException("issue 3");
+        TickerTapeEntry entry = new TickerTapeEntry();
+        entry.staff = subject as Staff;
+        entry.player = subject as Player;
+        entry.club = subject as Club;
+        entry.panelType = type;
+        entry.backBtnText = button0Text;
+        entry.advanceBtnText = button1Text;
+        entry.delay = delay;
+        entry.param1 = param1;
+        entry.param2 = param2;
+        entry.param3 = param3;
+        entry.showInstQuit = showInstQuit;
+        TickerTapeList.AddEntry(entry);
     }
 
-    //Shows a warning with a title, a message and the avatar of the given seed. The callers do not
-    //reveal what the two flags switch; the board's warnings pass false, false.
+    //Shows a warning with a title and a message from the person of the avatar seed
     public void ShowWarning(string title, string message, int avatarSeed, bool flagA = true, bool flagB = true)
     {
-        throw new NotImplementedException("issue 3");
+        m_warningPopUp.SetMessageText(title, message);
+        m_warningPopUp.BringIn();
     }
 
     public void ShowBuyCoinsPanel(bool flag = false)
     {
-        throw new NotImplementedException("issue 3");
+        m_purchaseCoinsPanel.BringIn();
     }
 
     public void ShowTextEntryPopUp(string competitionID)
     {
-        throw new NotImplementedException("issue 3");
+        m_textEntryPopUp.SetCompetition(competitionID);
+        m_textEntryPopUp.BringIn(false);
     }
 
     public void ShowSimpleQuestionPopUp(SimpleQuestionPopUp.SimpleQuestions question)
     {
-        throw new NotImplementedException("issue 3");
+        m_simpleQuestionPopUp.SetQuestion(question);
+        m_simpleQuestionPopUp.BringIn(false);
     }
 
     //Saves the game while a notification says so
     public void DoNotifiedSave()
     {
-        throw new NotImplementedException("issue 3");
+        m_notificationPopUp.DoNotificationSave();
     }
 }

@@ -1,23 +1,81 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Newtonsoft.Json;
 
 //*******************************************************************************
 //TICKER TAPE LIST
 //The queue of ticker tape messages waiting to be shown by the TickerTapePopUp.
+//PanelManager.ShowTickerTapeMessage builds an entry and queues it with AddEntry; an entry is due
+//once its delay has been counted down to 0 (AdvanceDay, once a game day). Entries stay queued until
+//removed (the pop-up removes the one it shows). Save/Load keep the queue as JSON with the staff,
+//player and club stored by id.
 //*******************************************************************************
 public static class TickerTapeList
 {
+    private static List<TickerTapeEntry> s_entries = new List<TickerTapeEntry>();
+
+    // The message types whose param1 holds the ID of the player the message is about.
+    private static readonly HashSet<TickerTapeEntry.TickerTapePanelType> s_playerParamTypes = new HashSet<TickerTapeEntry.TickerTapePanelType>
+    {
+        TickerTapeEntry.TickerTapePanelType.AcademyManagerRecommend,
+        TickerTapeEntry.TickerTapePanelType.ManagerDisapointedNoSigning,
+        TickerTapeEntry.TickerTapePanelType.ManagerDontSellPlayer,
+        TickerTapeEntry.TickerTapePanelType.ManagerDontSellPlayerRes,
+        TickerTapeEntry.TickerTapePanelType.ManagerHappyPlayerSigned,
+        TickerTapeEntry.TickerTapePanelType.ManagerLikesNewSigning,
+        TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans,
+        TickerTapeEntry.TickerTapePanelType.ManagerPlayerTerminateRequest,
+        TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab,
+        TickerTapeEntry.TickerTapePanelType.ManagerUnhappyNoSigning,
+        TickerTapeEntry.TickerTapePanelType.PhysioPlayerReturn,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour1,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour2,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour3,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour4,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour5,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour6,
+        TickerTapeEntry.TickerTapePanelType.PlayerBehaviour7,
+        TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach,
+        TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager,
+        TickerTapeEntry.TickerTapePanelType.PlayerInjured1,
+        TickerTapeEntry.TickerTapePanelType.PlayerMoansAboutPlayer,
+        TickerTapeEntry.TickerTapePanelType.PlayerReturnsRehab,
+        TickerTapeEntry.TickerTapePanelType.RetrieveLoan
+    };
+
+    // Empties the queue for a new game.
+    public static void HardReset()
+    {
+        s_entries = new List<TickerTapeEntry>();
+    }
+
+    // Queues a message behind the ones already waiting.
+    public static void AddEntry(TickerTapeEntry entry)
+    {
+        if (entry != null)
+        {
+            s_entries.Add(entry);
+        }
+    }
+
     // Counts the waiting messages' delays down by a day.
     public static void AdvanceDay()
     {
-        throw new System.NotImplementedException("issue 5");
+        for (int i = 0; i < s_entries.Count; i++)
+        {
+            if (s_entries[i].delay > 0)
+            {
+                s_entries[i].delay--;
+            }
+        }
     }
 
-    // The next message due to show, or null.
+    // The next message due to show (the first queued whose delay is 0 or less), or null.
+    // The entry stays queued.
     public static TickerTapeEntry GetNextEntry()
     {
-        throw new System.NotImplementedException("issue 5");
+        return s_entries.Find(e => e.delay <= 0);
     }
 
     // Shows the next due message in the pop-up.
@@ -28,18 +86,119 @@ public static class TickerTapeList
 
     public static void RemoveEntry(TickerTapeEntry entry)
     {
-        throw new System.NotImplementedException("issue 5");
+        s_entries.Remove(entry);
     }
 
     // Removes the messages of the given type about the given player (param1 holds the player ID).
     public static void RemoveEntriesOfType(TickerTapeEntry.TickerTapePanelType type, int playerID)
     {
-        throw new System.NotImplementedException("issue 5");
+        s_entries.RemoveAll(e => e.panelType == type && e.param1 == playerID);
     }
 
-    // Removes every message from or about the given player.
+    // Removes every message from or about the given player: the ones he sends and the ones whose
+    // param1 is his ID in a type where param1 is a player ID.
     public static void RemoveEntriesFromPlayer(Player player)
     {
-        throw new System.NotImplementedException("issue 5");
+        if (player == null)
+        {
+            return;
+        }
+
+        s_entries.RemoveAll(e => e.player == player ||
+            (s_playerParamTypes.Contains(e.panelType) && e.param1 == player.PlayerID));
+    }
+
+    //****************************************
+    //SAVE AND LOAD
+    //****************************************
+    private class EntryData
+    {
+        public TickerTapeEntry.TickerTapePanelType panelType;
+        public int staffID = -1;
+        public int playerID = -1;
+        public int clubID = -1;
+        public string advanceBtnText;
+        public string backBtnText;
+        public int delay;
+        public int param1 = -1;
+        public int param2 = -1;
+        public int param3 = -1;
+        public bool showInstQuit;
+    }
+
+    public static string Save()
+    {
+        List<EntryData> data = new List<EntryData>();
+        for (int i = 0; i < s_entries.Count; i++)
+        {
+            TickerTapeEntry entry = s_entries[i];
+            EntryData ed = new EntryData();
+            ed.panelType = entry.panelType;
+            ed.staffID = entry.staff != null ? entry.staff.StaffID : -1;
+            ed.playerID = entry.player != null ? entry.player.PlayerID : -1;
+            ed.clubID = entry.club != null ? entry.club.ClubID : -1;
+            ed.advanceBtnText = entry.advanceBtnText;
+            ed.backBtnText = entry.backBtnText;
+            ed.delay = entry.delay;
+            ed.param1 = entry.param1;
+            ed.param2 = entry.param2;
+            ed.param3 = entry.param3;
+            ed.showInstQuit = entry.showInstQuit;
+            data.Add(ed);
+        }
+
+        return JsonConvert.SerializeObject(data, Formatting.None);
+    }
+
+    // Replaces the queue with the saved one (an empty queue when json is null or empty).
+    // An entry whose sender is no longer found is dropped.
+    public static void Load(string json)
+    {
+        HardReset();
+        if (string.IsNullOrEmpty(json))
+        {
+            return;
+        }
+
+        List<EntryData> data = JsonConvert.DeserializeObject<List<EntryData>>(json);
+        if (data == null)
+        {
+            return;
+        }
+
+        for (int i = 0; i < data.Count; i++)
+        {
+            EntryData ed = data[i];
+            TickerTapeEntry entry = new TickerTapeEntry();
+            entry.panelType = ed.panelType;
+            if (ed.staffID != -1)
+            {
+                entry.staff = TickerTapeEntry.GetStaff(ed.staffID);
+            }
+            if (ed.playerID != -1)
+            {
+                entry.player = TickerTapeEntry.GetPlayer(ed.playerID);
+            }
+            if (ed.clubID != -1)
+            {
+                entry.club = DataManager.Instance.Clubs.Find(c => c.ClubID == ed.clubID);
+            }
+
+            if ((ed.staffID != -1 && entry.staff == null) || (ed.playerID != -1 && entry.player == null) ||
+                (ed.clubID != -1 && entry.club == null))
+            {
+                Debug.LogWarning("Ticker tape message " + ed.panelType + " dropped: its sender was not found");
+                continue;
+            }
+
+            entry.advanceBtnText = ed.advanceBtnText;
+            entry.backBtnText = ed.backBtnText;
+            entry.delay = ed.delay;
+            entry.param1 = ed.param1;
+            entry.param2 = ed.param2;
+            entry.param3 = ed.param3;
+            entry.showInstQuit = ed.showInstQuit;
+            s_entries.Add(entry);
+        }
     }
 }

@@ -162,43 +162,66 @@ public class User
     }
 
     //---- job ----
+    public string contractEnd;               //end of the user's contract (month/day/year)
+    public float BoardConfidenceInYou = 50f;
+
+    //The user's standing: the reputation earned, capped by the coaching badge's rating
+    public float GetRating()
+    {
+        return Mathf.Min(reputation, (float)managerialRating);
+    }
+
+    //A club takes a director rated no more than 6 below the club (the job button shows the requirement)
     public bool CanApplyForJob(Club club)
     {
-        throw new NotImplementedException("issue 3");
+        return club != null && GetRating() >= club.GetClubRating() - 6;
     }
 
     public string GetFormalName()
     {
-        throw new NotImplementedException("issue 3");
-    }
-
-    public float GetRating()
-    {
-        throw new NotImplementedException("issue 3");
+        return lastName;
     }
 
     public int GetRemainingContractYears()
     {
-        throw new NotImplementedException("issue 3");
+        DateTime end;
+        if (string.IsNullOrEmpty(contractEnd) || !DateTime.TryParse(contractEnd, DataManager.DateCulture, System.Globalization.DateTimeStyles.None, out end))
+        {
+            return 0;
+        }
+        return Mathf.Max(0, (end - DateManager.GetDate()).Days / 365);
     }
 
+    //Days since the user took the current job
     public int GetTimeInCurrentJob()
     {
-        throw new NotImplementedException("issue 3");
+        DateTime start;
+        if (_currentClubRecords == null || !DateTime.TryParse(_currentClubRecords.startDate, DataManager.DateCulture, System.Globalization.DateTimeStyles.None, out start))
+        {
+            return 0;
+        }
+        return (DateManager.GetDate() - start).Days;
     }
 
+    //A contract runs to the end of a season (30 June): extending adds whole seasons
     public void ExtendContract(int years)
     {
-        throw new NotImplementedException("issue 3");
+        DateTime today = DateManager.GetDate();
+        DateTime end;
+        if (string.IsNullOrEmpty(contractEnd) || !DateTime.TryParse(contractEnd, DataManager.DateCulture, System.Globalization.DateTimeStyles.None, out end) || end < today)
+        {
+            end = new DateTime(today.Month > 6 ? today.Year + 1 : today.Year, 6, 30);
+        }
+        contractEnd = end.AddYears(years).ToString("M/d/yyyy", DataManager.DateCulture);
     }
 
     public void AdjustBoardConfidenceInYou(float amount)
     {
-        throw new NotImplementedException("issue 3");
+        BoardConfidenceInYou = Mathf.Clamp(BoardConfidenceInYou + amount, 0f, 100f);
     }
 
     public void AdjustFansConfidenceInYou(float amount)
     {
-        throw new NotImplementedException("issue 3");
+        FansConfidenceInYou = Mathf.Clamp(FansConfidenceInYou + amount, 0f, 100f);
     }
 }

@@ -55,7 +55,7 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = new Transform();
+            transform = new RectTransform(); // nothing is laid out, so every object carries the UI's transform
             transform.Attach(this);
             _components.Add(transform);
             EngineLoop.Register(this);
@@ -88,6 +88,7 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => _components.FirstOrDefault(c => type.IsInstanceOfType(c));
         public T GetComponent<T>() => (T)(object)_components.FirstOrDefault(c => c is T);
+        public T[] GetComponents<T>() => _components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>()
         {

@@ -1,0 +1,46 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class JobTests : GameTest
+{
+    [Fact]
+    public void TakingAVacancyAppointsTheUserWithWelcomeMessages()
+    {
+        Start();
+        Job job = JobManager.GetJobs()[0];
+        Club club = TakeFirstJob();
+        Assert.Equal(job._clubID, club.ClubID);
+        Assert.Equal(club.ClubID, DataManager.Instance.CurrentUser.club);
+        Assert.NotNull(TickerTapeList.GetNextEntry());
+        Assert.DoesNotContain(JobManager.GetJobs(), j => j != null && j._clubID == club.ClubID);
+    }
+
+    [Fact]
+    public void AClubRatedAboveTheUserShowsTheBadgeWarning()
+    {
+        Start();
+        Club top = DataManager.Instance.Clubs.OrderByDescending(c => c.GetClubRating()).First();
+        PanelManager.Instance.GetPanelGroup("MainNav").m_panels.OfType<JobsPanel>().First().SelectClub(top);
+        Assert.True(IsOpen("Interview"));
+        Assert.True(Commands.Find("Interview/_badgeWarning").activeSelf);
+        Assert.Null(MyClub);
+    }
+
+    [Fact]
+    public void ResigningIsRefusedBeforeNinetyDaysAndAllowedAfter()
+    {
+        Start();
+        TakeFirstJob();
+        Do("call Resign BringIn false");
+        Assert.True(Commands.Find("Resign/CantResignBtns0").activeSelf);
+        Assert.False(Commands.Find("Resign/CanResignBtns0").activeSelf);
+
+        DateManager.SetDate(DateManager.GetDate().AddDays(91));
+        Do("call Resign BringIn false");
+        Assert.True(Commands.Find("Resign/CanResignBtns0").activeSelf);
+        Do("call Resign ResignPressed");
+        Assert.Null(MyClub);
+        Assert.Equal(-1, DataManager.Instance.CurrentUser.club);
+    }
+}
