@@ -85,6 +85,10 @@ public static class Commands
             sb.AppendLine("== " + p.gameObject.name);
             foreach (var t in p.GetComponentsInChildren<Text>().Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
                 sb.AppendLine("  " + PathOf(t.transform, p.transform) + ": " + t.text);
+            // shown buttons and plain objects (a scene's GameObject fields) have no text of their own
+            foreach (var t in p.GetComponentsInChildren<Transform>().Where(t => t != p.transform && t.gameObject.activeInHierarchy &&
+                         (t.GetComponent<Button>() != null || t.gameObject.GetComponents<Component>().Length == 1) && t.GetComponentInChildren<Text>() == null))
+                sb.AppendLine("  [" + PathOf(t, p.transform) + "]");
         }
         return sb.ToString().TrimEnd();
     }

@@ -123,6 +123,7 @@ public static class Scene
 
         var managers = Managers.Select(t => Add(new GameObject(t.Name), t, null)).ToList();
         var canvas = new GameObject("Canvas");
+        Built.Add(canvas);
         var panelManager = (PanelManager)managers.First(m => m is PanelManager);
         var mainNav = new PanelManager.PanelGroup { m_name = "MainNav" };
         var popUps = new PanelManager.PanelGroup { m_name = "PopUps" };

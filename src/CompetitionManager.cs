@@ -48,10 +48,12 @@ public static class CompetitionManager
     private const int EuropaLeagueSize = 32;
 
     // Places of the top tier of each league country in the Champions League and the Europa
-    // League; the clubs of the countries without leagues (ranked by rating) fill the rest.
+    // League; the clubs of the countries without leagues fill the rest, first the foreign clubs
+    // FixtureGenerator's friendlies name (by rating), then any other (by rating).
     private static readonly Country[] _europeanCountries = { Country.England, Country.Spain, Country.Germany, Country.Italy, Country.France };
     private static readonly int[] _championsLeaguePlaces = { 4, 4, 4, 4, 3 };
     private static readonly int[] _europaLeaguePlaces = { 4, 5, 5, 5, 5 };
+    private static readonly int[] _namedForeignClubIDs = { 55, 56, 62, 71, 73, 81, 82, 83, 93, 138, 145, 206, 243, 250, 326, 409, 413, 444, 445, 70001, 70026 };
 
     // The league of each league id ("E_1"); filled when the leagues are set up.
     private static Dictionary<string, League> _leagues = new Dictionary<string, League>();
@@ -233,8 +235,9 @@ public static class CompetitionManager
     /// <summary>
     /// Picks this season's Champions League and Europa League clubs: the best of each league
     /// country's top tier (_championsLeaguePlaces, then _europaLeaguePlaces; on the first season by
-    /// club rating, later by last season's final rank), then the best clubs of the countries without
-    /// leagues, then, while places are left, the best remaining top-tier clubs. The Champions League
+    /// club rating, later by last season's final rank), then the clubs of the countries without
+    /// leagues (those FixtureGenerator names first, each by rating), then, while places are left,
+    /// the best remaining top-tier clubs. The Champions League
     /// clubs are drawn into eight groups of four, one from each pot of eight, keeping a country's
     /// clubs apart where the draw allows. Builds the leagues first when there are none.
     /// </summary>
@@ -269,7 +272,8 @@ public static class CompetitionManager
             remaining.AddRange(ranked.GetRange(index, ranked.Count - index));
         }
 
-        List<Club> foreign = RankForEurope(DataManager.Instance.Clubs.FindAll(c => GetLeagueCountForCountry(c.Country) == 0), true);
+        List<Club> foreign = RankForEurope(DataManager.Instance.Clubs.FindAll(c => GetLeagueCountForCountry(c.Country) == 0), true)
+            .OrderByDescending(c => Array.IndexOf(_namedForeignClubIDs, c.ClubID) >= 0).ToList();
         FillPlaces(champions, ChampionsLeagueSize, foreign);
         FillPlaces(europa, EuropaLeagueSize, foreign);
 
@@ -310,41 +314,56 @@ public static class CompetitionManager
     }
 
     // Groups of four in entry order (group 1 is entries 0-3): the clubs by rating in pots of eight,
-    // each group taking one club of every pot, of a country not yet in the group where one is left.
+    // each group taking one club of every pot, of a country not yet in the group where one is left;
+    // the draw is made again (up to 50 times) while a group still holds two clubs of one country.
     private static List<CupEntry> DrawChampionsLeagueGroups(List<Club> clubs)
     {
         int groupCount = clubs.Count / 4;
         List<Club> seeded = clubs.OrderByDescending(c => c.GetClubRating()).ThenBy(c => c.ClubID).ToList();
-        List<Club>[] groups = new List<Club>[groupCount];
-        for (int g = 0; g < groupCount; g++)
-        {
-            groups[g] = new List<Club>();
-        }
+        List<Club>[] best = null;
+        int bestClashes = int.MaxValue;
 
-        for (int pot = 0; pot < 4; pot++)
+        for (int attempt = 0; attempt < 50 && bestClashes > 0; attempt++)
         {
-            List<Club> potClubs = seeded.GetRange(pot * groupCount, groupCount);
-            Utils.Shuffle(potClubs);
+            List<Club>[] groups = new List<Club>[groupCount];
             for (int g = 0; g < groupCount; g++)
             {
-                List<Club> group = groups[g];
-                Club pick = potClubs.Find(c => !group.Exists(o => o.Country == c.Country));
-                if (pick == null)
+                groups[g] = new List<Club>();
+            }
+
+            int clashes = 0;
+            for (int pot = 0; pot < 4; pot++)
+            {
+                List<Club> potClubs = seeded.GetRange(pot * groupCount, groupCount);
+                Utils.Shuffle(potClubs);
+                for (int g = 0; g < groupCount; g++)
                 {
-                    pick = potClubs[0];
+                    List<Club> group = groups[g];
+                    Club pick = potClubs.Find(c => !group.Exists(o => o.Country == c.Country));
+                    if (pick == null)
+                    {
+                        pick = potClubs[0];
+                        clashes++;
+                    }
+                    potClubs.Remove(pick);
+                    group.Add(pick);
                 }
-                potClubs.Remove(pick);
-                group.Add(pick);
+            }
+
+            if (clashes < bestClashes)
+            {
+                best = groups;
+                bestClashes = clashes;
             }
         }
 
         List<CupEntry> entries = new List<CupEntry>();
         for (int g = 0; g < groupCount; g++)
         {
-            for (int i = 0; i < groups[g].Count; i++)
+            for (int i = 0; i < best[g].Count; i++)
             {
                 CupEntry entry = new CupEntry();
-                entry._club = groups[g][i];
+                entry._club = best[g][i];
                 entries.Add(entry);
             }
         }

@@ -54,9 +54,24 @@ public class StaffController
 		}
 	}
 
+	/// <summary>
+	/// New game only (Club.Initialise(true), after the players' wages): each member in post is paid
+	/// what the board would offer him at this club, the figure FinanceController gives for the
+	/// user's club, worked out here from the club's own wage budget and rating. A member is never
+	/// paid less than his rating's minimum wage (Staff.GetMinimumWage).
+	/// </summary>
 	public void InitialiseWages()
 	{
-		throw new System.NotImplementedException("issue 7");
+		for (int count = 0; count < _staff.Length; count++)
+		{
+			Staff member = _staff[count];
+			if (member == null)
+			{
+				continue;
+			}
+			float boardWage = _parentClub._financeController.GetInitialWageBudget() * (0.06f + ((member.Rating - _parentClub.GetClubRating()) * 0.0025f)) / 52.0f * Staff.GetWageModifier(member.Position);
+			member.Wage = (int)Mathf.Max(boardWage, member.GetMinimumWage());
+		}
 	}
 
 	/// <summary>
@@ -110,19 +125,39 @@ public class StaffController
 		}
 	}
 
+	/// <summary>
+	/// The average rating of the seven roles, on the same scale as the club and member ratings
+	/// (Club caches it for the job difficulty, the facilities reputation and the staff snapshot).
+	/// A vacant role counts with its placeholder's rating, so a vacancy lowers the club's figure.
+	/// </summary>
 	public int GetStaffRating()
 	{
-		throw new System.NotImplementedException("issue 7");
+		int total = 0;
+		for (int count = 0; count < (int)StaffType.Max; count++)
+		{
+			total += GetStaffMember((StaffType)count).Rating;
+		}
+		return Mathf.RoundToInt(total / (float)StaffType.Max);
 	}
 
+	/// <summary>
+	/// The head coach's rating. Player growth divides it by the player's potential minus 10 (the
+	/// figure it uses in its place when a player has no club), so a coach rated at that figure
+	/// gives the normal growth and a vacant post (the placeholder's 40) less.
+	/// </summary>
 	public float GetCoachingLevel()
 	{
-		throw new System.NotImplementedException("issue 7");
+		return GetStaffMember(StaffType.Coach).Rating;
 	}
 
+	/// <summary>
+	/// The commercial manager's rating as a fraction (rating / 100), the multiplier the finances
+	/// apply to merchandise, commercial and sponsorship income, as Club.GetMatchdayRevenuePerHead
+	/// does.
+	/// </summary>
 	public float GetCommercialLevel()
 	{
-		throw new System.NotImplementedException("issue 7");
+		return GetStaffMember(StaffType.CommercialManager).Rating / 100.0f;
 	}
 
 	/// <summary>

@@ -119,6 +119,7 @@ namespace UnityEngine
         public T GetComponent<T>() => _gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => _gameObject.GetComponent(type);
         public T GetComponentInChildren<T>() => _gameObject.GetComponentInChildren<T>();
+        public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
         public T[] GetComponentsInChildren<T>() => _gameObject.GetComponentsInChildren<T>();
 
         internal virtual void DestroyComponent()
