@@ -205,7 +205,7 @@ namespace UnityEngine
                     if (typeof(Object).IsAssignableFrom(f.FieldType)) yield return f;
         }
 
-        static readonly MethodInfo MemberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+        static readonly MethodInfo CloneMethod = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
         {
@@ -217,7 +217,7 @@ namespace UnityEngine
             copy.transform.position = source.transform.position;
             foreach (var c in source._components.Where(c => !(c is Transform)))
             {
-                var cc = (Component)MemberwiseClone.Invoke(c, null);
+                var cc = (Component)CloneMethod.Invoke(c, null);
                 if (cc is MonoBehaviour mb) { mb._awoken = false; mb._started = false; }
                 cc.Attach(copy);
                 copy._components.Add(cc);
