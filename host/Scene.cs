@@ -24,7 +24,7 @@ public static class Scene
         ("Scouts", typeof(ScoutPanel)),
         ("Scout Search", typeof(ScoutSearch_Panel)),              // 10
         ("Transfers", typeof(TransferMarketMain_Panel)),
-        ("Transfers Player Search", typeof(TransferFilter_Panel)),
+        ("Unused 12", typeof(BasePanel)),
         ("Transfer Market", typeof(TransferMarket_Panel)),
         ("Transfers Targets", typeof(TransferMarketShortlist_Panel)),
         ("Staff Search", typeof(StaffTransferFilter_Panel)),      // 15
@@ -33,7 +33,7 @@ public static class Scene
         ("My Player", typeof(PlayerInfo_Panel)),                  // 18
         ("Staff Main", typeof(BasePanel)),
         ("Board - Club Overview", typeof(BasePanel)),             // 20
-        ("Commercial Overview", typeof(BasePanel)),
+        ("Commercial Overview", typeof(MatchdayRevenuePanel)),
         ("ConstructionPanel", typeof(BasePanel)),
         ("Manager Recommendations", typeof(BasePanel)),
         ("The Board - Main", typeof(BasePanel)),
@@ -74,6 +74,9 @@ public static class Scene
         ("Terminate Contract", typeof(StaffTerminateContractPopUp)),
         ("Staff Training", typeof(StaffTrainingPopUp)),
         ("Text Entry", typeof(TextEntryPopUp)),
+        // the filters open over the list they refine (TransferFilter_Panel finds it with FindObjectOfType)
+        ("Transfers Player Search", typeof(TransferFilter_Panel)),
+        ("Transfers Targets Filter", typeof(TransferFilter_Panel)),
         ("Transfer List", typeof(TransferListPlayerPopUp)),
         ("Make Offer", typeof(TransfersMakeOfferPopUp)),
         ("Force Tactics", typeof(ForceTacticsPopUp)),
@@ -96,6 +99,14 @@ public static class Scene
     {
         typeof(EmailEntry), typeof(CompetitionEntry), typeof(JobButton), typeof(TransferMarketListItem),
         typeof(TransferEntryListItem), typeof(StaffTransferMarket_ListItem),
+    };
+
+    // The row prefab of each panel's ManagedScrollList.
+    static readonly Dictionary<Type, Type> ListRows = new Dictionary<Type, Type>
+    {
+        [typeof(TransferMarket_Panel)] = typeof(TransferMarketListItem), [typeof(TransferMarketShortlist_Panel)] = typeof(TransferMarketListItem),
+        [typeof(TransferMarketMain_Panel)] = typeof(TransferEntryListItem), [typeof(StaffTransferMarket_Panel)] = typeof(StaffTransferMarket_ListItem),
+        [typeof(StaffDataCard)] = typeof(StaffTransferMarket_ListItem),
     };
 
     // Array fields a scene fills, with their lengths.
@@ -138,18 +149,70 @@ public static class Scene
         panelManager.m_newspapers = new[] { (Newspaper)Named("Newspaper") };
         panelManager.m_notificationPopUp = (NotificationPopUp)Named("Notification");
         panelManager.m_warningPopUp = (NotificationPopUp)Named("Warning");
+        ((StaffTerminateContractPopUp)Named("Terminate Contract")).notification = panelManager.m_notificationPopUp;
+        StoreRows(Named);
 
         Pending.AddRange(Built.SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>()));
         Pending.AddRange(prefabs.Values.SelectMany(p => p.GetComponentsInChildren<MonoBehaviour>()));
+        // The settings panel shows the device's locale; its audio label follows the language's font.
+        var settings = (SettingsPanel)Named("Settings");
+        var locale = new GameObject("Locale");
+        locale.transform.SetParent(settings.transform);
+        locale.AddComponent<Text>();
+        locale.AddComponent<PreciseLocaleText>();
+        Pending.Add(settings.audioText.gameObject.AddComponent<FontUtility>());
         while (Pending.Count > 0)
         {
             var mb = Pending[0];
             Pending.RemoveAt(0);
             Wire(mb, panels, managers, prefabs);
         }
+        // The market's filter sorts; the shortlist's picks who shortlisted.
+        Unwire(Named("Transfers Player Search"), "_shortlistedBy");
+        Unwire(Named("Transfers Targets Filter"), "_sortOrder", "_interestedInClub");
+        // The competitions panel's table and groups sit in the holders it shows and hides.
+        var competitions = (CompetitionDisplay_Panel)Named("Competitions");
+        var table = (Component)typeof(CompetitionDisplay_Panel).GetField("_leagueDisplay", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(competitions);
+        table.transform.SetParent(competitions._leagueDisplayHolder.transform);
+        foreach (var group in competitions._clGroups) group.transform.SetParent(competitions._clGroupsHolder.transform);
     }
 
     static readonly List<MonoBehaviour> Pending = new List<MonoBehaviour>();
+
+    static void Unwire(Component c, params string[] fields)
+    {
+        foreach (var name in fields)
+        {
+            var f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            UnityEngine.Object.Destroy(((Component)f.GetValue(c)).gameObject);
+            f.SetValue(c, null);
+        }
+    }
+
+    // The store's rows: coin items and investments open the purchase pop-up, the PR campaign and the
+    // construction screen's stadium upgrade and expedite buy at once; the coin balances.
+    static void StoreRows(Func<string, BasePanel> named)
+    {
+        var items = new[] { PurchasePopup_Button.PopupTypes.FitnessCamp, PurchasePopup_Button.PopupTypes.MoraleCamp,
+            PurchasePopup_Button.PopupTypes.LuxuryRetreat, PurchasePopup_Button.PopupTypes.SquadRehab, PurchasePopup_Button.PopupTypes.FanbaseIncrease,
+            PurchasePopup_Button.PopupTypes.ManagerAwayTrip };
+        var investments = new[] { PurchasePopup_Button.PopupTypes.BillionaireInvestment, PurchasePopup_Button.PopupTypes.LocalInvestment,
+            PurchasePopup_Button.PopupTypes.GlobalInvestment, PurchasePopup_Button.PopupTypes.SupportersInvestment,
+            PurchasePopup_Button.PopupTypes.CelebrityInvestment };
+        foreach (var (panel, types) in new[] { ("Store", items), ("Investments", investments), ("Board - IAP Pop Up - Raise Finance", investments) })
+            foreach (var type in types) Child<PurchasePopup_Button>(named(panel), type.ToString())._purchaseType = type;
+        foreach (var (panel, id) in new[] { ("Store", StoreManager.PurchaseID.PRCampaign),
+                     ("ConstructionPanel", StoreManager.PurchaseID.StadiumUpgrade), ("ConstructionPanel", StoreManager.PurchaseID.StadiumExpedite) })
+            Child<Button>(named(panel), id.ToString()).gameObject.AddComponent<PurchaseButton>()._purchaseID = id;
+        foreach (var panel in new[] { "Store", "Investments", "Buy Coins" }) Child<CurrencyDisplay>(named(panel), "Coins");
+    }
+
+    static T Child<T>(BasePanel panel, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(panel.transform);
+        return go.AddComponent<T>();
+    }
 
     static void ResetSingletons()
     {
@@ -204,7 +267,7 @@ public static class Scene
             }
             else if (f.GetValue(mb) == null || (f.GetValue(mb) is UnityEngine.Object o && !o))
             {
-                var value = Make(mb, f.Name, ft, panels, managers, prefabs, f.Name.StartsWith("my", StringComparison.OrdinalIgnoreCase));
+                var value = Make(mb, f.Name, ft, panels, managers, prefabs, f.Name.StartsWith("my", StringComparison.OrdinalIgnoreCase) || mb is TransferListPlayerPopUp);
                 if (value != null) f.SetValue(mb, value);
             }
         }
@@ -214,14 +277,17 @@ public static class Scene
         Dictionary<Type, MonoBehaviour> prefabs, bool ownClub = false)
     {
         if (type == typeof(Sprite)) return new Sprite { name = name };
+        if (type == typeof(Font)) return new Font { name = name };
         if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject)) return null;
         if (prefabs.TryGetValue(type, out var prefab)) return prefab;
+        if (type == typeof(ManagedScrollItem)) return prefabs[ListRows[owner.transform.parent.GetComponent<BasePanel>().GetType()]];
         var manager = managers.FirstOrDefault(m => type.IsInstanceOfType(m));
         if (manager != null) return manager;
         if (typeof(BasePanel).IsAssignableFrom(type))
         {
             var matches = panels.Where(p => type.IsInstanceOfType(p) && p.GetType() != typeof(BasePanel)).ToList();
             if (type == typeof(PlayerInfo_Panel)) return matches[ownClub ? 0 : 1];
+            if (type == typeof(NotificationPopUp)) return matches.First(p => p.gameObject.name == "Notification");
             return matches.Count == 1 ? matches[0] : null;
         }
         var child = new GameObject(name);

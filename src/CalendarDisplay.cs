@@ -8,4 +8,14 @@ using UnityEngine.UI;
 public class CalendarDisplay : MonoBehaviour
 {
     public static bool _isActive;
+
+    void OnEnable()
+    {
+        _isActive = true;
+    }
+
+    void OnDisable()
+    {
+        _isActive = false;
+    }
 }

@@ -111,10 +111,12 @@ public class GameManager : MonoBehaviour
             user._currentClubRecords.startDate = DateManager.GetDate().ToString("M/d/yyyy", DataManager.DateCulture);
             user.contractEnd = null;
             user.ExtendContract(2);
+            club.SetSponsorsForNewManager();
             club.SetupNewClubMessage(switchedFromAnotherClub);
         }
         JobManager.UpdateJobs();
         _homeScreen.BringIn();
+        TickerTapeList.ShowNextMessage();
     }
 
     public Fixture GetTodaysFixture()

@@ -7,8 +7,9 @@ using UnityEngine.UI;
 //*******************************************************************************
 public class HintsAndTipsPanel : BasePanel
 {
+    //Tints a confidence value's image: red below 40, amber below 70, else green
     public static void SetConfidenceImage(int confidence, Image image)
     {
-        throw new System.NotImplementedException("issue 8");
+        image.color = confidence < 40 ? new Color(0.85f, 0.1f, 0.1f) : confidence < 70 ? new Color(1f, 0.75f, 0f) : new Color(0.1f, 0.7f, 0.2f);
     }
 }

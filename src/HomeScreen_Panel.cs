@@ -14,6 +14,12 @@ public class HomeScreen_Panel : BasePanel
     public Text _dateText;
     public Text _clubText;
 
+    //the snapshots of the user's club
+    public FacilitiesSnapshot _facilitiesSnapshot;
+    public FansSnapshotPanel _fansSnapshot;
+    public FinancialSnapshotPanel _financialSnapshot;
+    public StaffSquadSnapshotPanel _staffSquadSnapshot;
+
     public override void BringIn(bool calledByManager = false)
     {
         base.BringIn(calledByManager);
@@ -24,7 +30,27 @@ public class HomeScreen_Panel : BasePanel
                 OnReturnHome();
             }
             RefreshPanel();
+            _facilitiesSnapshot.RefeshPanel();
+            RefreshSnapshots();
         }
+    }
+
+    void OnEnable()
+    {
+        DateManager.DateChanged += RefreshSnapshots;
+    }
+
+    void OnDisable()
+    {
+        DateManager.DateChanged -= RefreshSnapshots;
+    }
+
+    //The facilities snapshot follows the date itself
+    private void RefreshSnapshots()
+    {
+        _fansSnapshot.RefreshPanel();
+        _financialSnapshot.RefreshPanel();
+        _staffSquadSnapshot.RefreshPanel();
     }
 
     public override void Update()

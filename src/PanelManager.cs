@@ -203,15 +203,23 @@ public class PanelManager : MonoBehaviour
         m_textEntryPopUp.BringIn(false);
     }
 
+    public void ShowTextEntryPopUp(Club club)
+    {
+        m_textEntryPopUp.SetClub(club);
+        m_textEntryPopUp.BringIn(false);
+    }
+
     public void ShowSimpleQuestionPopUp(SimpleQuestionPopUp.SimpleQuestions question)
     {
         m_simpleQuestionPopUp.SetQuestion(question);
         m_simpleQuestionPopUp.BringIn(false);
     }
 
-    //Saves the game while a notification says so
+    //Saves the game while a notification says so; the save date (the game's date) is set at once,
+    //as the notification writes the game half a second later
     public void DoNotifiedSave()
     {
+        DataManager.Instance.CurrentUser.lastSaveDate = DateManager.GetDate().ToString("d", DataManager.DateCulture);
         m_notificationPopUp.DoNotificationSave();
     }
 }

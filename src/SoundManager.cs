@@ -4,26 +4,31 @@ using MelriLio_Enums;
 
 //*******************************************************************************
 //SOUND MANAGER
-//Plays the sound effects and music, each of which the settings can switch off.
+//Plays the sound effects and music, each of which the settings can switch off. The settings keep
+//the audio switch in PlayerPrefs ("playAudio"), read again when the game starts.
 //*******************************************************************************
 public class SoundManager : MonoBehaviour
 {
-    private static SoundManager _instance = null;
+    private static SoundManager instance = null;
 
     private bool _sfxOn = true;
     private bool _musicOn = true;
 
     void Awake()
     {
-        if (_instance == null)
+        if (instance == null)
         {
-            _instance = this;
+            instance = this;
         }
+
+        bool audioOn = PlayerPrefs.GetInt("playAudio", 1) == 1;
+        ToggleSFX(audioOn);
+        ToggleMusic(audioOn);
     }
 
     public static SoundManager Get()
     {
-        return _instance;
+        return instance;
     }
 
     public void ToggleSFX(bool on)
@@ -36,8 +41,12 @@ public class SoundManager : MonoBehaviour
         _musicOn = on;
     }
 
+    //No audio is played here (nothing is rendered): an effect is announced in the log when on
     public void PlaySoundEffect(SFX effect)
     {
-        throw new System.NotImplementedException("issue 9");
+        if (_sfxOn)
+        {
+            Debug.Log("Sound effect: " + effect);
+        }
     }
 }

@@ -199,10 +199,69 @@ public class TickerTapeEntry
     // show the instant quit button
     public bool showInstQuit;
 
-    // The message text, or null when the message has nothing to show.
+    // The terms of the talk-to messages (the others' terms are named like their type).
+    private static readonly Dictionary<TickerTapePanelType, string> s_talkToTerms = new Dictionary<TickerTapePanelType, string>
+    {
+        { TickerTapePanelType.TalkToBoardIntro, "TB_Intro" },
+        { TickerTapePanelType.TalkToBoardIncreaseFunds, "TB_Fundsintro" },
+        { TickerTapePanelType.TalkToBoardAvailableFundsQ1, "TB_FundsQ1" },
+        { TickerTapePanelType.TalkToBoardIncreaseFundsReply, "TB_FundsEnd" },
+        { TickerTapePanelType.TalkToBoardIncreaseFundsAlreadyAsked, "TB_FundsEndAlreadyAsked" },
+        { TickerTapePanelType.TalkToBoardNewContract, "TB_ContractResponse" },
+        { TickerTapePanelType.TalkToManagerIntro, "TM_Intro" },
+        { TickerTapePanelType.TalkToManagerMatchPlaystyle, "TM_Playstylematch" },
+        { TickerTapePanelType.TalkToManagerPerformance, "TM_PerformIntro" },
+        { TickerTapePanelType.TalkToManagerDiscipline, "TM_PoorDiscipline1" },
+        { TickerTapePanelType.TalkToManagerPraisePerformanceAbove, "TM_PraisePerf1" },
+        { TickerTapePanelType.TalkToManagerPraisePerformanceBelow, "TM_PraisePerf2" },
+        { TickerTapePanelType.TalkToManagerPraiseDemandImprovementsAbove, "TM_PraisePerf3" },
+        { TickerTapePanelType.TalkToManagerPraiseDemandImprovementsBelowWageLower, "TM_PraisePerf4" },
+        { TickerTapePanelType.TalkToManagerPraiseDemandImprovementsBelowWageHigher, "TM_PraisePerf5" },
+        { TickerTapePanelType.BoardSacksYou, "E_BoardSacksYou" }
+    };
+
+    // The message text, or null when the message has nothing to show: no sender, or the player
+    // its param1 names is gone. The term's {0} is the name of whom the message is about, {1} the
+    // user's club, {2}-{4} param1-param3.
     public static string GetMessage(TickerTapeEntry entry)
     {
-        throw new System.NotImplementedException("issue 5");
+        if (entry == null || (entry.staff == null && entry.player == null && entry.club == null))
+        {
+            return null;
+        }
+
+        string name;
+        if (TickerTapeList.IsPlayerParamType(entry.panelType))
+        {
+            Player player = GetPlayer(entry.param1);
+            if (player == null)
+            {
+                return null;
+            }
+            name = player.PlayerName;
+        }
+        else if (entry.staff != null)
+        {
+            name = entry.staff.Name;
+        }
+        else if (entry.player != null)
+        {
+            name = entry.player.PlayerName;
+        }
+        else
+        {
+            name = entry.club.ClubName;
+        }
+
+        string term;
+        if (!s_talkToTerms.TryGetValue(entry.panelType, out term))
+        {
+            term = entry.panelType.ToString();
+        }
+
+        Club myClub = GameManager.Instance.GetMyClub();
+        return string.Format(I2.Loc.ScriptLocalization.Get(term), name, myClub != null ? myClub.ClubName : string.Empty,
+            entry.param1, entry.param2, entry.param3);
     }
 
     public static Player GetPlayer(int playerID)

@@ -48,6 +48,7 @@ public static class TickerTapeList
     public static void HardReset()
     {
         s_entries = new List<TickerTapeEntry>();
+        s_popUp = null;
     }
 
     // Queues a message behind the ones already waiting.
@@ -78,10 +79,56 @@ public static class TickerTapeList
         return s_entries.Find(e => e.delay <= 0);
     }
 
-    // Shows the next due message in the pop-up.
+    // Shows what is due next, one thing at a time: a due newspaper headline, else the next due
+    // message in the ticker tape pop-up (a message with nothing to show is dropped), else the next
+    // reward. Nothing new shows while a headline, a message or a reward is on screen.
     public static void ShowNextMessage()
     {
-        throw new System.NotImplementedException("issue 5");
+        TickerTapePopUp popUp = GetPopUp();
+        if (Newspaper.showingHeadline || RewardsPopUp.showingReward || (popUp != null && popUp.IsShowingMsg()))
+        {
+            return;
+        }
+
+        if (Newspaper.IsPendingNewsPaperHeadline())
+        {
+            Newspaper.ShowHeadline();
+            return;
+        }
+
+        TickerTapeEntry entry = GetNextEntry();
+        while (entry != null && popUp != null)
+        {
+            RemoveEntry(entry);
+            if (popUp.ShowMessage(entry))
+            {
+                return;
+            }
+            entry = GetNextEntry();
+        }
+
+        RewardsList.ShowNextReward();
+    }
+
+    private static TickerTapePopUp s_popUp;
+
+    // The scene's ticker tape pop-up (one of the PanelManager's panels).
+    private static TickerTapePopUp GetPopUp()
+    {
+        if (s_popUp == null && PanelManager.Instance != null)
+        {
+            for (int g = 0; g < PanelManager.Instance.m_panelGroups.Count && s_popUp == null; g++)
+            {
+                s_popUp = PanelManager.Instance.m_panelGroups[g].m_panels.Find(p => p is TickerTapePopUp) as TickerTapePopUp;
+            }
+        }
+        return s_popUp;
+    }
+
+    // True for the message types whose param1 holds the ID of the player the message is about.
+    public static bool IsPlayerParamType(TickerTapeEntry.TickerTapePanelType type)
+    {
+        return s_playerParamTypes.Contains(type);
     }
 
     public static void RemoveEntry(TickerTapeEntry entry)

@@ -118,36 +118,57 @@ public class User
         return _coinBalance;
     }
 
-    public void AddCoins(int amount, bool flag)
+    //Coins earned or bought; save writes the game at once so they are kept
+    public void AddCoins(int amount, bool save)
     {
-        throw new NotImplementedException("issue 8");
+        _coinBalance += amount;
+        if (BalanceChanged != null)
+        {
+            BalanceChanged();
+        }
+        if (save)
+        {
+            DataManager.Instance.SaveGame();
+        }
     }
 
     //True when the coins were spent, false when the balance is too low
     public bool SpendCoins(int amount)
     {
-        throw new NotImplementedException("issue 8");
+        if (amount > _coinBalance)
+        {
+            return false;
+        }
+        _coinBalance -= amount;
+        if (BalanceChanged != null)
+        {
+            BalanceChanged();
+        }
+        return true;
     }
 
     //Records a store purchase (product id) whose reward is still to be given
     public static void AddUnawardedPurchase(string productID)
     {
-        throw new NotImplementedException("issue 8");
+        string pending = PlayerPrefs.GetString("UnawardedPurchases", string.Empty);
+        PlayerPrefs.SetString("UnawardedPurchases", pending.Length > 0 ? pending + "," + productID : productID);
     }
 
+    //A coaching badge (level 1 to 6) caps the rating at 55 to 100
     public void UpgradeToLevel(int level)
     {
-        throw new NotImplementedException("issue 8");
+        managerialRating = Mathf.Max(managerialRating, Mathf.Min(45 + level * 10, 100));
     }
 
     public void AdjustReputation(float amount)
     {
-        throw new NotImplementedException("issue 8");
+        reputation = Mathf.Clamp(reputation + amount, 0f, 100f);
     }
 
+    //The board rewards an investment with a longer contract: two seasons for a billionaire, else one
     public void ExtendContractAfterInvestment(FinanceController.InvestmentType type)
     {
-        throw new NotImplementedException("issue 8");
+        ExtendContract(type == FinanceController.InvestmentType.Billionaire ? 2 : 1);
     }
 
     //---- construction ----

@@ -27,6 +27,7 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
+        public Font font;
         /// <summary>No font is laid out: a character is taken as 10 units wide.</summary>
         public float preferredWidth => (text ?? "").Length * 10f;
     }

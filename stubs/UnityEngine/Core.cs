@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types and static services (Vector2/3, Color, Rect,
-// Sprite, Texture2D, Mathf, Random, Debug, Time, Screen, Application, PlayerPrefs,
+// Sprite, Font, Texture2D, Mathf, Random, Debug, Time, Screen, Application, PlayerPrefs,
 // WaitForEndOfFrame, WWWForm). Nothing is drawn; PlayerPrefs is a file in the save folder.
 using System;
 using System.Collections.Generic;
@@ -43,6 +43,9 @@ namespace UnityEngine
 
     /// <summary>Blank placeholder for missing art.</summary>
     public class Sprite : Object { }
+
+    /// <summary>Placeholder for a font asset: nothing is drawn.</summary>
+    public class Font : Object { }
 
     public enum TextureFormat { RGB24 = 3 }
 
