@@ -15,7 +15,11 @@ public static class Program
 
     public static void Main(string[] args)
     {
-        Scene.Build(args.Length > 0 ? args[0] : null);
+        string folder = args.Length > 0 ? args[0] : null;
+        bool restart = false;
+        // there are no scenes: loading one (the restart question) starts the game again
+        Application.LevelLoadRequested += name => restart = true;
+        Scene.Build(folder);
         EngineLoop.Frames(2);
         Console.WriteLine(Help);
         Console.WriteLine(Commands.Show(null));
@@ -28,6 +32,13 @@ public static class Program
             try
             {
                 Console.WriteLine(line == "help" ? Help : Commands.Run(line));
+                if (restart)
+                {
+                    restart = false;
+                    Scene.Build(folder);
+                    EngineLoop.Frames(2);
+                    Console.WriteLine(Commands.Show(null));
+                }
             }
             catch (Exception e)
             {

@@ -98,7 +98,7 @@ public static class Scene
     static readonly Type[] Prefabs =
     {
         typeof(EmailEntry), typeof(CompetitionEntry), typeof(JobButton), typeof(TransferMarketListItem),
-        typeof(TransferEntryListItem), typeof(StaffTransferMarket_ListItem),
+        typeof(TransferEntryListItem), typeof(StaffTransferMarket_ListItem), typeof(MatchDay_Controller),
     };
 
     // The row prefab of each panel's ManagedScrollList.
@@ -170,6 +170,11 @@ public static class Scene
         // The market's filter sorts; the shortlist's picks who shortlisted.
         Unwire(Named("Transfers Player Search"), "_shortlistedBy");
         Unwire(Named("Transfers Targets Filter"), "_sortOrder", "_interestedInClub");
+        var scouts = (ScoutPanel)Named("Scouts");
+        scouts._shortlistPanel = Named("Transfers Targets");
+        scouts._searchPanel = Named("Scout Search");
+        // The match day opens its pre-match screen.
+        ((MatchDay_Controller)prefabs[typeof(MatchDay_Controller)]).PrematchPanel = Named("Match Day");
         // The competitions panel's table and groups sit in the holders it shows and hides.
         var competitions = (CompetitionDisplay_Panel)Named("Competitions");
         var table = (Component)typeof(CompetitionDisplay_Panel).GetField("_leagueDisplay", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(competitions);

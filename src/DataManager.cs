@@ -71,7 +71,8 @@ public class DataManager : MonoBehaviour
         }
     }
 
-    //A player with no data yet, for the youth academy to fill: the next free id
+    //A player with no data yet, for the youth academy to fill: the next free id and another
+    //player's name (GenerateAsNewPlayer changes its first letter)
     public Player GetEmptyPlayer()
     {
         short id = 0;
@@ -84,6 +85,7 @@ public class DataManager : MonoBehaviour
         }
         Player player = new Player();
         player.PlayerID = id;
+        player.PlayerName = Players[UnityEngine.Random.Range(0, Players.Count)].PlayerName;
         Players.Add(player);
         return player;
     }
@@ -128,6 +130,7 @@ public class DataManager : MonoBehaviour
         };
         WriteDataFile(SaveFileName, JsonConvert.SerializeObject(data), null);
         TransferMarket.Save();
+        StaffTransferMarket.Save();
     }
 
     //Reads the saved game back; returns the user's club (null when out of a job)
@@ -154,6 +157,7 @@ public class DataManager : MonoBehaviour
         MailManager.Load(data.mail);
         TickerTapeList.Load(data.tickerTape);
         TransferMarket.Load();
+        StaffTransferMarket.Load();
         return Clubs.Find(c => c.ClubID == data.myClub);
     }
 

@@ -40,6 +40,7 @@ public static class FixtureManager
         }
 
         AllFixtures.Sort((p1, p2) => p1._matchDate.CompareTo(p2._matchDate));
+        FixtureCount = AllFixtures.Count;
 
         Initialised = true;
     }
@@ -67,6 +68,7 @@ public static class FixtureManager
         AllFixtures.Clear();
         FixtureGenerator fixtureGenerator = new FixtureGenerator();
         fixtureGenerator.GenerateFixtures(firstSeason);
+        AllFixtures.Sort((p1, p2) => p1._matchDate.CompareTo(p2._matchDate));
         if (!firstSeason)
         {
             SendFixtureEmails();

@@ -59,6 +59,12 @@ public class HomeScreen_Panel : BasePanel
         RefreshPanel();
     }
 
+    //The continue button: the days go by until something needs the user
+    public void OnContinue()
+    {
+        GameManager.Instance.Continue();
+    }
+
     public void RefreshPanel()
     {
         _dateText.text = DateManager.GetDate().ToString("dddd d MMMM yyyy", DataManager.DateCulture);

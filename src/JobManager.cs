@@ -104,7 +104,7 @@ public class JobManager
                     randIndex = UnityEngine.Random.Range(0, Mathf.Min(20, clubs.Count));
                 }
 
-                if (_currentJobs[i] == null)
+                if (_currentJobs[i] == null && clubs.Count > 0)
                 {
                     _currentJobs[i] = new Job(clubs[randIndex], levelThreat);
                     s_latestJob = i;
@@ -128,8 +128,8 @@ public class JobManager
         }
 
         // last 2 jobs come from the remaining clubs
-        randIndex = UnityEngine.Random.Range(0, 8);
-        if (_currentJobs[6] == null)
+        randIndex = UnityEngine.Random.Range(0, Mathf.Min(8, clubs.Count));
+        if (_currentJobs[6] == null && clubs.Count > 0)
         {
             _currentJobs[6] = new Job(clubs[randIndex], levelThreat);
             s_latestJob = 0;
@@ -137,8 +137,8 @@ public class JobManager
             clubs.RemoveAt(randIndex);
         }
 
-        randIndex = UnityEngine.Random.Range(0, 6);
-        if (_currentJobs[7] == null)
+        randIndex = UnityEngine.Random.Range(0, Mathf.Min(6, clubs.Count));
+        if (_currentJobs[7] == null && clubs.Count > 0)
         {
             _currentJobs[7] = new Job(clubs[randIndex], levelThreat);
             s_latestJob = 1;

@@ -85,6 +85,7 @@ public class PlayerInfo_Panel : BasePanel
         }
         Club myClub = GameManager.Instance.GetMyClub();
         bool ownPlayer = myClub != null && _player.GetClub() == myClub;
+        bool otherPlayer = myClub != null && !ownPlayer && !myClub._squadController.IsLoanedOutFromThisClub(_player);
 
         avatar.SetFromSeed(_player._avatarID);
         avatar.SetPlayerClothes(_player.GetKitStyle(), _player.GetKitColor(Avatar.CustomColorIDs.Primary), _player.GetKitColor(Avatar.CustomColorIDs.Secondary));
@@ -97,7 +98,7 @@ public class PlayerInfo_Panel : BasePanel
         clubName.text = _player.GetClub() == null ? ScriptLocalization.FreeAgent : _player.GetClub().ClubName;
         contractStatus.text = _player.GetContractStatusString();
         contractExpiry.text = _player.GetContractExpiryYearString();
-        playerWage.text = string.Format(ScriptLocalization.WageAmount, Utils.GetFormattedCurrency(_player.Wage));
+        playerWage.text = Utils.GetFormattedCurrency(_player.Wage);
         playerValue.text = Utils.GetFormattedCurrency(_player.IsTransferListed() ? _player.GetListedValue() : _player.GetGenericPlayerValuation());
         squadStatus.text = _player.GetSquadStatusString();
         morale.text = Mathf.RoundToInt(_player.Morale).ToString();
@@ -118,11 +119,11 @@ public class PlayerInfo_Panel : BasePanel
             shortlistedBy.text = Utils.GetRoleString(listedBy);
         }
 
-        transferListBtn.SetActive(ownPlayer && !_player.IsTransferListed());
+        transferListBtn.SetActive(ownPlayer && !_player.IsTransferListed() && !_player.IsOnLoan());
         terminateContractBtn.SetActive(ownPlayer);
         physioBtn.SetActive(ownPlayer && _player.IsInjured());
-        makeOfferBtn.SetActive(!ownPlayer && myClub != null);
-        shortlistBtn.SetActive(!ownPlayer && myClub != null);
+        makeOfferBtn.SetActive(otherPlayer);
+        shortlistBtn.SetActive(otherPlayer);
         shortlistBtnText.text = TransferMarket.IsShortlisted(_player) ? ScriptLocalization.RemoveFromShortlist : ScriptLocalization.Shortlist_Player;
     }
 

@@ -193,46 +193,237 @@ public class StaffController
 	}
 
 	/// <summary>
-	/// severance: whether the remaining contract is paid off (true when the board approves a
-	/// termination, false when the manager walks out). The last two flags are false at every call
-	/// site; their meaning belongs to issue 7.
+	/// Takes the member into his role from today for the given years (the contract ends on
+	/// 30 June, as InitialiseContract rebuilds it), releasing him from his old club. The post must
+	/// be vacant: StaffSearchDataCard asks the user to fire first, and the AI clubs only search for
+	/// vacant posts. A new manager at the user's club looks over the staff he inherits.
 	/// </summary>
-	public void Fire(Staff staff, bool severance, bool flag2, bool flag3 = false)
+	public void Hire(Staff hiree, int wage, int years)
 	{
-		throw new System.NotImplementedException("issue 7");
+		Club oldClub = hiree.GetClub();
+		Club myClub = GameManager.Instance.GetMyClub();
+		if (oldClub != null)
+		{
+			oldClub._staffController.Fire(hiree, false, true);
+		}
+		int role = (int)hiree.Position;
+		if (_staff[role] != null)
+		{
+			Debug.LogWarning("Club " + _parentClub.ClubID + " hires a " + hiree.Position + " into a post that is not vacant");
+			Fire(_staff[role], true, false);
+		}
+		hiree.SetClub(_parentClub);
+		hiree.Wage = wage;
+		DateTime today = DateManager.GetDate();
+		hiree.SetContract(today, new DateTime(today.Year + years, 6, 30));
+		_staff[role] = hiree;
+		StaffTransferMarket.OnStaffHired(hiree, _parentClub);
+		if (_parentClub == myClub || (oldClub != null && oldClub == myClub))
+		{
+			StaffTransferMarket.AddToTransferHistory(hiree, today, oldClub, _parentClub, years);
+		}
+		_parentClub.UpdateStaffRating();
+		if (_parentClub == myClub && hiree.Position == StaffType.Manager)
+		{
+			CheckManagerWantsStaff(hiree, true);
+		}
 	}
 
+	/// <summary>
+	/// Ends the member's contract. severance: the remaining contract is paid off (true when the
+	/// board approves a termination, false when the manager walks out). movingToClub: he leaves
+	/// for the club that hires him (Hire), so he stays under its contract rather than becoming a
+	/// free agent. retiring: he retires instead. The post is left vacant: an AI club opens a
+	/// search on the market for it (the user's club draws applicants in ProcessStaffActions).
+	/// </summary>
+	public void Fire(Staff staff, bool severance, bool movingToClub, bool retiring = false)
+	{
+		if (staff == null || (int)staff.Position >= _staff.Length || _staff[(int)staff.Position] != staff)
+		{
+			Debug.LogWarning("Club " + _parentClub.ClubID + " cannot fire a member it does not employ");
+			return;
+		}
+		if (severance)
+		{
+			_parentClub._financeController.PaySeverance(GetDefaultSeverence(staff));
+		}
+		_staff[(int)staff.Position] = null;
+		if (!movingToClub && _parentClub == GameManager.Instance.GetMyClub())
+		{
+			StaffTransferMarket.AddToTransferHistory(staff, DateManager.GetDate(), _parentClub, null, 0);
+		}
+		if (retiring)
+		{
+			staff.Retire();
+		}
+		else if (!movingToClub)
+		{
+			staff.SetClub(null);
+		}
+		if (_parentClub != GameManager.Instance.GetMyClub() && StaffTransferMarket.GetSearchRequest(_parentClub, staff.Position) == null)
+		{
+			StaffTransferMarket.AddSearchRequest(_parentClub, staff.Position);
+		}
+		_parentClub.UpdateStaffRating();
+	}
+
+	/// <summary>
+	/// Daily: every vacant post at the user's club has its applicants (a post emptied by a
+	/// contract's end, a retirement or another club's approach as well as by a firing). An AI
+	/// club's posts are searched for when they empty (Fire); the posts its records leave empty
+	/// from the start stay so.
+	/// </summary>
 	public void ProcessStaffActions(bool isMyClub)
 	{
-		throw new System.NotImplementedException("issue 7");
+		if (!isMyClub)
+		{
+			return;
+		}
+		for (int count = 0; count < _staff.Length; count++)
+		{
+			if (_staff[count] == null && StaffTransferMarket.GetSearchRequest(_parentClub, (StaffType)count) == null)
+			{
+				StaffTransferMarket.SetUpStaffApplicants((StaffType)count);
+			}
+		}
 	}
 
-	public void ClearSearchRequests(bool flag)
+	/// <summary>
+	/// Season end: the club's searches start over; withdrawOffers also withdraws its offers.
+	/// </summary>
+	public void ClearSearchRequests(bool withdrawOffers)
 	{
-		throw new System.NotImplementedException("issue 7");
+		StaffTransferMarket.ClearSearchRequests(_parentClub, withdrawOffers);
 	}
 
 	/// <summary>
 	/// Board review of the staff; Club.MonthlyUpdate passes 3 in January, 1 in November and 2 in
-	/// December.
+	/// December. The board judges the manager by how far the club lies below its target (ranks
+	/// beyond the expected finish): the erratic board's November review tolerates 3, the
+	/// demanding boards' December review 4, January's review by all but the loyal boards 6. An AI
+	/// club's board sacks him (a top-tier sacking makes the news); at the user's club the board asks
+	/// the user for management changes.
 	/// </summary>
 	public void StaffReview(int reviewType)
 	{
-		throw new System.NotImplementedException("issue 7");
+		Staff manager = _staff[(int)StaffType.Manager];
+		if (manager == null || _parentClub.GetCurrentLeague() == null)
+		{
+			return;
+		}
+		int tolerance = reviewType == 1 ? 3 : (reviewType == 2 ? 4 : 6);
+		if (_parentClub.GetRankDifference() <= tolerance)
+		{
+			return;
+		}
+		Club myClub = GameManager.Instance.GetMyClub();
+		if (_parentClub == myClub)
+		{
+			PanelManager.Instance.ShowTickerTapeMessage(_parentClub, TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.Staff_Main);
+			return;
+		}
+		Fire(manager, true, false);
+		if (_parentClub.Tier == 1 && myClub != null && myClub.Country == _parentClub.Country)
+		{
+			Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.TopTierManagerSacked, manager.StaffID, null, _parentClub.ClubID);
+		}
 	}
 
+	/// <summary>
+	/// Season start, every club. A member may retire (Staff.RetirementRoll). An ended contract
+	/// (its 30 June has passed) is renewed for two years by an AI club when the member is rated no
+	/// more than 10 below the club, at no less than his minimum wage, else he leaves. At the
+	/// user's club a contract the user did not renew ends.
+	/// </summary>
 	public void RenegotiateContracts()
 	{
-		throw new System.NotImplementedException("issue 7");
+		bool isMyClub = _parentClub == GameManager.Instance.GetMyClub();
+		int year = DateManager.GetDate().Year;
+		for (int count = 0; count < _staff.Length; count++)
+		{
+			Staff member = _staff[count];
+			if (member == null)
+			{
+				continue;
+			}
+			if (member.RetirementRoll())
+			{
+				Fire(member, false, false, true);
+			}
+			else if (member.GetContractExpiryYear() > year)
+			{
+				continue;
+			}
+			else if (!isMyClub && member.Rating >= _parentClub.GetClubRating() - 10)
+			{
+				member.ExtendContract(2);
+				member.Wage = (int)Mathf.Max(member.Wage, member.GetMinimumWage());
+			}
+			else
+			{
+				Fire(member, false, false);
+			}
+		}
 	}
 
-	public void CheckManagerWantsStaff(Staff manager, bool flag)
+	/// <summary>
+	/// The manager looks over the staff (on 14 June, and when newly hired at the user's club,
+	/// newManager): the first member rated more than 10 below him is one he would rather replace
+	/// (ManagerStaffNotWanted); a new manager also objects to an assistant or coach of another
+	/// playing style rated below him (ManagerStaffNotWanted2). The message carries the member's ID;
+	/// accepting it fires him.
+	/// </summary>
+	public void CheckManagerWantsStaff(Staff manager, bool newManager)
 	{
-		throw new System.NotImplementedException("issue 7");
+		for (int count = (int)StaffType.AssistantManager; count < _staff.Length; count++)
+		{
+			Staff member = _staff[count];
+			if (member != null && member.Rating < manager.Rating - 10)
+			{
+				PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerStaffNotWanted, I2.Loc.ScriptLocalization.BtnNo, I2.Loc.ScriptLocalization.BtnYes, 0, member.StaffID);
+				return;
+			}
+		}
+		if (!newManager)
+		{
+			return;
+		}
+		for (int count = (int)StaffType.AssistantManager; count <= (int)StaffType.Coach; count++)
+		{
+			Staff member = _staff[count];
+			if (member != null && member.Rating < manager.Rating && member.GetPreferredPlaystyle(true) != manager.GetPreferredPlaystyle(true))
+			{
+				PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerStaffNotWanted2, I2.Loc.ScriptLocalization.BtnNo, I2.Loc.ScriptLocalization.BtnYes, 0, member.StaffID);
+				return;
+			}
+		}
 	}
 
+	/// <summary>
+	/// Daily at the user's club, like the players' check: 30 days before his contract deadline
+	/// (Staff.GetDaysToContractDeadline) the manager reminds the user that his contract is running
+	/// out; on the day before the deadline a member not attracted to a new contract decides he
+	/// will not renew.
+	/// </summary>
 	public void CheckForAndWarnAboutEndingContracts()
 	{
-		throw new System.NotImplementedException("issue 7");
+		for (int count = 0; count < _staff.Length; count++)
+		{
+			Staff member = _staff[count];
+			if (member == null)
+			{
+				continue;
+			}
+			int daysTilDeadline = member.GetDaysToContractDeadline();
+			int remainingDays = member.GetRemainingContractDays();
+			if (remainingDays == daysTilDeadline + 30 && member.Position == StaffType.Manager)
+			{
+				PanelManager.Instance.ShowTickerTapeMessage(member, TickerTapeEntry.TickerTapePanelType.ManagerContractUp, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.ManagerProfile, 0, member.GetRemainingContractMonths());
+			}
+			else if (remainingDays == daysTilDeadline - 1 && !member.IsStaffMemberAtractedToNewContract())
+			{
+				member.SetWontRenewContract();
+			}
+		}
 	}
 }

@@ -70,8 +70,8 @@ public class TransfersMakeOfferPopUp : BasePanel
         int valuation = player.IsTransferListed() ? player.GetListedValue() : player.GetGenericPlayerValuation();
         negotiatingWages = false;
         SetOfferRange(valuation, 0.5f, 5f);
-        askingText.text = string.Format(ScriptLocalization.OurRecommendenationAmount, Utils.GetFormattedCurrency(valuation));
-        budgetText.text = string.Format(ScriptLocalization.TransferFundsAmount, Utils.GetFormattedCurrency(myClub._financeController.GetRemainingTransferBudget(true)));
+        askingText.text = Utils.GetFormattedCurrency(valuation);
+        budgetText.text = Utils.GetFormattedCurrency(myClub._financeController.GetRemainingTransferBudget(true));
         feeStage.SetActive(true);
         wageStage.SetActive(false);
     }
@@ -83,8 +83,8 @@ public class TransfersMakeOfferPopUp : BasePanel
         player.GetNewMinimumAndAgentDemands(myClub, out agentDemands, out minWage);
         negotiatingWages = true;
         SetOfferRange(agentDemands, 0.5f, 2f);
-        askingText.text = string.Format(ScriptLocalization.WageAmount, Utils.GetFormattedCurrency(agentDemands));
-        budgetText.text = string.Format(ScriptLocalization.WageBudgetAvailableAmount, Utils.GetFormattedCurrency(myClub._financeController.GetRemainingWageBudget(true)));
+        askingText.text = Utils.GetFormattedCurrency(agentDemands);
+        budgetText.text = Utils.GetFormattedCurrency(myClub._financeController.GetRemainingWageBudget(true));
         feeStage.SetActive(false);
         wageStage.SetActive(true);
     }
@@ -134,7 +134,11 @@ public class TransfersMakeOfferPopUp : BasePanel
         {
             responseText.text = ScriptLocalization.WarningNoBidsOnLoan;
         }
-        else if (player.IsTransferLocked() || TransferMarket.GetNumPlayerBids(player) >= maxBids)
+        else if (player.IsTransferLocked())
+        {
+            responseText.text = ScriptLocalization.NotAcceptingOffersForPlayerNow;
+        }
+        else if (TransferMarket.GetNumPlayerBids(player) >= maxBids)
         {
             responseText.text = ScriptLocalization.NotAcceptingOffersFromYouAtThisTime;
         }

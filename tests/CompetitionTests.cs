@@ -84,7 +84,7 @@ public class CompetitionTests : GameTest
         Assert.Equal("Renamed Rovers", top.ClubName);
         Assert.Contains("Row1: 1. Renamed Rovers ", Commands.Show("Competitions"));
 
-        // a player, through the pop-up as a player's card would open it
+        // a player, through the pop-up as a player's card would open it; the card shows the new name
         Player player = DataManager.Instance.Players[0];
         var popUp = (TextEntryPopUp)PanelManager.Instance.GetPanelByName("Text Entry");
         popUp.SetPlayer(player);
@@ -93,5 +93,8 @@ public class CompetitionTests : GameTest
         Do("set \"Text Entry/inputField\" \"Ned Newname\"");
         Do("call \"Text Entry\" OnEndEdit");
         Assert.Equal("Ned Newname", player.PlayerName);
+        ((PlayerInfo_Panel)PanelManager.Instance.GetPanelByName("Player")).SetPlayer(player);
+        Do("call Player BringIn");
+        Assert.Contains("playerName: Ned Newname", Commands.Show("Player"));
     }
 }
