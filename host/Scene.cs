@@ -276,6 +276,24 @@ public static class Scene
                 if (value != null) f.SetValue(mb, value);
             }
         }
+        NestButtonTexts(mb);
+    }
+
+    // A button's label lies inside the button: a Text field named like a GameObject field plus
+    // "Text" (button1 / button1Text, actionBtns[i] / actionBtnsText[i]) is moved under it.
+    static void NestButtonTexts(MonoBehaviour mb)
+    {
+        var fields = SceneFields(mb.GetType()).ToList();
+        foreach (var f in fields.Where(f => f.Name.EndsWith("Text")))
+        {
+            var button = fields.FirstOrDefault(b => b.Name == f.Name.Substring(0, f.Name.Length - 4));
+            if (button == null) continue;
+            if (f.GetValue(mb) is Text text && button.GetValue(mb) is GameObject go && text.transform.parent == mb.transform)
+                text.transform.SetParent(go.transform);
+            else if (f.GetValue(mb) is Text[] texts && button.GetValue(mb) is GameObject[] gos)
+                for (int i = 0; i < Math.Min(texts.Length, gos.Length); i++)
+                    if (texts[i] != null && gos[i] != null && texts[i].transform.parent == mb.transform) texts[i].transform.SetParent(gos[i].transform);
+        }
     }
 
     static object Make(MonoBehaviour owner, string name, Type type, List<BasePanel> panels, List<MonoBehaviour> managers,

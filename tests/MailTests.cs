@@ -28,9 +28,8 @@ public class MailTests : GameTest
         Assert.False(IsOpen("Ticker Tape"));
 
         // a day on, the board asks for a playing style: the choice sets it
-        DateManager.SetDate(DateManager.GetDate().AddDays(1));
-        TickerTapeList.AdvanceDay();
-        TickerTapeList.ShowNextMessage();
+        Do("call GameManager Continue");
+        Assert.Equal(8, DateManager.GetDate().Day);
         Do("call \"Ticker Tape\" OnClickThrough");
         Assert.Contains("BoardSetPhilosophy", Commands.Show("Ticker Tape"));
         Assert.Contains("actionBtnsText2: Long Ball", Commands.Show("Ticker Tape"));
@@ -80,7 +79,7 @@ public class MailTests : GameTest
         Do("set Jobs/_jobList/JobButton(Clone)#" + n + "/_toggle true");
         Do("call Jobs/_jobList/JobButton(Clone)#" + n + " OnToggle");
         Club club = MyClub;
-        DateManager.SetDate(DateManager.GetDate().AddDays(1));
+        Do("call GameManager Continue");
         Do("call \"Not Enough Funds\" OnRequestFundsFromBoard");
         Mail mail = MailManager.GetMail(true).Single(m => m._mailType == Mail.MailType.AllBudgetsIncreaseRequest);
         int wageBudget = club._financeController.GetTotalWageBudget();
