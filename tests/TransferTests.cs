@@ -317,11 +317,17 @@ public class TransferTests : GameTest
     }
 
     [Fact]
-    public void AListedPlayerDrawsOffersByMailInTheWindow()
+    public void APlayerOfferedToClubsAndListedDrawsOffersByMail()
     {
         Club club = StartInWindow();
         Player player = club._squadController.GetPlayers().First(p => p._squadStatus == SquadStatus.Reserves);
+        // the clubs' searches come from the window's daily updates
+        AdvanceUntil(() => TransferMarket.s_searchRequests.ContainsKey(player.Position), 30);
         OpenOwnCard(player);
+        Do("call \"My Player\" OnTransferList");
+        Do("call \"Transfer List\" OnOfferToClubs");
+        Assert.True(IsOpen("Warning"));
+        Assert.False(IsOpen("Transfer List"));
         Do("call \"My Player\" OnTransferList");
         Do("call \"Transfer List\" OnAccept");
         AdvanceUntil(() => MailManager.DoesMailForPlayerExist(Mail.MailType.TransferOfferReceived1, player), 14);
