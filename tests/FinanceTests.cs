@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -6,15 +7,25 @@ using Xunit;
 /// <summary>Finances (J12), construction (J13) and the store (J14), from the start with the first vacancy taken.</summary>
 public class FinanceTests : GameTest
 {
-    static T Panel<T>(string name) => Commands.Find(name).GetComponent<T>();
     static User Me => DataManager.Instance.CurrentUser;
     static string Money(int amount) => Utils.GetFormattedCurrency(amount);
     static bool HasMail(Mail.MailType type) => MailManager.GetMail(false).Any(m => m._mailType == type);
 
-    // The clubs' weekly update, as the day loop runs it on the week's processing day.
+    // Continue pressed day by day for a week (one weekly process day), then the advance stops.
     static void PlayAWeek()
     {
-        foreach (Club club in DataManager.Instance.Clubs) club.WeeklyUpdate();
+        DateTime end = DateManager.GetDate().AddDays(7);
+        while (DateManager.GetDate() < end) GameManager.Instance.Continue();
+        GameManager.Instance.HaltAdvance();
+    }
+
+    // A decision mail opened and answered in the mail panel, as its row and buttons do.
+    static void Answer(Mail mail, string button)
+    {
+        var panel = (MailDisplay_Panel)PanelManager.Instance.m_panelGroups[0].m_panels[7];
+        panel.SetMail(mail);
+        panel.BringIn();
+        Do("call Mail " + button);
     }
 
     [Fact]
@@ -28,6 +39,7 @@ public class FinanceTests : GameTest
         PlayAWeek();
         int net = MyClub._financeController.GetLastWeekNet();
         Assert.NotEqual(0, net);
+        Assert.Contains("_balanceText: " + Money(balance + net), Commands.Show("Home"));
         Do("call Finances BringIn false");
         Assert.Contains("balanceText: " + Money(balance + net), Commands.Show("Finances"));
         Assert.Contains("netText: " + Money(net), Commands.Show("Finances"));
@@ -39,24 +51,28 @@ public class FinanceTests : GameTest
     }
 
     [Fact]
-    public void TicketPriceMovesWithinItsLimits()
+    public void TicketPriceMovesWithinItsLimitsAndTheTopPriceAngersTheFans()
     {
         Start();
         TakeFirstJob();
+        float fans = Me.FansConfidenceInYou;
         Do("call \"Commercial Overview\" BringIn");
         Do("call \"Commercial Overview\" OnSetTicketPrice");
         for (int i = 0; i < 5; i++) Do("call \"Ticket Price\" OnIncrease");
-        Assert.Contains(Money((int)FinanceController.GetActualTicketPrice(User.GatePriceEnum.VeryHigh)), Commands.Show("Ticket Price"));
-        Do("call \"Ticket Price\" OnDecrease");
         Do("call \"Ticket Price\" OnSetTicketPrice");
-        Assert.Equal((int)User.GatePriceEnum.High, Me.GatePrice);
+        Assert.Equal((int)User.GatePriceEnum.VeryHigh, Me.GatePrice);
         Assert.False(IsOpen("Ticket Price"));
-        Assert.Contains("_ticketPriceText: " + Money((int)FinanceController.GetActualTicketPrice(User.GatePriceEnum.High)), Commands.Show("Commercial Overview"));
+        Assert.Contains("_ticketPriceText: " + Money((int)FinanceController.GetActualTicketPrice(User.GatePriceEnum.VeryHigh)), Commands.Show("Commercial Overview"));
+        Assert.Equal((int)Newspaper.NewsPaperHeadline.TicketPricesChange, Me.PendingNewsPaperHeadline);
+        Assert.Equal(fans * 0.8f, Me.FansConfidenceInYou, 3);
 
         Do("call \"Commercial Overview\" OnSetTicketPrice");
         for (int i = 0; i < 5; i++) Do("call \"Ticket Price\" OnDecrease");
+        Assert.Contains(Money((int)FinanceController.GetActualTicketPrice(User.GatePriceEnum.VeryLow)), Commands.Show("Ticket Price"));
+        Do("call \"Ticket Price\" OnIncrease");
         Do("call \"Ticket Price\" OnSetTicketPrice");
-        Assert.Equal((int)User.GatePriceEnum.VeryLow, Me.GatePrice);
+        Assert.Equal((int)User.GatePriceEnum.Low, Me.GatePrice);
+        Assert.Equal(fans * 0.8f, Me.FansConfidenceInYou, 3);
     }
 
     [Fact]
@@ -68,18 +84,14 @@ public class FinanceTests : GameTest
         Assert.All(Enumerable.Range(0, 5), i => Assert.NotEqual("", SponsorshipManager.GetSponsorName(finances.GetSponsor((SponsorshipType)i))));
 
         finances.CreateSponsorOffer(SponsorshipType.Partner3, SponsorshipManager.GenerateRandomSponsor(MyClub, SponsorshipType.Partner3), 3, false, 0);
-        Mail offer = MailManager.GetMail(false).Last();
-        int limit = (int)(finances.GetBaseAmountForNewContract(SponsorshipType.Partner3) * 1.2f);
-        int amount = Mathf.Min(offer._param3, limit - limit / 10);    // an offer the commercial manager can close
-        var popUp = Panel<SponsorshipContractPopUp>("Sponsorship");
-        popUp.SetSponsorshipType((SponsorshipType)offer._param1, offer._param2, amount, offer._param4, offer, null, offer._param5);
-        Do("call Sponsorship BringIn false");
-        Assert.Contains(SponsorshipManager.GetSponsorName(offer._param2), Commands.Show("Sponsorship"));
+        Mail offer = MailManager.GetMail(true).Last();
+        Answer(offer, "OnAccept");
+        Assert.Contains("memberName: " + SponsorshipManager.GetSponsorName(offer._param2), Commands.Show("Sponsorship"));
         Do("call Sponsorship IncreaseTerm");
         Do("call Sponsorship OnAccept");
 
         Assert.Equal(offer._param2, finances.GetSponsor(SponsorshipType.Partner3));
-        Assert.Equal(amount, finances.GetSponsorshipRevenue(SponsorshipType.Partner3, false));
+        Assert.Equal(offer._param3, finances.GetSponsorshipRevenue(SponsorshipType.Partner3, false));
         Assert.True(HasMail(Mail.MailType.SponsorOfferAgreed));
         Assert.DoesNotContain(offer, MailManager.GetMail(false));
         PlayAWeek();
@@ -94,9 +106,8 @@ public class FinanceTests : GameTest
         FinanceController finances = MyClub._financeController;
         int sponsor = finances.GetSponsor(SponsorshipType.Kit);
         int limit = (int)(finances.GetBaseAmountForNewContract(SponsorshipType.Kit) * 1.2f);
-        var popUp = Panel<SponsorshipContractPopUp>("Sponsorship");
-        popUp.SetSponsorshipType(SponsorshipType.Kit, 3, limit, 2, null, null, 2);
-        Do("call Sponsorship BringIn false");
+        MailManager.AddMail(Mail.MailType.SponsorOfferGood, "cm", 2, 0, 0, null, null, MyClub, (int)SponsorshipType.Kit, null, 3, limit, 2, 2);
+        Answer(MailManager.GetMail(true).Last(), "OnAccept");
         Do("call Sponsorship DecreaseWage");      // never below what the sponsor offered
         Do("call Sponsorship IncreaseWage");
         Do("call Sponsorship OnAccept");
@@ -104,6 +115,61 @@ public class FinanceTests : GameTest
         Assert.True(HasMail(Mail.MailType.SponsorOfferYesOrNo));
         Assert.False(HasMail(Mail.MailType.SponsorOfferAgreed));
     }
+
+    [Fact]
+    public void TheBoardAnswersAWageBudgetRequestByMail()
+    {
+        Start();
+        TakeFirstJob();
+        // the board's question about funds, queued as the board screen's talk does, read after the welcome
+        PanelManager.Instance.ShowTickerTapeMessage(MyClub, TickerTapeEntry.TickerTapePanelType.TalkToBoardIncreaseFunds, null, "ok");
+        Do("call Newspaper OnDismiss");
+        Do("call \"Ticker Tape\" OnClickThrough");
+        for (int i = 0; i < 10 && !Commands.Show("Ticker Tape").Contains("TB_Fundsintro"); i++)
+        {
+            Do("call \"Ticker Tape\" OnDecline");
+            Do("call \"Ticker Tape\" OnClickThrough");
+        }
+        Assert.Contains("actionBtnsText1: Wage Budget", Commands.Show("Ticker Tape"));
+        Do("call \"Ticker Tape\" OnAccept 1");
+        Assert.True(HasMail(Mail.MailType.BudgetIncreaseRequestRefused));     // before 8 June the budgets are not reopened
+        Assert.False(HasMail(Mail.MailType.WageBudgetIncreaseRequest));
+    }
+
+    [Fact]
+    public void ABoughtStadiumUpgradeFinishesAfterItsDaysAndRaisesCapacity()
+    {
+        Start();
+        TakeFirstJob();
+        int capacity = MyClub.GetCapacity(false);
+        int tier = MyClub.GetStadiumTier();
+        Me.AddCoins(StoreManager.GetBasePrice(StoreManager.PurchaseID.StadiumUpgrade) + StoreManager.GetBasePrice(StoreManager.PurchaseID.StadiumExpedite), false);
+        Do("call ConstructionPanel BringIn");
+        Do("press ConstructionPanel/StadiumUpgrade");
+        Do("press ConstructionPanel/StadiumExpedite");
+        Assert.Equal(0, Me.GetCoinBalance());
+        Assert.True(HasMail(Mail.MailType.UpgradeStadiumConfirmed));
+
+        ConstructionJob job = ConstructionController.GetActiveJobsForClub(MyClub.ClubID).Single();
+        DateTime end = DateManager.GetDate().AddDays((job._jobLength + 3) / 4);     // expedited: four days' work a day
+        while (DateManager.GetDate() < end.AddDays(-1)) GameManager.Instance.Continue();
+        Assert.Equal(tier, MyClub.GetStadiumTier());
+        GameManager.Instance.Continue();
+        GameManager.Instance.HaltAdvance();
+        Assert.False(ConstructionController.AnyJobExists(MyClub.ClubID));
+        Assert.Equal(tier + 1, MyClub.GetStadiumTier());
+        Assert.True(MyClub.GetCapacity(false) > capacity);
+        Assert.True(HasMail(Mail.MailType.UpgradeStadiumCompleted));
+        Do("frames 1");                                     // the day's screens (a match day) open first
+        Do("call \"Commercial Overview\" BringIn");
+        Assert.Contains("_capacityText: " + MyClub.GetCapacity(false).ToString("#,0"), Commands.Show("Commercial Overview"));
+    }
+}
+
+public class FinanceRuleTests : GameTest
+{
+    static User Me => DataManager.Instance.CurrentUser;
+    static bool HasMail(Mail.MailType type) => MailManager.GetMail(false).Any(m => m._mailType == type);
 
     [Fact]
     public void ACoinItemIsBoughtWithRewardCoinsAndRefusedWithout()
@@ -130,7 +196,27 @@ public class FinanceTests : GameTest
     }
 
     [Fact]
-    public void ACoinPackPurchaseFailsAsUnpaid()
+    public void AnInvestmentAddsItsFundsAndTheBoardExtendsTheContract()
+    {
+        Start();
+        TakeFirstJob();
+        FinanceController finances = MyClub._financeController;
+        int transfer = finances.GetRemainingTransferBudget(true);
+        string contract = Me.contractEnd;
+        finances.GetInvestmentIncrease(FinanceController.InvestmentType.Local, out int wage, out int funds);
+        Me.AddCoins(StoreManager.GetBasePrice(StoreManager.PurchaseID.LocalInvestment), false);
+        Do("call Investments BringIn");
+        Do("press Investments/LocalInvestment");
+        Do("call Purchase OnPurchase");
+        Assert.Equal(0, Me.GetCoinBalance());
+        Assert.True(finances.GetRemainingTransferBudget(true) > transfer);
+        Assert.Equal(DateTime.Parse(contract, DataManager.DateCulture).AddYears(1), DateTime.Parse(Me.contractEnd, DataManager.DateCulture));
+        Do("call Finances BringIn false");
+        Assert.Contains("transferBudgetText: " + Utils.GetFormattedCurrency(finances.GetRemainingTransferBudget(true)), Commands.Show("Finances"));
+    }
+
+    [Fact]
+    public void ACoinPackPurchaseFailsAsUnpaidAndAPaidOneIsKept()
     {
         Start();
         TakeFirstJob();
@@ -139,13 +225,7 @@ public class FinanceTests : GameTest
         Do("call StoreManager InitiatePurchase CoinPack1");
         Assert.Equal(0, Me.GetCoinBalance());
         Assert.False(IsOpen("Not Enough Funds"));
-    }
 
-    [Fact]
-    public void APaidCoinPackAddsItsCoinsAndSavesThem()
-    {
-        Start();
-        TakeFirstJob();
         UnityPurchasing.PaidForTests = true;
         try { Do("call StoreManager InitiatePurchase CoinPack3"); }
         finally { UnityPurchasing.PaidForTests = false; }
@@ -155,35 +235,11 @@ public class FinanceTests : GameTest
     }
 
     [Fact]
-    public void ABoughtStadiumUpgradeFinishesAfterItsDaysAndRaisesCapacity()
+    public void AnUpgradeTakesItsFullLengthUnlessExpeditedAndNeedsItsCoins()
     {
         Start();
         TakeFirstJob();
-        int capacity = MyClub.GetCapacity(false);
         int tier = MyClub.GetStadiumTier();
-        Me.AddCoins(StoreManager.GetBasePrice(StoreManager.PurchaseID.StadiumUpgrade), false);
-        Do("call ConstructionPanel BringIn");
-        Do("press ConstructionPanel/StadiumUpgrade");
-        Assert.Equal(0, Me.GetCoinBalance());
-        Assert.True(HasMail(Mail.MailType.UpgradeStadiumConfirmed));
-
-        int days = ConstructionController.GetDefaultJobDuration(ConstructionType.stadium, tier + 1, false);
-        for (int d = 1; d < days; d++) ConstructionController.UpdateConstruction();
-        Assert.True(ConstructionController.JobExists(MyClub.ClubID, ConstructionType.stadium));
-        ConstructionController.UpdateConstruction();
-        Assert.False(ConstructionController.JobExists(MyClub.ClubID, ConstructionType.stadium));
-        Assert.Equal(tier + 1, MyClub.GetStadiumTier());
-        Assert.True(MyClub.GetCapacity(false) > capacity);
-        Assert.True(HasMail(Mail.MailType.UpgradeStadiumCompleted));
-        Do("call \"Commercial Overview\" BringIn");
-        Assert.Contains("_capacityText: " + MyClub.GetCapacity(false).ToString("#,0"), Commands.Show("Commercial Overview"));
-    }
-
-    [Fact]
-    public void ExpeditingCostsCoinsAndBuildsFourDaysADayAndNoCoinsStartNothing()
-    {
-        Start();
-        TakeFirstJob();
         Do("call ConstructionPanel BringIn");
         Do("press ConstructionPanel/StadiumUpgrade");
         Assert.False(ConstructionController.AnyJobExists(MyClub.ClubID));
@@ -193,14 +249,24 @@ public class FinanceTests : GameTest
         Do("press ConstructionPanel/StadiumExpedite");
         ConstructionJob job = ConstructionController.GetActiveJobsForClub(MyClub.ClubID).Single();
         Assert.False(job._expedited);
-
-        Me.AddCoins(StoreManager.GetBasePrice(StoreManager.PurchaseID.StadiumExpedite), false);
-        Do("press ConstructionPanel/StadiumExpedite");
-        Assert.True(job._expedited);
-        int days = (job._jobLength + 3) / 4;
-        for (int d = 1; d < days; d++) ConstructionController.UpdateConstruction();
-        Assert.True(ConstructionController.AnyJobExists(MyClub.ClubID));
+        Assert.Equal(ConstructionController.GetDefaultJobDuration(ConstructionType.stadium, tier + 1, false), job._jobLength);
+        for (int d = 1; d < job._jobLength; d++) ConstructionController.UpdateConstruction();
+        Assert.Equal(tier, MyClub.GetStadiumTier());
         ConstructionController.UpdateConstruction();
-        Assert.False(ConstructionController.AnyJobExists(MyClub.ClubID));
+        Assert.Equal(tier + 1, MyClub.GetStadiumTier());
+    }
+
+    [Fact]
+    public void AVeryPoorClubsBoardHearsNoRequestFromTheNotEnoughFundsPopUp()
+    {
+        Start();
+        TakeFirstJob();
+        Assert.Equal(5, MyClub._financeController.FinancialHealth);
+        Do("call \"Not Enough Funds\" BringIn");
+        Assert.False(Commands.Find("Not Enough Funds/boardRequestButton").GetComponent<UnityEngine.UI.Button>().interactable);
+        Do("call \"Not Enough Funds\" OnRequestFundsFromBoard");
+        Assert.False(HasMail(Mail.MailType.AllBudgetsIncreaseRequest));
+        Assert.False(HasMail(Mail.MailType.BudgetIncreaseRequestRefused));
+        Assert.False(IsOpen("Not Enough Funds"));
     }
 }
