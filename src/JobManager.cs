@@ -104,7 +104,7 @@ public class JobManager
                     randIndex = UnityEngine.Random.Range(0, Mathf.Min(20, clubs.Count));
                 }
 
-                if (_currentJobs[i] == null && clubs.Count > 0)
+                if (_currentJobs[i] == null)
                 {
                     _currentJobs[i] = new Job(clubs[randIndex], levelThreat);
                     s_latestJob = i;
@@ -129,7 +129,7 @@ public class JobManager
 
         // last 2 jobs come from the remaining clubs
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(8, clubs.Count));
-        if (_currentJobs[6] == null && clubs.Count > 0)
+        if (_currentJobs[6] == null)
         {
             _currentJobs[6] = new Job(clubs[randIndex], levelThreat);
             s_latestJob = 0;
@@ -138,7 +138,7 @@ public class JobManager
         }
 
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(6, clubs.Count));
-        if (_currentJobs[7] == null && clubs.Count > 0)
+        if (_currentJobs[7] == null)
         {
             _currentJobs[7] = new Job(clubs[randIndex], levelThreat);
             s_latestJob = 1;

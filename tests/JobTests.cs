@@ -28,7 +28,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void ResigningIsRefusedBeforeNinetyDaysAndAllowedAfter()
+    public void ResigningIsRefusedBeforeNinetyDaysAndAllowedAfterAlsoToJoinAnotherClub()
     {
         Start();
         TakeFirstJob();
@@ -37,8 +37,15 @@ public class JobTests : GameTest
         Assert.False(Commands.Find("Resign/CanResignBtns0").activeSelf);
 
         DateManager.SetDate(DateManager.GetDate().AddDays(91));
-        Do("call Resign BringIn false");
+        Club other = JobManager.GetJobs().First(j => j != null && DataManager.Instance.CurrentUser.CanApplyForJob(j._club))._club;
+        PanelManager.Instance.GetPanelGroup("MainNav").m_panels.OfType<JobsPanel>().First().SelectClub(other);
+        Assert.True(IsOpen("Resign"));
         Assert.True(Commands.Find("Resign/CanResignBtns0").activeSelf);
+        Do("call Resign ResignPressed");
+        Assert.Same(other, MyClub);
+
+        DateManager.SetDate(DateManager.GetDate().AddDays(91));
+        Do("call Resign BringIn false");
         Do("call Resign ResignPressed");
         Assert.Null(MyClub);
         Assert.Equal(-1, DataManager.Instance.CurrentUser.club);

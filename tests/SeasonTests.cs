@@ -81,6 +81,7 @@ public class SeasonTests : GameTest
     public void ASeasonEndsWithChampionsPromotionAndRelegationAndANewSeason()
     {
         Start();
+        TakeFirstJob();
         AdvanceTo(new DateTime(2027, 6, 6));
         Assert.DoesNotContain(FixtureManager.GetAllFixtures(), f => !f._played);
         List<Club> top = CompetitionManager.GetLeague(Country.England, 1).GetLeagueTable(false).ToList();
