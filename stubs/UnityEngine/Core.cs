@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's value types and static services (Vector2/3, Color, Rect,
+// Stand-in for the Unity engine's value types and static services (Vector3, Color, Rect,
 // Sprite, Font, Texture2D, Mathf, Random, Debug, Time, Screen, Application, PlayerPrefs,
 // WaitForEndOfFrame, WWWForm). Nothing is drawn; PlayerPrefs is a file in the save folder.
 using System;
@@ -9,12 +9,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public struct Vector2
-    {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
-    }
-
     public struct Vector3
     {
         public float x, y, z;
@@ -66,8 +60,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
     public class WWWForm
     {
@@ -138,10 +131,9 @@ namespace UnityEngine
             get => _path ?? (_path = Path.GetFullPath(Environment.GetEnvironmentVariable("GAME_SAVE_DIR") ?? "save"));
             set => _path = value;
         }
-        public static string LastOpenedURL { get; private set; }
         /// <summary>Raised by LoadLevel: there are no scenes, so the start rebuilds its own.</summary>
         public static event Action<string> LevelLoadRequested;
-        public static void OpenURL(string url) { LastOpenedURL = url; Console.WriteLine("[open url] " + url); }
+        public static void OpenURL(string url) => Console.WriteLine("[open url] " + url);
         public static void LoadLevel(string name) => LevelLoadRequested?.Invoke(name);
     }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         static readonly List<Coroutine> Coroutines = new List<Coroutine>();
         public static readonly List<Exception> Errors = new List<Exception>();
-        public static int FrameCount { get; private set; }
 
         internal static void Register(GameObject go) => Objects.Add(go);
         internal static void Unregister(GameObject go) => Objects.Remove(go);
@@ -27,7 +26,6 @@ namespace UnityEngine
         /// <summary>Runs one frame: Start where due, Update, then the coroutines.</summary>
         public static void Frame()
         {
-            FrameCount++;
             Time.time += Time.deltaTime;
             var live = Objects.ToList().Where(g => g.activeInHierarchy)
                 .SelectMany(g => g._components.OfType<MonoBehaviour>().ToList()).ToList();

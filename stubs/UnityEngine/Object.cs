@@ -152,7 +152,6 @@ namespace UnityEngine
     {
         internal bool _awoken, _started;
         public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => EngineLoop.StopCoroutines(this);
     }
 
     public class Transform : Component, IEnumerable
