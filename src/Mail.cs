@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using UnityEngine;
 using I2.Loc;
 
@@ -98,10 +99,10 @@ public class Mail
     public DateTime _expiryDate;
 
     // Whom the mail is about (any may be null).
-    public Player _player;
-    public Staff _staff;
-    public Club _club;
-    public Objective _objective;
+    [JsonIgnore] public Player _player;
+    [JsonIgnore] public Staff _staff;
+    [JsonIgnore] public Club _club;
+    [JsonIgnore] public Objective _objective;
 
     // The numbers the mail carries (see MailManager.AddMail).
     public int _param1;

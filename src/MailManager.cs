@@ -120,53 +120,26 @@ public static class MailManager
         public List<MailData> mails = new List<MailData>();
     }
 
+    // A mail with whom it is about stored by id.
     private class MailData
     {
-        public int id;
-        public Mail.MailType type;
-        public string sender;
-        public string appearDate;
-        public string expiryDate;
-        public int expiryDays;
-        public int requiresAction;
-        public bool read;
+        public Mail mail;
         public int playerID = -1;
         public int staffID = -1;
         public int clubID = -1;
-        public int param1;
-        public int param2;
-        public int param3;
-        public int param4;
-        public int param5;
     }
 
     public static string Save()
     {
         MailSaveData data = new MailSaveData();
         data.nextMailID = s_nextMailID;
-        for (int i = 0; i < s_mails.Count; i++)
+        data.mails = s_mails.ConvertAll(m => new MailData
         {
-            Mail mail = s_mails[i];
-            MailData md = new MailData();
-            md.id = mail._mailID;
-            md.type = mail._mailType;
-            md.sender = mail._sender;
-            md.appearDate = FormatDate(mail._appearDate);
-            md.expiryDate = FormatDate(mail._expiryDate);
-            md.expiryDays = mail._expiryDays;
-            md.requiresAction = mail._requiresAction;
-            md.read = mail._read;
-            md.playerID = mail._player != null ? mail._player.PlayerID : -1;
-            md.staffID = mail._staff != null ? mail._staff.StaffID : -1;
-            md.clubID = mail._club != null ? mail._club.ClubID : -1;
-            md.param1 = mail._param1;
-            md.param2 = mail._param2;
-            md.param3 = mail._param3;
-            md.param4 = mail._param4;
-            md.param5 = mail._param5;
-            data.mails.Add(md);
-        }
-
+            mail = m,
+            playerID = m._player != null ? m._player.PlayerID : -1,
+            staffID = m._staff != null ? m._staff.StaffID : -1,
+            clubID = m._club != null ? m._club.ClubID : -1
+        });
         return JsonConvert.SerializeObject(data, Formatting.None);
     }
 
@@ -174,51 +147,20 @@ public static class MailManager
     public static void Load(string json)
     {
         HardReset();
-        if (string.IsNullOrEmpty(json))
-        {
-            return;
-        }
-
-        MailSaveData data = JsonConvert.DeserializeObject<MailSaveData>(json);
+        MailSaveData data = string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<MailSaveData>(json);
         if (data == null)
         {
             return;
         }
 
-        if (data.mails != null)
+        for (int i = 0; data.mails != null && i < data.mails.Count; i++)
         {
-            for (int i = 0; i < data.mails.Count; i++)
-            {
-                MailData md = data.mails[i];
-                Mail mail = new Mail();
-                mail._mailID = md.id;
-                mail._mailType = md.type;
-                mail._sender = md.sender;
-                mail._appearDate = ParseDate(md.appearDate);
-                mail._sendDate = FormatDate(mail._appearDate);
-                mail._expiryDate = ParseDate(md.expiryDate);
-                mail._expiryDays = md.expiryDays;
-                mail._requiresAction = md.requiresAction;
-                mail._read = md.read;
-                if (md.playerID != -1)
-                {
-                    mail._player = TickerTapeEntry.GetPlayer(md.playerID);
-                }
-                if (md.staffID != -1)
-                {
-                    mail._staff = DataManager.Instance.Staff.Find(s => s.StaffID == md.staffID);
-                }
-                if (md.clubID != -1)
-                {
-                    mail._club = DataManager.Instance.Clubs.Find(c => c.ClubID == md.clubID);
-                }
-                mail._param1 = md.param1;
-                mail._param2 = md.param2;
-                mail._param3 = md.param3;
-                mail._param4 = md.param4;
-                mail._param5 = md.param5;
-                s_mails.Add(mail);
-            }
+            MailData md = data.mails[i];
+            Mail mail = md.mail;
+            mail._player = md.playerID != -1 ? TickerTapeEntry.GetPlayer(md.playerID) : null;
+            mail._staff = md.staffID != -1 ? DataManager.Instance.Staff.Find(s => s.StaffID == md.staffID) : null;
+            mail._club = md.clubID != -1 ? DataManager.Instance.Clubs.Find(c => c.ClubID == md.clubID) : null;
+            s_mails.Add(mail);
         }
 
         s_nextMailID = data.nextMailID;
@@ -232,16 +174,5 @@ public static class MailManager
     private static string FormatDate(DateTime date)
     {
         return date.ToString("M/d/yyyy", DataManager.DateCulture);
-    }
-
-    private static DateTime ParseDate(string date)
-    {
-        DateTime result;
-        if (date == null || !DateTime.TryParse(date, DataManager.DateCulture, DateTimeStyles.None, out result))
-        {
-            Debug.LogError("Not a valid mail date: " + date);
-            return DateManager.GetDate();
-        }
-        return result;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using UnityEngine;
 
 public class TickerTapeEntry
@@ -182,9 +183,9 @@ public class TickerTapeEntry
     // One message of the ticker tape, as PanelManager.ShowTickerTapeMessage(sender, type, advanceBtnText,
     // backBtnText, delay, param1, param2, param3, showInstQuit) queues it. The sender is one of staff,
     // player or club (the board); the others stay null.
-    public Staff staff;
-    public Player player;
-    public Club club;
+    [JsonIgnore] public Staff staff;
+    [JsonIgnore] public Player player;
+    [JsonIgnore] public Club club;
     public TickerTapePanelType panelType;
     // text of the action button (null = none)
     public string advanceBtnText;

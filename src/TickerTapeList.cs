@@ -158,42 +158,24 @@ public static class TickerTapeList
     //****************************************
     //SAVE AND LOAD
     //****************************************
+    // An entry with its sender stored by id.
     private class EntryData
     {
-        public TickerTapeEntry.TickerTapePanelType panelType;
+        public TickerTapeEntry entry;
         public int staffID = -1;
         public int playerID = -1;
         public int clubID = -1;
-        public string advanceBtnText;
-        public string backBtnText;
-        public int delay;
-        public int param1 = -1;
-        public int param2 = -1;
-        public int param3 = -1;
-        public bool showInstQuit;
     }
 
     public static string Save()
     {
-        List<EntryData> data = new List<EntryData>();
-        for (int i = 0; i < s_entries.Count; i++)
+        List<EntryData> data = s_entries.ConvertAll(e => new EntryData
         {
-            TickerTapeEntry entry = s_entries[i];
-            EntryData ed = new EntryData();
-            ed.panelType = entry.panelType;
-            ed.staffID = entry.staff != null ? entry.staff.StaffID : -1;
-            ed.playerID = entry.player != null ? entry.player.PlayerID : -1;
-            ed.clubID = entry.club != null ? entry.club.ClubID : -1;
-            ed.advanceBtnText = entry.advanceBtnText;
-            ed.backBtnText = entry.backBtnText;
-            ed.delay = entry.delay;
-            ed.param1 = entry.param1;
-            ed.param2 = entry.param2;
-            ed.param3 = entry.param3;
-            ed.showInstQuit = entry.showInstQuit;
-            data.Add(ed);
-        }
-
+            entry = e,
+            staffID = e.staff != null ? e.staff.StaffID : -1,
+            playerID = e.player != null ? e.player.PlayerID : -1,
+            clubID = e.club != null ? e.club.ClubID : -1
+        });
         return JsonConvert.SerializeObject(data, Formatting.None);
     }
 
@@ -202,12 +184,7 @@ public static class TickerTapeList
     public static void Load(string json)
     {
         HardReset();
-        if (string.IsNullOrEmpty(json))
-        {
-            return;
-        }
-
-        List<EntryData> data = JsonConvert.DeserializeObject<List<EntryData>>(json);
+        List<EntryData> data = string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<List<EntryData>>(json);
         if (data == null)
         {
             return;
@@ -216,35 +193,16 @@ public static class TickerTapeList
         for (int i = 0; i < data.Count; i++)
         {
             EntryData ed = data[i];
-            TickerTapeEntry entry = new TickerTapeEntry();
-            entry.panelType = ed.panelType;
-            if (ed.staffID != -1)
-            {
-                entry.staff = TickerTapeEntry.GetStaff(ed.staffID);
-            }
-            if (ed.playerID != -1)
-            {
-                entry.player = TickerTapeEntry.GetPlayer(ed.playerID);
-            }
-            if (ed.clubID != -1)
-            {
-                entry.club = DataManager.Instance.Clubs.Find(c => c.ClubID == ed.clubID);
-            }
-
+            TickerTapeEntry entry = ed.entry;
+            entry.staff = ed.staffID != -1 ? TickerTapeEntry.GetStaff(ed.staffID) : null;
+            entry.player = ed.playerID != -1 ? TickerTapeEntry.GetPlayer(ed.playerID) : null;
+            entry.club = ed.clubID != -1 ? DataManager.Instance.Clubs.Find(c => c.ClubID == ed.clubID) : null;
             if ((ed.staffID != -1 && entry.staff == null) || (ed.playerID != -1 && entry.player == null) ||
                 (ed.clubID != -1 && entry.club == null))
             {
-                Debug.LogWarning("Ticker tape message " + ed.panelType + " dropped: its sender was not found");
+                Debug.LogWarning("Ticker tape message " + entry.panelType + " dropped: its sender was not found");
                 continue;
             }
-
-            entry.advanceBtnText = ed.advanceBtnText;
-            entry.backBtnText = ed.backBtnText;
-            entry.delay = ed.delay;
-            entry.param1 = ed.param1;
-            entry.param2 = ed.param2;
-            entry.param3 = ed.param3;
-            entry.showInstQuit = ed.showInstQuit;
             s_entries.Add(entry);
         }
     }

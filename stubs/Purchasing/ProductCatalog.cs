@@ -1,6 +1,6 @@
 // Stand-in for Unity IAP's ProductCatalog (UnityEngine.Purchasing): the catalog is read from a
-// JSON file, {"products":[{"id":"...","type":"Consumable"|"NonConsumable"|"Subscription",
-// "storeIDs":[{"store":"...","id":"..."}] (optional)}]}, at CatalogPath.
+// JSON file, {"products":[{"id":"...","type":"Consumable"|"NonConsumable"|"Subscription"}]}, at
+// CatalogPath. There are no stores here, so a product has no store ids.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +12,6 @@ namespace UnityEngine.Purchasing
     {
         public string store { get; }
         public string id { get; }
-        public StoreID(string store, string id) { this.store = store; this.id = id; }
     }
 
     public class ProductCatalogItem
@@ -51,12 +50,8 @@ namespace UnityEngine.Purchasing
             {
                 foreach (JsonElement p in doc.RootElement.GetProperty("products").EnumerateArray())
                 {
-                    var storeIDs = new List<StoreID>();
-                    if (p.TryGetProperty("storeIDs", out JsonElement ids))
-                        foreach (JsonElement s in ids.EnumerateArray())
-                            storeIDs.Add(new StoreID(s.GetProperty("store").GetString(), s.GetProperty("id").GetString()));
                     var type = (ProductType)Enum.Parse(typeof(ProductType), p.GetProperty("type").GetString(), true);
-                    catalog.allProducts.Add(new ProductCatalogItem(p.GetProperty("id").GetString(), type, storeIDs));
+                    catalog.allProducts.Add(new ProductCatalogItem(p.GetProperty("id").GetString(), type, new List<StoreID>()));
                 }
             }
             return catalog;

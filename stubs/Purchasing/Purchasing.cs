@@ -28,11 +28,10 @@ namespace UnityEngine.Purchasing
         public static StandardPurchasingModule Instance() => _instance ?? (_instance = new StandardPurchasingModule());
     }
 
-    /// <summary>A product's identifiers in particular stores (store name -> id).</summary>
+    /// <summary>A product's identifiers in particular stores: there are no stores here.</summary>
     public class IDs
     {
-        readonly Dictionary<string, string> _byStore = new Dictionary<string, string>();
-        public void Add(string id, string store) => _byStore[store] = id;
+        public void Add(string id, string store) { }
     }
 
     public class ConfigurationBuilder

@@ -23,7 +23,6 @@ namespace TW
         public bool IsSucceeded { get; }
         public string data { get; }
         public TWResult(bool isSucceeded, string data) { IsSucceeded = isSucceeded; this.data = data; }
-        public override string ToString() => (IsSucceeded ? "succeeded: " : "failed: ") + data;
     }
 
     public class TwitterUserInfo

@@ -113,7 +113,6 @@ namespace UnityEngine
     {
         public static float deltaTime => 1f / 30f * timeScale;
         public static float timeScale = 1f;
-        public static float time;
     }
 
     public static class Screen

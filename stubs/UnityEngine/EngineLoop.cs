@@ -26,7 +26,6 @@ namespace UnityEngine
         /// <summary>Runs one frame: Start where due, Update, then the coroutines.</summary>
         public static void Frame()
         {
-            Time.time += Time.deltaTime;
             var live = Objects.ToList().Where(g => g.activeInHierarchy)
                 .SelectMany(g => g._components.OfType<MonoBehaviour>().ToList()).ToList();
             foreach (var mb in live.Where(m => !m._started && m.isActiveAndEnabled && !m._destroyed))

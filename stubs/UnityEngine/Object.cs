@@ -97,8 +97,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public static GameObject Find(string name) =>
-            EngineLoop.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
         internal void DestroyTree()
         {
