@@ -247,18 +247,11 @@ public static class Scene
         return (BasePanel)go.AddComponent(type);
     }
 
-    static IEnumerable<FieldInfo> SceneFields(Type type)
-    {
-        for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                if (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) yield return f;
-    }
-
     // What a scene's inspector would hold: other panels and managers by type, rows as prefabs,
     // widgets (avatars, badges, lists) as child objects, and the arrays with their elements.
     static void Wire(MonoBehaviour mb, List<BasePanel> panels, List<MonoBehaviour> managers, Dictionary<Type, MonoBehaviour> prefabs)
     {
-        foreach (var f in SceneFields(mb.GetType()))
+        foreach (var f in EngineLoop.SceneFields(mb.GetType()))
         {
             var ft = f.FieldType;
             if (ft.IsArray)
@@ -283,7 +276,7 @@ public static class Scene
     // "Text" (button1 / button1Text, actionBtns[i] / actionBtnsText[i]) is moved under it.
     static void NestButtonTexts(MonoBehaviour mb)
     {
-        var fields = SceneFields(mb.GetType()).ToList();
+        var fields = EngineLoop.SceneFields(mb.GetType()).ToList();
         foreach (var f in fields.Where(f => f.Name.EndsWith("Text")))
         {
             var button = fields.FirstOrDefault(b => b.Name == f.Name.Substring(0, f.Name.Length - 4));

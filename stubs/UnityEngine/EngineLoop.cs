@@ -152,7 +152,8 @@ namespace UnityEngine
             Debug.LogException(e);
         }
 
-        static IEnumerable<FieldInfo> SceneFields(Type type)
+        /// <summary>The fields a scene's inspector fills: public or [SerializeField] ones.</summary>
+        public static IEnumerable<FieldInfo> SceneFields(Type type)
         {
             for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
