@@ -102,27 +102,10 @@ public class StaffController
 		return _vacancies[role];
 	}
 
+	//The role's name; the scout is the head scout here
 	public static string GetStaffRoleString(StaffType type)
 	{
-		switch (type)
-		{
-		case StaffType.Manager:
-			return I2.Loc.ScriptLocalization.Manager;
-		case StaffType.AssistantManager:
-			return I2.Loc.ScriptLocalization.Assistant_Manager;
-		case StaffType.Coach:
-			return I2.Loc.ScriptLocalization.Head_Coach;
-		case StaffType.Physiotherapist:
-			return I2.Loc.ScriptLocalization.Physiotherapist;
-		case StaffType.AcademyManager:
-			return I2.Loc.ScriptLocalization.Academy_Manager;
-		case StaffType.Scout:
-			return I2.Loc.ScriptLocalization.Head_Scout;
-		case StaffType.CommercialManager:
-			return I2.Loc.ScriptLocalization.Commercial_Manager;
-		default:
-			return string.Empty;
-		}
+		return type == StaffType.Scout ? I2.Loc.ScriptLocalization.Head_Scout : Utils.GetRoleString(type);
 	}
 
 	/// <summary>

@@ -19,15 +19,6 @@ public class FinanceTests : GameTest
         GameManager.Instance.HaltAdvance();
     }
 
-    // A decision mail opened and answered in the mail panel, as its row and buttons do.
-    static void Answer(Mail mail, string button)
-    {
-        var panel = (MailDisplay_Panel)PanelManager.Instance.m_panelGroups[0].m_panels[7];
-        panel.SetMail(mail);
-        panel.BringIn();
-        Do("call Mail " + button);
-    }
-
     [Fact]
     public void FinancePanelsMoveByTheWeeksNet()
     {

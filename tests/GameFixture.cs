@@ -35,6 +35,15 @@ public abstract class GameTest : IDisposable
         return MyClub;
     }
 
+    /// <summary>A decision mail opened and answered in the mail panel, as its row and buttons do.</summary>
+    protected static void Answer(Mail mail, string button)
+    {
+        var panel = (MailDisplay_Panel)PanelManager.Instance.m_panelGroups[0].m_panels[7];
+        panel.SetMail(mail);
+        panel.BringIn();
+        Do("call Mail " + button);
+    }
+
     public void Dispose()
     {
         EngineLoop.Reset();

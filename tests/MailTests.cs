@@ -123,14 +123,6 @@ public class MailRuleTests : GameTest
         Assert.Null(TickerTapeList.GetNextEntry());
     }
 
-    static void Answer(Mail mail, string button)
-    {
-        var panel = (MailDisplay_Panel)PanelManager.Instance.m_panelGroups[0].m_panels[7];
-        panel.SetMail(mail);
-        panel.BringIn();
-        Do("call Mail " + button);
-    }
-
     // Refusing a sponsor brings the next offer, the last one final and signed; accepting negotiates
     [Fact]
     public void SponsorOffersGoOnUntilTheFinalOne()
