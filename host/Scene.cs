@@ -41,9 +41,9 @@ public static class Scene
         ("Board Targets", typeof(BasePanel)),
         ("Fans", typeof(BasePanel)),
         ("Facilities", typeof(BasePanel)),
-        ("Squad", typeof(BasePanel)),
-        ("Youth", typeof(BasePanel)),                             // 30
-        ("Injuries", typeof(BasePanel)),
+        ("Squad", typeof(SquadDisplayPanel)),
+        ("Youth", typeof(YouthPanel)),                            // 30
+        ("Injuries", typeof(InjuriesPanel)),
         ("Calendar", typeof(BasePanel)),
         ("Staff Market", typeof(StaffTransferMarket_Panel)),      // 33
         ("Player", typeof(PlayerInfo_Panel)),                     // 34
@@ -99,6 +99,7 @@ public static class Scene
     {
         typeof(EmailEntry), typeof(CompetitionEntry), typeof(JobButton), typeof(TransferMarketListItem),
         typeof(TransferEntryListItem), typeof(StaffTransferMarket_ListItem), typeof(MatchDay_Controller),
+        typeof(SquadDisplayPanel_Entry), typeof(InjuredPlayerBtn), typeof(YouthPlayerBtn),
     };
 
     // The row prefab of each panel's ManagedScrollList.
