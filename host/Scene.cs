@@ -181,6 +181,8 @@ public static class Scene
         var table = (Component)typeof(CompetitionDisplay_Panel).GetField("_leagueDisplay", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(competitions);
         table.transform.SetParent(competitions._leagueDisplayHolder.transform);
         foreach (var group in competitions._clGroups) group.transform.SetParent(competitions._clGroupsHolder.transform);
+        // A scene's panels load active and are then hidden: each has woken before the first command.
+        foreach (var panel in panels) EngineLoop.Awaken(panel.gameObject);
     }
 
     static readonly List<MonoBehaviour> Pending = new List<MonoBehaviour>();

@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
         {
             user._currentClubRecords = new User.ClubRecord();
             user._currentClubRecords.clubID = club.ClubID;
-            user._currentClubRecords.startDate = DateManager.GetDate().ToString("M/d/yyyy", DataManager.DateCulture);
+            user._currentClubRecords.startDate = DateManager.GetDate().ToShortDateString();
             user.contractEnd = null;
             user.ExtendContract(2);
             club.SetSponsorsForNewManager();

@@ -209,6 +209,12 @@ public class PanelManager : MonoBehaviour
         m_textEntryPopUp.BringIn(false);
     }
 
+    public void ShowTextEntryPopUp(Player player)
+    {
+        m_textEntryPopUp.SetPlayer(player);
+        m_textEntryPopUp.BringIn(false);
+    }
+
     public void ShowSimpleQuestionPopUp(SimpleQuestionPopUp.SimpleQuestions question)
     {
         m_simpleQuestionPopUp.SetQuestion(question);

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 //A player's details card (group "MainNav" panel 18 for own players, 34 for other players, and
 //trimmed-down copies on pop-ups). Callers hand it the player with SetPlayer before bringing it in.
 //Own players can be transfer listed, released or sent to the physio; other players can be
-//shortlisted or made an offer for.
+//shortlisted or made an offer for. Any player can be renamed.
 //*******************************************************************************
 public class PlayerInfo_Panel : BasePanel
 {
@@ -50,6 +50,12 @@ public class PlayerInfo_Panel : BasePanel
         base.Awake();
         // PlayerInfoBarItem rows bring the card in, then name the player by this message
         Messenger.AddListener<string>("PopulatePlayerDetailsFields", OnPopulatePlayerDetailsFields);
+        TextEntryPopUp.OnPlayerNameChanged += RefreshPanelInfo;
+    }
+
+    void OnDestroy()
+    {
+        TextEntryPopUp.OnPlayerNameChanged -= RefreshPanelInfo;
     }
 
     public void SetPlayer(Player player)
@@ -125,6 +131,11 @@ public class PlayerInfo_Panel : BasePanel
         makeOfferBtn.SetActive(otherPlayer);
         shortlistBtn.SetActive(otherPlayer);
         shortlistBtnText.text = TransferMarket.IsShortlisted(_player) ? ScriptLocalization.RemoveFromShortlist : ScriptLocalization.Shortlist_Player;
+    }
+
+    public void OnRename()
+    {
+        PanelManager.Instance.ShowTextEntryPopUp(_player);
     }
 
     public void OnTransferList()

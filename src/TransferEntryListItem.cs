@@ -101,7 +101,11 @@ public class TransferEntryListItem : ManagedScrollItem
 
     public void Pressed()
     {
-        this.OnSelectPlayerCard(this.player);
+        BasePanel card = this.OnSelectPlayerCard(this.player);
+        if (card != null)
+        {
+            card.BringIn();
+        }
     }
 
     private BasePanel OnSelectPlayerCard(Player player)

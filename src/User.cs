@@ -217,7 +217,7 @@ public class User
     public int GetTimeInCurrentJob()
     {
         DateTime start;
-        if (_currentClubRecords == null || !DateTime.TryParse(_currentClubRecords.startDate, DataManager.DateCulture, System.Globalization.DateTimeStyles.None, out start))
+        if (_currentClubRecords == null || !DateTime.TryParse(_currentClubRecords.startDate, out start))
         {
             return 0;
         }

@@ -50,4 +50,29 @@ public class JobTests : GameTest
         Assert.Null(MyClub);
         Assert.Equal(-1, DataManager.Instance.CurrentUser.club);
     }
+
+    [Fact]
+    public void TheNinetyDayResignRuleHoldsUnderADayMonthCulture()
+    {
+        Start();
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+        try
+        {
+            TakeFirstJob();
+            DateManager.SetDate(DateManager.GetDate().AddDays(89));
+            Do("call Resign BringIn false");
+            Assert.True(Commands.Find("Resign/CantResignBtns0").activeSelf);
+            Assert.Equal(89, DataManager.Instance.CurrentUser.GetTimeInCurrentJob());
+
+            DateManager.SetDate(DateManager.GetDate().AddDays(2));
+            Do("call Resign BringIn false");
+            Assert.True(Commands.Find("Resign/CanResignBtns0").activeSelf);
+            Assert.False(Commands.Find("Resign/CantResignBtns0").activeSelf);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
 }

@@ -29,11 +29,10 @@ public class StaffTests : GameTest
     }
 
     [Fact]
-    public void AFilteredStaffSearchListsMatchingStaffByRating()
+    public void TheFirstFilteredStaffSearchListsOnlyMatchingStaffByRating()
     {
         Start();
         TakeFirstJob();
-        Do("call \"Staff Market\" BringIn false");
         Do("call \"Staff Search\" BringIn false");
         Do("set \"Staff Search/_staffPosition\" 2");
         Do("set \"Staff Search/_contractStatus\" 2");

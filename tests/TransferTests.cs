@@ -281,6 +281,33 @@ public class TransferTests : GameTest
     }
 
     [Fact]
+    public void APlayerRenamedFromHisCardIsShownAndFoundUnderTheNewName()
+    {
+        Club club = StartInWindow();
+        OpenOwnCard(club._squadController.GetPlayers()[0]);
+        Do("call \"My Player\" OnRename");
+        Do("set \"Text Entry/inputField\" \"Ulf Renamed\"");
+        Do("call \"Text Entry\" OnEndEdit");
+        Assert.Contains("playerName: Ulf Renamed", Commands.Show("My Player"));
+        Do("call \"Transfer Market\" SetPlayerSearchString \"Ulf Renamed\"");
+        Do("call \"Transfer Market\" BringIn false");
+        Assert.Equal(new[] { "Ulf Renamed" }, Rows("Transfer Market", "_targetName"));
+    }
+
+    [Fact]
+    public void ARowOfTheTransfersHistoryOpensThatPlayersCard()
+    {
+        Club club = StartInWindow();
+        Player player = club._squadController.GetPlayers()[0];
+        Club buyer = DataManager.Instance.Clubs.First(c => c != club);
+        buyer._squadController.Hire(player, player.Wage, 100000);
+        Do("call Transfers BringIn false");
+        Do("call \"Transfers/transferHistory/TransferEntryListItem(Clone)#1\" Pressed");
+        Assert.True(IsOpen("Player"));
+        Assert.Contains("playerName: " + player.PlayerName, Commands.Show("Player"));
+    }
+
+    [Fact]
     public void AFreeAgentWhoIsNotAttractedRefusesEveryWage()
     {
         Club club = StartInWindow();
