@@ -88,15 +88,19 @@ namespace UnityEngine
 
         static void Wake(MonoBehaviour mb)
         {
-            if (!mb._awoken) { mb._awoken = true; Send(mb, "Awake"); }
+            AwakeOnce(mb);
             if (mb.enabled && !mb._destroyed && mb.gameObject.activeInHierarchy) Send(mb, "OnEnable");
         }
 
         /// <summary>Awake for an object built hidden, as a scene that loads it active and then hides it.</summary>
         public static void Awaken(GameObject go)
         {
-            foreach (var mb in Subtree(go).SelectMany(g => g._components.OfType<MonoBehaviour>()).ToList())
-                if (!mb._awoken) { mb._awoken = true; Send(mb, "Awake"); }
+            foreach (var mb in Subtree(go).SelectMany(g => g._components.OfType<MonoBehaviour>()).ToList()) AwakeOnce(mb);
+        }
+
+        static void AwakeOnce(MonoBehaviour mb)
+        {
+            if (!mb._awoken) { mb._awoken = true; Send(mb, "Awake"); }
         }
 
         internal static void ActivationChanged(GameObject go, bool active)
