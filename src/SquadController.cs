@@ -460,7 +460,7 @@ public class SquadController
         if (availablePerPosition.Count == 0)
         {
             Player youthPlayer = PromoteYouthPlayer(PlayerRole.GoalKeeper);
-            availablePerPosition = availablePlayers;
+            availablePerPosition = new List<Player> { youthPlayer };
 
             if (youthPlayer != null && _parentClub == GameManager.Instance.GetMyClub())
             {
@@ -1019,7 +1019,7 @@ public class SquadController
         {
             prospectPlayers.Sort(delegate (Player p1, Player p2)
             {
-                return p1.Potential.CompareTo(p2.Potential);
+                return p2.Potential.CompareTo(p1.Potential);
             });
         }
 
@@ -1342,6 +1342,7 @@ public class SquadController
             if (_allPlayers[i]._squadStatus == SquadStatus.Surplus &&  _allPlayers[i].Overall < _parentClub.GetClubRating() - 1 && _allPlayers[i].GetContractExpiryYear() <= currentYear && !_allPlayers[i].IsOnLoan())
             {
                 ReleasePlayer(_allPlayers[i], true);
+                i--;
                 if (_allPlayers.Count < 20) break;
                 continue;
             }
@@ -1355,6 +1356,7 @@ public class SquadController
                 if (_allPlayers[i]._squadStatus == SquadStatus.Reserves &&  _allPlayers[i].Overall < _parentClub.GetClubRating() - 3 && _allPlayers[i].GetContractExpiryYear() <= currentYear && _allPlayers[i].GetSeasonStats()._matchesPlayed < 10 && !_allPlayers[i].IsOnLoan())
                 {
                     ReleasePlayer(_allPlayers[i], true);
+                    i--;
                     if (_allPlayers.Count < targetSquadSize) break;
                     continue;
                 }
@@ -1559,7 +1561,8 @@ public class SquadController
 					string disp = string.Format ("{0}", manager.Name);
 					MailManager.AddMail (Mail.MailType.ManagerNewPlayerDealRequest, disp, 30, 0, -2, player);
 				}
-			} else if (remainingDays == daysTilDeadline + 35)
+			}
+			if (remainingDays == daysTilDeadline + 35)
 			{
 				if (player.GetRoundedOverallRating() < managerRatingCheck - 4)
 				{
@@ -1643,6 +1646,7 @@ public class SquadController
         UpdateSquadStatuses(); // to make sure updated
         int targetSquadSize = _allPlayers.Count; // attempt at making communal squad depth
         int targetWage = 0;
+        int prospectTest = 0;
         if (_parentClub == GameManager.Instance.GetMyClub())
         {
             return; // don't resolve when user is att that club
@@ -1677,7 +1681,6 @@ public class SquadController
                         }
                         else
                         {
-                            int prospectTest = 0;
                             switch (_allPlayers[count]._squadStatus)
                             {
                                 case SquadStatus.FirstString:
@@ -1853,7 +1856,7 @@ public class SquadController
                         {
                             targetSquadSize--;
                         }
-                        break;
+                        continue;
                     }
                 }
             }
@@ -1948,6 +1951,7 @@ public class SquadController
     {
         UpdateSquadStatuses(); // to make sure updated
         int wage = 0;
+        int prospectTest = 0;
         for (int count = _allPlayers.Count - 1; count >= 0; count--)
         {
             if (_allPlayers[count] != null)
@@ -1958,7 +1962,6 @@ public class SquadController
 
                     if (_parentClub != GameManager.Instance.GetMyClub() && !_allPlayers[count].IsRetiring())
                     {
-                        int prospectTest = 0;
                         switch (_allPlayers[count]._squadStatus)
                         {
                             case SquadStatus.FirstString:
@@ -2356,13 +2359,13 @@ public class SquadController
                 break;
             }
         }
-        if (_parentClub == GameManager.Instance.GetMyClub() && firee.IsRetiring())
+        if (_parentClub == GameManager.Instance.GetMyClub() && firee.IsRetiring() && movingToClub == null)
         {
             firee.Retire();
         }
         else
         {
-            if (firee.GetAge() >= 33)
+            if (firee.GetAge() >= 33 && movingToClub == null)
             {
                 int rng = UnityEngine.Random.Range(0, 100);
                 // gks retire later

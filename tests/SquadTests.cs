@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,5 +49,43 @@ public class SquadTests : GameTest
         Do("call \"Youth/_youthList/YouthPlayerBtn(Clone)#2\" OnClick");
         Assert.Contains("playerName: " + YouthManager._youthPlayers[2].PlayerName, Commands.Show("Physio"));
         Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void WithNoKeeperAvailableTheYouthKeeperPromotedGoesInGoal()
+    {
+        Start();
+        Club club = DataManager.Instance.Clubs.First(c => c != MyClub);
+        club._squadController.GetPlayers().FindAll(p => p.Position == PlayingPosition.GK).ForEach(p => p.InjurePlayer(4));
+        club._squadController.AutoSelectSquad();
+        Player keeper = club._squadController.GetMatchDaySquad()._activePlayers[0];
+        Assert.Equal(PlayingPosition.GK, keeper.Position);
+        Assert.Contains(keeper, club._squadController.GetPlayers());
+    }
+
+    [Fact]
+    public void ContractsNearingTheirEndAreMailedAndLoanedOutOnesAllRenewed()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        var squad = club._squadController;
+        Player low = squad.GetPlayers().OrderBy(p => p.Overall).First();
+        low.SetContract(DateManager.GetDate().AddYears(-1), DateManager.GetDate().AddDays(low.GetDaysToContractDeadline() + 35));
+        squad.CheckForAndWarnAboutEndingContracts();
+        Assert.True(MailManager.DoesMailForPlayerExist(Mail.MailType.ManagerNoPlayerDealRequest_EmailB, low));
+
+        // a computer club whose squad stays at 19 or more renews each loaned-out player worth keeping
+        bool WorthKeeping(Player p, Club c) => !p.IsRetiring() && p.GetWageEstimateForClub(c) > p.GetMinimumWage() * 1.2f
+            && (p.GetAge() < 21 ? p.Potential > c.GetClubRating() - 2 : p.Overall > c.GetClubRating());
+        Club owner = DataManager.Instance.Clubs.First(c => c != club && c._squadController.GetPlayerCount() >= 21
+            && c._squadController.GetPlayers().Count(p => WorthKeeping(p, c)) >= 2);
+        List<Player> loaned = owner._squadController.GetPlayers().Where(p => WorthKeeping(p, owner)).Take(2).ToList();
+        Club borrower = DataManager.Instance.Clubs.First(c => c != club && c != owner);
+        loaned.ForEach(p => borrower._squadController.Loan(p, p.Wage / 2));
+        int year = DateManager.GetDate().Year;
+        owner._squadController.GetPlayers().ForEach(p => p.SetContract(DateManager.GetDate(), new DateTime(year + 2, 7, 1)));
+        loaned.ForEach(p => p.SetContract(DateManager.GetDate().AddYears(-2), new DateTime(year, 6, 30)));
+        owner._squadController.RenegotiateContracts();
+        Assert.All(loaned, p => Assert.True(p.GetContractExpiryYear() > year));
     }
 }

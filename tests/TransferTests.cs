@@ -384,4 +384,18 @@ public class TransferTests : GameTest
         Assert.Null(reserve.GetClub());
         Assert.Equal(funds - severance, club._financeController.GetRemainingTransferBudget(true));
     }
+
+    [Fact]
+    public void AnOldPlayerBoughtByAClubJoinsItFromHisClubAndDoesNotRetire()
+    {
+        Start();
+        Player veteran = DataManager.Instance.Players.Where(p => p.GetClub() != null && p.Position != PlayingPosition.GK).OrderByDescending(p => p.GetAge()).First();
+        DateManager.SetDate(DateManager.GetDate().AddYears(Math.Max(0, 36 - veteran.GetAge()))); // the years on until he is 36
+        Club seller = veteran.GetClub();
+        Club buyer = DataManager.Instance.Clubs.First(c => c != seller && c.ClubID != veteran.LastClubID);
+        buyer._squadController.Hire(veteran, veteran.Wage, 100000);
+        Assert.Same(buyer, veteran.GetClub());
+        Assert.Contains(veteran, buyer._squadController.GetPlayers());
+        Assert.Equal(seller.ClubID, veteran.LastClubID);
+    }
 }
