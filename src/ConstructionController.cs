@@ -68,11 +68,11 @@ public class ConstructionJob
         {
             if (_jobType == ConstructionType.stadium)
             {
-                return (_jobLength - _daysPassed) / 4;
+                return (_jobLength - _daysPassed + 3) / 4;
             }
             else
             {
-                return (_jobLength - _daysPassed) / 3;
+                return (_jobLength - _daysPassed + 2) / 3;
             }
         }
         else
@@ -177,7 +177,7 @@ public class ConstructionController
         {
             if (activeJobs[i].Advance())
             {
-                Club club = GameManager.Instance.GetMyClub();
+                Club club = GameManager.Instance.GetMyClub() ?? DataManager.Instance.Clubs.Find(c => c.ClubID == activeJobs[i]._clubID);
                 bool myClub = false;
                 if (club != null)
                 {
@@ -187,7 +187,7 @@ public class ConstructionController
                     }
                     else
                     {
-                        myClub = true;
+                        myClub = club == GameManager.Instance.GetMyClub();
                     }
 
                     switch (activeJobs[i]._jobType)

@@ -258,13 +258,13 @@ public class FinanceController {
 		if(Balance > threshold * 2) {
 			return 1;
 		}
-		else if(Balance > threshold && Balance < threshold * 2) {
+		else if(Balance > threshold && Balance <= threshold * 2) {
 			return 2;
 		}
-		else if(Balance < threshold && Balance > -threshold) {
+		else if(Balance <= threshold && Balance > -threshold) {
 			return 3;
 		}
-		else if(Balance < -threshold && Balance > -threshold * 2) {
+		else if(Balance <= -threshold && Balance > -threshold * 2) {
 			return 4;
 		}
 		else {
@@ -875,10 +875,10 @@ public class FinanceController {
 			case InvestmentType.Billionaire:
 				switch (_parentClub.Tier) {
 					case 1:
-						funds = InitialTransferBudget / 4 * 2;
+						funds = InitialTransferBudget / 4 * 3;
 						break;
 					case 2:
-						funds = InitialTransferBudget / 4 * 4;
+						funds = InitialTransferBudget / 4 * 5;
 						break;
 					default:
 						funds = InitialTransferBudget * 2;
@@ -1340,7 +1340,7 @@ public class FinanceController {
 		}
 		
 		float expMod = GetExpectationsModifier(ef);
-		int originalTransferBudget = TransferBudget - InitialTransferBudget;
+		int originalTransferBudget = TransferBudget - GetTransferBudget(expMod);
 		expMod += 0.05f;
 
 		UnityEngine.Debug.Log("Wage Budget going from " + WageBudget + " to " + GetWageBudget(expMod));

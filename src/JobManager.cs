@@ -104,7 +104,7 @@ public class JobManager
                     randIndex = UnityEngine.Random.Range(0, Mathf.Min(20, clubs.Count));
                 }
 
-                if (_currentJobs[i] == null)
+                if (_currentJobs[i] == null && clubs.Count > 0)
                 {
                     _currentJobs[i] = new Job(clubs[randIndex], levelThreat);
                     s_latestJob = i;
@@ -129,19 +129,19 @@ public class JobManager
 
         // last 2 jobs come from the remaining clubs
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(8, clubs.Count));
-        if (_currentJobs[6] == null)
+        if (_currentJobs[6] == null && clubs.Count > 0)
         {
             _currentJobs[6] = new Job(clubs[randIndex], levelThreat);
-            s_latestJob = 0;
+            s_latestJob = 6;
             levelThreat -= EXPIRY_INTERVAL;
             clubs.RemoveAt(randIndex);
         }
 
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(6, clubs.Count));
-        if (_currentJobs[7] == null)
+        if (_currentJobs[7] == null && clubs.Count > 0)
         {
             _currentJobs[7] = new Job(clubs[randIndex], levelThreat);
-            s_latestJob = 1;
+            s_latestJob = 7;
             levelThreat -= EXPIRY_INTERVAL;
             clubs.RemoveAt(randIndex);
         }

@@ -141,7 +141,7 @@ public static class TransferMarket {
 		}
 		_currentManagerRequest.playerID = target.PlayerID;
 		_currentManagerRequest.priority = status;
-		_prevManagerRequests.Add (_currentManagerRequest);
+		_prevManagerRequests.Add (new SearchRequest { playerID = target.PlayerID, priority = status });
 		_manReqDeadline = 5;
 
 		switch (status) {
@@ -808,7 +808,7 @@ public static class TransferMarket {
 							case PlayingPosition.CB:
 								pots = pots.FindAll (p => p.GetAge() > 20);
 								break;
-							case PlayingPosition.FB:
+							case PlayingPosition.CDM:
 								pots = pots.FindAll (p => p.GetAge() < 21);
 								break;
 							default:
@@ -832,7 +832,7 @@ public static class TransferMarket {
 
 								PanelManager.Instance.ShowTickerTapeMessage (GameManager.Instance.GetMyClub ()._staffController.GetStaffMember (StaffType.Scout), TickerTapeEntry.TickerTapePanelType.ScoutSearchResults, ScriptLocalization.ButtonOkay, ScriptLocalization.PlayerShortlists, 0, (int)type);
 								Utils.Shuffle<Player> (platformPots);
-								for (int j = 0; j < numMaxShortList; j++) {
+								for (int j = 0; j < platformPots.Count && j < numMaxShortList; j++) {
 									AddShortlistedPlayer (platformPots [j], StaffType.Scout);
 								}
 									
@@ -1112,7 +1112,7 @@ public static class TransferMarket {
 
 		int amt = 0;
 		
-		for (int j = 0; j < s_searchRequests [player.Position].Count; j++) {
+		for (int j = 0; s_searchRequests.ContainsKey (player.Position) && j < s_searchRequests [player.Position].Count; j++) {
 
 				if (Mathf.Abs (s_searchRequests [player.Position] [j]._requestee.GetClubRating () - player.GetRoundedOverallRating ()) <= 2) {
 					int transferFee = (int)Utils.RoundToSignificantFigure (player.GetBaseValueToClub (s_searchRequests [player.Position] [j]._requestee) * UnityEngine.Random.Range (0.2f, 0.4f));
@@ -1164,7 +1164,7 @@ public static class TransferMarket {
 
 		List<Club> clubPotentials = new List<Club> ();
 
-		for (int j = 0; j < s_searchRequests [player.Position].Count; j++) {
+		for (int j = 0; s_searchRequests.ContainsKey (player.Position) && j < s_searchRequests [player.Position].Count; j++) {
 
 			if (Mathf.Abs (s_searchRequests [player.Position] [j]._requestee.GetClubRating () - player.GetRoundedOverallRating ()) <= 5 && 
 				s_searchRequests [player.Position] [j]._requestee._financeController.GetRemainingWageBudget (false) >= wage) {
@@ -1637,7 +1637,7 @@ public static class TransferMarket {
 		for (int i = 0; i < transferHistory.Count; i++) {
 			if (transferHistory [i].to == GameManager.Instance.GetMyClub ()) {
 				TimeSpan ts = DateManager.GetDate () - transferHistory [i].timeStamp;
-				if ((DateManager.GetDate ().Month > 2 && ts.TotalDays < 70) || ts.TotalDays < 220 ) {
+				if ((DateManager.GetDate ().Month > 2 && ts.TotalDays < 220) || ts.TotalDays < 70 ) {
 					amt ++;
 				}
 			}

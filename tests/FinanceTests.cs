@@ -207,6 +207,20 @@ public class FinanceRuleTests : GameTest
     }
 
     [Fact]
+    public void ABillionaireInvestmentInTheTopTwoTiersAddsTheFundsItsPreviewShows()
+    {
+        Start();
+        foreach (int tier in new[] { 1, 2 })
+        {
+            FinanceController finances = DataManager.Instance.Clubs.First(c => c.Tier == tier)._financeController;
+            finances.GetInvestmentIncrease(FinanceController.InvestmentType.Billionaire, out int wage, out int funds);
+            int budget = finances.TransferBudget;
+            finances.ClubInvestment(FinanceController.InvestmentType.Billionaire);
+            Assert.Equal(funds, (int)Utils.RoundToSignificantFigure(finances.TransferBudget - budget));
+        }
+    }
+
+    [Fact]
     public void ACoinPackPurchaseFailsAsUnpaidAndAPaidOneIsKept()
     {
         Start();
@@ -245,6 +259,26 @@ public class FinanceRuleTests : GameTest
         Assert.Equal(tier, MyClub.GetStadiumTier());
         ConstructionController.UpdateConstruction();
         Assert.Equal(tier + 1, MyClub.GetStadiumTier());
+    }
+
+    [Fact]
+    public void AnUpgradeStillFinishesForTheClubAfterTheUserHasResigned()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        int tier = club.GetStadiumTier();
+        Me.AddCoins(StoreManager.GetBasePrice(StoreManager.PurchaseID.StadiumUpgrade), false);
+        Do("call ConstructionPanel BringIn");
+        Do("press ConstructionPanel/StadiumUpgrade");
+        ConstructionJob job = ConstructionController.GetActiveJobsForClub(club.ClubID).Single();
+
+        DateManager.SetDate(DateManager.GetDate().AddDays(91));
+        Do("call Resign BringIn false");
+        Do("call Resign ResignPressed");
+        Assert.Null(MyClub);
+        for (int d = 0; d < job._jobLength; d++) ConstructionController.UpdateConstruction();
+        Assert.False(ConstructionController.AnyJobExists(club.ClubID));
+        Assert.Equal(tier + 1, club.GetStadiumTier());
     }
 
     [Fact]

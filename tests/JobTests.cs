@@ -75,4 +75,16 @@ public class JobTests : GameTest
             System.Globalization.CultureInfo.CurrentCulture = culture;
         }
     }
+
+    [Fact]
+    public void VacanciesExpireAndRefillWithoutFailingWhenNoClubWouldTakeTheUser()
+    {
+        Start();
+        DataManager.Instance.CurrentUser.reputation = 0f;      // a low-rated director: no club takes him
+        Assert.DoesNotContain(DataManager.Instance.Clubs, c => DataManager.Instance.CurrentUser.CanApplyForJob(c));
+        for (int day = 0; day < 60; day++) JobManager.UpdateJobs();      // the last two vacancies expire first, the first six later
+        Assert.All(JobManager.GetJobs(), j => Assert.Null(j));
+        Do("call Jobs BringIn");
+        Assert.DoesNotContain("clubName", Commands.Show("Jobs"));
+    }
 }

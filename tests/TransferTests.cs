@@ -384,4 +384,50 @@ public class TransferTests : GameTest
         Assert.Null(reserve.GetClub());
         Assert.Equal(funds - severance, club._financeController.GetRemainingTransferBudget(true));
     }
+
+    [Fact]
+    public void AnEarlierManagerRequestIsStillKnownAfterItIsClearedAndANewOneMade()
+    {
+        Club club = StartInWindow();
+        List<Player> others = DataManager.Instance.Players.Where(p => p.GetClub() != null && p.GetClub() != club).Take(2).ToList();
+        TransferMarket.SetManagerRequest(others[0], TransferPrio.Reserve);
+        TransferMarket.ClearManagerRequest(false);
+        TransferMarket.SetManagerRequest(others[1], TransferPrio.FirstString);
+
+        Assert.True(TransferMarket.WasPlayerRecentManagerRequest(others[0].PlayerID, out TransferPrio priority));
+        Assert.Equal(TransferPrio.Reserve, priority);
+        Assert.True(TransferMarket.WasPlayerRecentManagerRequest(others[1].PlayerID, out priority));
+        Assert.Equal(TransferPrio.FirstString, priority);
+    }
+
+    [Fact]
+    public void APlayerOfferedOrLoanedOutBeforeAnyClubSearchesForHisPositionDrawsNoClub()
+    {
+        Club club = StartInWindow();
+        Player player = club._squadController.GetPlayers().First(p => p._squadStatus == SquadStatus.Reserves);
+        Assert.False(TransferMarket.s_searchRequests.ContainsKey(player.Position));
+        OpenOwnCard(player);
+        Do("call \"My Player\" OnTransferList");
+        Do("call \"Transfer List\" OnOfferToClubs");
+        Assert.True(IsOpen("Warning"));
+        Assert.False(IsOpen("Transfer List"));
+        Assert.False(MailManager.DoesMailForPlayerExist(Mail.MailType.TransferOfferReceived1, player));
+
+        TransferMarket.FindLoanTargetsForPlayer(player);
+        Assert.Same(club, player.GetClub());
+    }
+
+    [Fact]
+    public void SummerSigningsDoNotCountAsBoughtInTheJanuaryWindow()
+    {
+        Club club = StartInWindow();
+        List<Player> others = DataManager.Instance.Players.Where(p => p.GetClub() != null && p.GetClub() != club).Take(2).ToList();
+        club._squadController.Hire(others[0], others[0].Wage, 100000);
+        Assert.Equal(1, TransferMarket.GetNumPlayersBoughtByUsThisWindow());
+
+        DateManager.SetDate(new DateTime(DateManager.GetDate().Year + 1, 1, 10));
+        Assert.Equal(0, TransferMarket.GetNumPlayersBoughtByUsThisWindow());
+        club._squadController.Hire(others[1], others[1].Wage, 100000);
+        Assert.Equal(1, TransferMarket.GetNumPlayersBoughtByUsThisWindow());
+    }
 }
