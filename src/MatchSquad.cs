@@ -103,7 +103,7 @@ public class MatchSquad
 			if(_manager != null && _assManager != null && _coach != null)
 			{
 				//If the manager is the user, reduce his manager rating a bit to make the game harder for the player if he chooses.
-				if(DataManager.Instance.CurrentUser.ForceManagerToMatchYourPlayStyle == 0)
+				if(DataManager.Instance.CurrentUser.ForceManagerToMatchYourPlayStyle == 0 || GameManager.Instance.GetMyClub() == null || _manager.ClubID != GameManager.Instance.GetMyClub().ClubID)
 				{
 					// Weights manager, assistant and coach 5:3:2, so dividing by 10 gives a
 					// weighted average.
@@ -429,15 +429,16 @@ public class MatchSquad
 
 	/// <summary>
 	/// Does nothing unless sub is currently a reserve. The outgoing player goes into _reserves
-	/// before the slot is overwritten, otherwise that reference would be lost; an empty slot puts
-	/// null into _reserves.
+	/// before the slot is overwritten, otherwise that reference would be lost; an empty slot adds
+	/// nothing to _reserves.
 	/// </summary>
 	public void SubstitutePlayer(int index, Player sub)
 	{
 		if(!_reserves.Contains(sub))
 			return;
 
-		_reserves.Add(_activePlayers[index]);
+		if(_activePlayers[index] != null)
+			_reserves.Add(_activePlayers[index]);
 
 		_activePlayers[index] = sub;
 		

@@ -291,6 +291,36 @@ public class Player : IListData
         cursor += 4;
         _squadStatus = (SquadStatus)data[cursor];
         ++cursor;
+        _banDuration = (sbyte)BitConverter.ToInt16(data, cursor);
+        cursor += 2;
+        _wontRenew = BitConverter.ToBoolean(data, cursor);
+        ++cursor;
+        _retiring = BitConverter.ToBoolean(data, cursor);
+        ++cursor;
+        _lastFitnessUpdate = BitConverter.ToInt32(data, cursor);
+        cursor += 4;
+        _seasonStats._matchesPlayed = data[cursor];
+        ++cursor;
+        _seasonStats._assists = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._successfulPasses = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._failedPasses = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._shots = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._goals = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._yellowCards = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._redCards = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._matchesAvailableForSelection = data[cursor];
+        ++cursor;
+        _seasonStats._subbedOn = BitConverter.ToInt16(data, cursor);
+        cursor += 2;
+        _seasonStats._fouls = BitConverter.ToUInt16(data, cursor);
+        cursor += 2;
     }
 
 	public bool IsRetiring(){ return _retiring; }
@@ -1021,7 +1051,7 @@ public class Player : IListData
             Fitness = 0;
         }
         ////Re calculate stat modifier after fitness has changed
-        _statModifier = (0.0012f * Morale + 0.9f) * (0.9f + Fitness * 0.00125f);
+        _statModifier = (0.0012f * Morale + 0.88f) * (0.9f + Fitness * 0.00125f);
     }
 
     public bool IsInjured()
@@ -1400,6 +1430,7 @@ public class Player : IListData
         {
             float noNewWageAdjustment = 2.1f - (GetRoundedOverallRating() - 40.0f) / 50.0f;
             minWage0 = GetMinimumWage() * noNewWageAdjustment;
+            baseRatingModifier = 1.3f;
         }
 
         float ratingAdjustmentFactor = (GetRoundedOverallRating() - biddingClub.GetClubRating()) * 0.06f;
@@ -1487,7 +1518,7 @@ public class Player : IListData
 
     private int RoundWage(float wage, float roundBy)
     {
-        wage = Mathf.Round(wage / 50) * 50;
+        wage = Mathf.Round(wage / roundBy) * roundBy;
         return (int)wage;
     }
 
@@ -1711,7 +1742,7 @@ public class Player : IListData
         int age = 17;
         DateTime birth = DateManager.GetDate();
         birth = birth.AddDays(-(365 * age + UnityEngine.Random.Range(50, 300)));
-        DateOfBirth = birth.ToString("M/d/yyyy");
+        DateOfBirth = birth.ToString("M/d/yyyy", DataManager.DateCulture);
         _dobInitialised = false;
 
         float decrease = 0.0f;

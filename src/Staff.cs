@@ -57,12 +57,13 @@ public class Staff : IListData
 
 	
 	private int wage;
+	[JsonProperty("PreferredPlaystyle")]
 	private byte prefferedPlayStyle;
 	private const int CoachingLevels = 6;
 	private float morale;
 	/// <summary>
-	/// GetNewminimumAndAgentDemands overwrites this with 1.20 whenever the member has a club; the
-	/// free-agent branch uses whatever value it currently holds.
+	/// GetNewminimumAndAgentDemands sets this to 1.20 whenever the member has a club and back to
+	/// 1.35 for a free agent.
 	/// </summary>
 	private float baseRatingModifier = 1.35f; //the rating modifier for how much a club wants this staff member
 	
@@ -103,9 +104,8 @@ public class Staff : IListData
 	/// <summary>
 	/// At the user's club, the manager or coach reports the user's style when the matching force
 	/// flag is 1. Everyone else returns the stored value, and MatchSquad.GetStaffMod compares these
-	/// values.
+	/// values. Not saved itself: the save holds the member's own style.
 	/// </summary>
-	[JsonProperty]
 	public byte PreferredPlaystyle
 	{get
 		{
@@ -397,9 +397,9 @@ public class Staff : IListData
 	/// Gives the agent's asking wage and the lowest wage the member accepts. Example at the current
 	/// club: wage 10,000, rating 70, club rating 65, board figure 12,000, morale 60. The base is
 	/// 10,500 and ratingMod is 1.5; the board push adds 1,000, and scaling by 1 + 0.5/2.8 gives
-	/// about 13,554. Demands are 13,554 × 1.5, rounded to 20,350. Morale lets 40% of the 6,796 gap
-	/// through, giving 16,272, which is lifted to the floor 20,350 × 0.8 = 16,280 and rounded to
-	/// 16,300.
+	/// about 13,554. Demands are 13,554 × 1.5, rounded to 20,300. Morale lets 40% of the 6,746 gap
+	/// through, giving 16,252, which is above the floor 20,300 × 0.8 = 16,240 and rounds to
+	/// 16,250.
 	/// </summary>
 	public void GetNewminimumAndAgentDemands(Club biddingClub, out int agentDemands, out int minWage)
 	{
@@ -422,6 +422,7 @@ public class Staff : IListData
 			//And also decrease the bonus here.
 			float ratingDiff = 2.4f - ((Rating - 40.0f) /50.0f);
 			baseWage = (GetMinimumWage() * ratingDiff);
+			baseRatingModifier = 1.35f;
 		}
 
 		//staff rating modifier
@@ -487,11 +488,11 @@ public class Staff : IListData
 	}
 
 	/// <summary>
-	/// Always rounds to the nearest multiple of 50, e.g. 20,330 becomes 20,350.
+	/// Rounds to the nearest multiple of roundBy, e.g. 20,330 becomes 20,350 by 50 and 20,300 by 100.
 	/// </summary>
 	private int RoundWage(float wage,float roundBy)
 	{
-		wage = (Mathf.Round(wage / 50.0f) * 50);
+		wage = (Mathf.Round(wage / roundBy) * roundBy);
 		return (int)wage;
 	}
 

@@ -48,4 +48,21 @@ public class SquadTests : GameTest
         Assert.Contains("playerName: " + YouthManager._youthPlayers[2].PlayerName, Commands.Show("Physio"));
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void ASubstituteIntoAnEmptySlotLeavesNoGapAmongTheReserves()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        club._squadController.AutoSelectSquad();
+        MatchSquad squad = club._squadController.GetMatchDaySquad();
+        squad._activePlayers[5] = null;
+        Player sub = squad._reserves[0];
+        squad.SubstitutePlayer(5, sub);
+
+        Assert.Same(sub, squad._activePlayers[5]);
+        Assert.DoesNotContain(null, squad._reserves);
+        foreach (PlayingPosition pos in System.Enum.GetValues(typeof(PlayingPosition)))
+            Assert.Equal(squad._reserves.Any(p => p.Position == pos), squad.IsSubAvailable(pos));
+    }
 }

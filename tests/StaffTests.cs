@@ -232,4 +232,25 @@ public class StaffTests : GameTest
         Assert.Same(mine, MyClub.GetStaffMember(StaffType.Manager));
         Assert.Equal(new[] { TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded }, TakeDueMessages());
     }
+
+    [Fact]
+    public void ASaveKeepsTheOwnStyleOfAManagerAndCoachForcedToTheUsersStyle()
+    {
+        Start();
+        TakeFirstJob();
+        Staff manager = MyClub.GetStaffMember(StaffType.Manager);
+        Staff coach = MyClub.GetStaffMember(StaffType.Coach);
+        int managerStyle = manager.GetPreferredPlaystyle(true), coachStyle = coach.GetPreferredPlaystyle(true);
+        User user = DataManager.Instance.CurrentUser;
+        user.PreferredPlaystyle = (byte)Enumerable.Range(1, 4).First(s => s != managerStyle && s != coachStyle);
+        user.ForceManagerToMatchYourPlayStyle = 1;
+        user.ForceCoachToMatchYourPlayStyle = 1;
+        Assert.Equal(user.PreferredPlaystyle, manager.PreferredPlaystyle);
+
+        DataManager.Instance.SaveGame();
+        Start();
+        Assert.Equal(managerStyle, MyClub.GetStaffMember(StaffType.Manager).GetPreferredPlaystyle(true));
+        Assert.Equal(coachStyle, MyClub.GetStaffMember(StaffType.Coach).GetPreferredPlaystyle(true));
+        Assert.Equal(DataManager.Instance.CurrentUser.PreferredPlaystyle, MyClub.GetStaffMember(StaffType.Manager).PreferredPlaystyle);
+    }
 }
