@@ -231,6 +231,13 @@ public class CompetitionDisplay_Panel : BasePanel
                 if (!initialised)
                     _countryDropdown.value = GetCountryIndex(DataManager.Instance.CurrentUser.prefCountry);
             }
+            //the intl competition has no league options: show its groups instead
+            if (_countryDropdown.value > 4)
+            {
+                CountryChanged();
+                initialised = true;
+                return;
+            }
             _competitionDropdown.ClearOptions();
             Country country = GetCountryForIndex(_countryDropdown.value);
             int competitionCount = CompetitionManager.GetLeagueCountForCountry(country);

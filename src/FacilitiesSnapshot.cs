@@ -70,7 +70,7 @@ public class FacilitiesSnapshot : MonoBehaviour {
 
 	public void Update()
 	{
-		if (this.reputationStar != null) {
+		if (this.reputationStar != null && GameManager.Instance.GetMyClub () != null) {
 			this.reputationStar.SetActive (true);
 			this.reputationStar.transform.position = new Vector3 (teamName.transform.position.x + teamName.preferredWidth + space, reputationStar.transform.position.y, reputationStar.transform.position.z);
 		}

@@ -37,13 +37,15 @@ public class MailBox_Panel : BasePanel
         System.DateTime curDate = DateManager.GetDate();
 
         //Go through the list and display emails that are for today or earlier (max out if it's waay too long)
-        for (int i = fullMailList.Count - 1; i >= 0 && i >= fullMailList.Count - MaxMailDisplay; i--)
+        int shown = 0;
+        for (int i = fullMailList.Count - 1; i >= 0 && shown < MaxMailDisplay; i--)
         {
             if (fullMailList[i]._appearDate <= curDate )
             {
                 EmailEntry newEntry = Instantiate(_mailEntry);
                 newEntry.SetMail(fullMailList[i]);                
                 _mailList.AddItem(newEntry.gameObject);
+                shown++;
             }
         }
     }

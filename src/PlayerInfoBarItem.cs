@@ -57,6 +57,7 @@ public class PlayerInfoBarItem : MonoBehaviour
         _textName.text = name;
         _textPositionLabel.text = positionLabel;
         _textPositionDescription.text = positionDescription;
+        _textWage.text = wage;
         // Localised labels are joined to the value with one space, so an age of "23" shows as the
         // Aged text, a space, then 23.
         _textContractExpiry.text = ScriptLocalization.Contract_Exp + " " +contractExpiry;
@@ -158,16 +159,18 @@ public class PlayerInfoBarItem : MonoBehaviour
     public void OnPlayerDetailsButtonClick()
     {
         Debugger.Print("Showing details for player id :"+PlayerId);
-        // When the player details button is clicked, the player details base panel is brought in
-        // Once this panel is brought in, the base panel's BringInComplete event is subscribed to,
-        // so that when the base panel is brought in, a message can be sent containing the player id.
+        // When the player details button is clicked, the player details base panel's BringInComplete
+        // event is subscribed to and the panel is brought in, so that when the base panel is brought in,
+        // a message can be sent containing the player id. The handler runs once and unsubscribes itself,
+        // so a later bring-in (by this row or another) does not send this id again.
         // The panel that shows the player details should be subscribed to this message.
         // When the player details panel gets this message, it will display the player with the specified id.
-        PlayerDetailsBasePanel.BringIn();
         // The handler reads Type and PlayerId when the event fires, so it sends the values current
         // at that moment rather than at click time.
-        PlayerDetailsBasePanel.BringInComplete += () =>
+        Action onBroughtIn = null;
+        onBroughtIn = () =>
         {
+            PlayerDetailsBasePanel.BringInComplete -= onBroughtIn;
             // FirstTeam sends PopulatePlayerDetailsFields and Youth sends
             // PopulateYouthPlayerDetailsFields, each with the ID string as payload.
             if(Type == PlayerType.FirstTeam)
@@ -175,6 +178,8 @@ public class PlayerInfoBarItem : MonoBehaviour
             else if(Type == PlayerType.Youth)
                 Messenger.Broadcast("PopulateYouthPlayerDetailsFields",PlayerId);
         };
+        PlayerDetailsBasePanel.BringInComplete += onBroughtIn;
+        PlayerDetailsBasePanel.BringIn();
     }
 
 

@@ -63,8 +63,8 @@ public class SocialManager : MonoBehaviour
 
     public static void CheckDate()
     {
-        s_receivedFBShareReward = PlayerPrefs.GetInt("FBShareReceived", 0) == DateTime.Today.DayOfYear;
-        s_receivedTwitterShareReward = PlayerPrefs.GetInt("TwitterShareReceived", 0) == DateTime.Today.DayOfYear;
+        s_receivedFBShareReward = PlayerPrefs.GetInt("FBShareReceived", 0) == DateTime.Today.Year * 1000 + DateTime.Today.DayOfYear;
+        s_receivedTwitterShareReward = PlayerPrefs.GetInt("TwitterShareReceived", 0) == DateTime.Today.Year * 1000 + DateTime.Today.DayOfYear;
         s_receivedTwitterFollowReward = PlayerPrefs.GetInt("TwitterFollowReceived", 0) == 1;
     }
 
@@ -401,7 +401,7 @@ public class SocialManager : MonoBehaviour
             DataManager.Instance.CurrentUser.AddCoins(TwitterShareReward, true);
             SoundManager.Get().PlaySoundEffect(SFX.rewardGiven);
             s_receivedTwitterShareReward = true;
-            PlayerPrefs.SetInt("TwitterShareReceived", DateTime.Today.DayOfYear);
+            PlayerPrefs.SetInt("TwitterShareReceived", DateTime.Today.Year * 1000 + DateTime.Today.DayOfYear);
             if (RewardsUpdated != null) RewardsUpdated();
         }
         else

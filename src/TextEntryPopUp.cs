@@ -92,10 +92,13 @@ public class TextEntryPopUp : BasePanel
                     OnPlayerNameChanged();
                 }
             }
-            else if (competitionID != null && OnCompetitionNameChanged != null)
+            else if (competitionID != null)
             {
                 CompetitionManager.SetCompetitionName(competitionID, inputField.text);
-                OnCompetitionNameChanged();
+                if (OnCompetitionNameChanged != null)
+                {
+                    OnCompetitionNameChanged();
+                }
             }
         }
         Dismiss();

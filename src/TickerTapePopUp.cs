@@ -569,7 +569,7 @@ public class TickerTapePopUp : BasePanel
             case TickerTapeEntry.TickerTapePanelType.ManagerWantsImprovedDeal:
                 if (thisEntry.staff != null && thisEntry.staff.GetClub() != null)
                 {
-                    int r = UnityEngine.Random.Range(0, 50);
+                    int r = UnityEngine.Random.Range(0, 100);
                     if (r < 50)
                     {
                         thisEntry.staff.GetClub()._staffController.Fire(thisEntry.staff, false, false, false);
@@ -608,7 +608,12 @@ public class TickerTapePopUp : BasePanel
             }
             else if (useSamePanel == true)
             {
-                ShowMessageFromSameAvatar(nextEntry);
+                if (ShowMessageFromSameAvatar(nextEntry) == false)
+                {
+                    TickerTapeList.RemoveEntry(nextEntry);
+                    DismissThisPanel();
+                    TickerTapeList.ShowNextMessage();
+                }
             }
         }
 
@@ -1271,7 +1276,7 @@ public class TickerTapePopUp : BasePanel
                         Club myClub3 = GameManager.Instance.GetMyClub();
                         if (myClub3 != null)
                         {
-                            PanelManager.Instance.ShowTickerTapeMessage(thisEntry.staff, TickerTapeEntry.TickerTapePanelType.TalkToBoardAvailableFundsQ1, null, ScriptLocalization.ButtonOkay, -1, -1, -1, -1, true);
+                            PanelManager.Instance.ShowTickerTapeMessage(myClub3, TickerTapeEntry.TickerTapePanelType.TalkToBoardAvailableFundsQ1, null, ScriptLocalization.ButtonOkay, -1, -1, -1, -1, true);
                         }
                         break;
                 }

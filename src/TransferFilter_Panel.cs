@@ -189,6 +189,16 @@ public class TransferFilter_Panel : BasePanel
         {
             _sortOrder.ClearOptions();
         }
+
+        if (_playStyle.options.Count > 0)
+        {
+            _playStyle.ClearOptions();
+        }
+
+        if (_shortlistedBy != null && _shortlistedBy.options.Count > 0)
+        {
+            _shortlistedBy.ClearOptions();
+        }
     }
 
     private PlayerFilter SetFilter()
@@ -241,7 +251,7 @@ public class TransferFilter_Panel : BasePanel
                 break;
             case 2:
                 filter._minAge = 0;
-                filter._maxAge = 21;
+                filter._maxAge = 20;
                 break;
             case 3:
                 filter._minAge = 21;

@@ -28,10 +28,11 @@ public class TransferListPlayerPopUp : BasePanel
         if (calledByManager && player != null)
         {
             int valuation = player.GetGenericPlayerValuation();
-            transferFee = valuation;
-            minFee = (int)(transferFee * 0.5f);
-            maxFee = (int)(transferFee * 5f);
-            feeIntervals = (int)(transferFee * 0.1f);
+            if (transferFee < 0)
+                transferFee = valuation;
+            minFee = (int)(valuation * 0.5f);
+            maxFee = (int)(valuation * 5f);
+            feeIntervals = (int)(valuation * 0.1f);
 
             if (playerName != null)
             {

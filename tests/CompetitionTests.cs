@@ -62,10 +62,31 @@ public class CompetitionTests : GameTest
     static bool IsShown(string path) => Commands.Find(path).activeInHierarchy;
 
     [Fact]
+    public void AskedToStartOnTheChampionsLeagueThePanelShowsItsGroups()
+    {
+        Start();
+        Club me = TakeFirstJob();
+        Do("call Competitions BringIn");
+        Assert.True(IsShown("Competitions/_leagueDisplayHolder"));
+        ((CompetitionDisplay_Panel)PanelManager.Instance.GetPanelByName("Competitions")).SetStartLeague(me, true);
+        Do("call Competitions BringIn");
+        Assert.True(IsShown("Competitions/_clGroupsHolder"));
+        Assert.False(IsShown("Competitions/_leagueDisplayHolder"));
+        Assert.False(IsShown("Competitions/currentCompetitionText"));
+        Assert.StartsWith("1. " + CompetitionManager.GetChampionsLeagueGroup(1)[0]._club.ClubName + " ", Row("Competitions", "_clGroupsHolder/_clGroups0", 1));
+    }
+
+    [Fact]
     public void RenamedCompetitionClubAndPlayerShowUnderTheirNewNames()
     {
         Start();
         TakeFirstJob();
+        // renamed from its pop-up with no competition list open, the name is kept
+        PanelManager.Instance.ShowTextEntryPopUp("E_3");
+        Do("set \"Text Entry/inputField\" \"Third Division\"");
+        Do("call \"Text Entry\" OnEndEdit");
+        Assert.Equal("Third Division", CompetitionManager.GetCompetitionName("E_3"));
+
         Do("call Editor BringIn false");
         Do("call Editor/competitionDisplay/CompetitionEntry(Clone)#2 OnEditName");
         Assert.Equal("Championship", Commands.Find("Text Entry/inputField").GetComponent<InputField>().text);

@@ -128,6 +128,22 @@ public class FinanceTests : GameTest
     }
 
     [Fact]
+    public void TheBoardAsksWhatAvailableFundsAreFor()
+    {
+        Start();
+        TakeFirstJob();
+        Do("call Newspaper OnDismiss");
+        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        PanelManager.Instance.ShowTickerTapeMessage(MyClub, TickerTapeEntry.TickerTapePanelType.TalkToBoardIncreaseFunds, null, "ok");
+        TickerTapeList.ShowNextMessage();
+        Do("call \"Ticker Tape\" OnAccept 2");
+        Do("call \"Ticker Tape\" OnClickThrough");
+        Assert.Contains("TB_FundsQ1", Commands.Show("Ticker Tape"));
+        Assert.Contains("titleTextTop: Chairman", Commands.Show("Ticker Tape"));
+        Assert.Contains("actionBtnsText1: IncreaseCapcity", Commands.Show("Ticker Tape"));
+    }
+
+    [Fact]
     public void ABoughtStadiumUpgradeFinishesAfterItsDaysAndRaisesCapacity()
     {
         Start();

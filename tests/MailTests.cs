@@ -123,6 +123,52 @@ public class MailRuleTests : GameTest
         Assert.Null(TickerTapeList.GetNextEntry());
     }
 
+    // A decline goes on past the speaker's next message when it has nothing to show
+    [Fact]
+    public void ADeclineSkipsTheSpeakersNextMessageWithNothingToShow()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        Do("call Newspaper OnDismiss");
+        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        TickerTapeList.HardReset();
+
+        Staff manager = club.GetStaffMember(StaffType.Manager);
+        PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerThanksSupport, null, "ok");
+        PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, null, "ok", 0, -5);
+        PanelManager.Instance.ShowTickerTapeMessage(club, TickerTapeEntry.TickerTapePanelType.BoardWelcome, null, "ok");
+        TickerTapeList.ShowNextMessage();
+        Do("call \"Ticker Tape\" OnDecline");
+        Do("call \"Ticker Tape\" OnClickThrough");
+        Assert.Contains("BoardWelcome", Commands.Show("Ticker Tape"));
+        Do("call \"Ticker Tape\" OnDecline");
+        Assert.False(IsOpen("Ticker Tape"));
+        Assert.Null(TickerTapeList.GetNextEntry());
+    }
+
+    // Refusing the manager a better deal makes him resign on one draw in two, else lowers his morale
+    [Fact]
+    public void ARefusedManagerEitherResignsOrLosesMorale()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        Do("call Newspaper OnDismiss");
+        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        Staff manager = club.GetStaffMember(StaffType.Manager);
+        float morale = manager.Morale;
+
+        foreach (bool resigns in new[] { false, true })
+        {
+            int seed = Enumerable.Range(1, 100).First(s => { UnityEngine.Random.InitState(s); return UnityEngine.Random.Range(0, 100) < 50 == resigns; });
+            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerWantsImprovedDeal, "no", "yes");
+            TickerTapeList.ShowNextMessage();
+            UnityEngine.Random.InitState(seed);
+            Do("call \"Ticker Tape\" OnDecline");
+            Assert.Equal(!resigns, manager.GetClub() == club);
+        }
+        Assert.True(manager.Morale < morale);
+    }
+
     // Refusing a sponsor brings the next offer, the last one final and signed; accepting negotiates
     [Fact]
     public void SponsorOffersGoOnUntilTheFinalOne()

@@ -48,4 +48,28 @@ public class SquadTests : GameTest
         Assert.Contains("playerName: " + YouthManager._youthPlayers[2].PlayerName, Commands.Show("Physio"));
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // info bar rows, as a list would make them for two players sharing one card
+    [Fact]
+    public void AnInfoBarRowShowsItsWageAndOpensTheCardOnItsOwnPlayer()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        var squad = club._squadController.GetPlayers();
+        var rows = squad.Take(2).Select(p =>
+        {
+            var row = new GameObject("PlayerInfoBarItem").AddComponent<PlayerInfoBarItem>();
+            row.PlayerDetailsBasePanel = PanelManager.Instance.GetPanelByName("My Player");
+            row.PlayerId = p.PlayerID.ToString();
+            row.SetData(p.PlayerName, p.Position.ToString(), "", "", Utils.GetFormattedCurrency(p.Wage), "2028", "70", "23", 1, "FF0000", "FFFFFF");
+            return row;
+        }).ToArray();
+        Assert.Equal(Utils.GetFormattedCurrency(squad[1].Wage), TextOf(rows[1], "_textWage"));
+
+        foreach (int i in new[] { 0, 1, 0 })
+        {
+            rows[i].OnPlayerDetailsButtonClick();
+            Assert.Contains("playerName: " + squad[i].PlayerName, Commands.Show("My Player"));
+        }
+    }
 }
