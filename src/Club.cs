@@ -431,11 +431,11 @@ public class Club
     if (CompetitionManager.GetLeagueCountForCountry(this.Country) < 1)
       return false;
     List<Club> leagueTable = CompetitionManager.GetLeague(this.Country, this.Tier).GetLeagueTable(true);
-    if (this.GetCurrentRank() >= leagueTable.Count - League.GetAutomaticRelegationCount(this.Country, this.Tier))
+    if (this.GetCurrentRank() > leagueTable.Count - League.GetAutomaticRelegationCount(this.Country, this.Tier))
       return true;
     if (this.Tier == 1 && this.Country == Country.Germany && this.GetCurrentRank() == 16)
     {
-      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) this.Tier + "_P");
+      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) (this.Tier + 1) + "_P");
       int num1 = competition[0]._homeScore + competition[1]._awayScore;
       int num2 = competition[0]._awayScore + competition[1]._homeScore;
       if (num1 > num2)
@@ -500,7 +500,7 @@ public class Club
         int remainingContractYears = DataManager.Instance.CurrentUser.GetRemainingContractYears();
         if (remainingContractYears > 0)
         {
-          if (this.WillBeRelegated() && (this.BoardStyle == 3 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
+          if (this.WillBeRelegated() && (this.BoardStyle == 4 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
           else if (this.GetCurrentRank() == 1)
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, 2, -1, false);
@@ -511,7 +511,7 @@ public class Club
           else if (!flag1 && (flag2 || (double) this._financeController.GetAnnualNet() < 0.0))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         }
-        else if (this.WillBeRelegated() && (this.BoardStyle == 3 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
+        else if (this.WillBeRelegated() && (this.BoardStyle == 4 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         else if (this.GetCurrentRank() == 1 || flag1 && !flag2)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, -1, -1, false);
@@ -1122,10 +1122,10 @@ public class Club
         return 1;
       if (this.ExpectedRank <= 4)
         return 1;
-      if (this.ExpectedRank <= 7)
+      if (this.ExpectedRank <= 6)
         return 4;
       if (this.ExpectedRank <= num1 / 2 + 2)
-        return 7;
+        return 6;
       return this.ExpectedRank < num1 - relegationCount ? num1 / 2 + 2 : num1 - relegationCount - 1;
     }
     int promotionCount = League.GetAutomaticPromotionCount(this.Country, this.Tier);
@@ -1531,7 +1531,7 @@ public class Club
         }
       }
     }
-    if (this.GetCurrentRank() > 4 && DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown + 7 <= week)
+    if (this.GetCurrentRank() > 4 && (DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown + 7 <= week))
     {
       int num1 = 0;
       for (int index = 0; index < players.Count; ++index)
@@ -1755,6 +1755,8 @@ public class Club
         break;
       case 3:
         List<Player> playersAndReservePlayers1 = this._squadController.GetSurplusAndReservePlayers();
+        if (playersAndReservePlayers1.Count <= 0)
+          break;
         int index4 = UnityEngine.Random.Range(0, playersAndReservePlayers1.Count);
         if (!playersAndReservePlayers1[index4].IsInjured())
           playersAndReservePlayers1[index4].DropFitnessAfterBadBehaviour();
@@ -1767,6 +1769,8 @@ public class Club
         break;
       case 5:
         List<Player> playersAndReservePlayers2 = this._squadController.GetSurplusAndReservePlayers();
+        if (playersAndReservePlayers2.Count <= 0)
+          break;
         int index6 = UnityEngine.Random.Range(0, playersAndReservePlayers2.Count);
         if (!playersAndReservePlayers2[index6].IsInjured())
           playersAndReservePlayers2[index6].DropFitnessAfterBadBehaviour();
@@ -2091,7 +2095,7 @@ public class Club
           PanelManager.Instance.ShowTickerTapeMessage((object) lastStartingEleven[index], TickerTapeEntry.TickerTapePanelType.ManagersMoodNotHelping, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 2, -1, -1, -1, false);
           return;
         }
-        if (ourRank < opponentRank - 7)
+        if (ourRank < opponentRank - 7 && ourRank >= opponentRank - 10)
         {
           PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithPerformance, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           return;

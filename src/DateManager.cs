@@ -16,12 +16,14 @@ public class DateManager {
 
 	public static void SetDate( string date )
 	{
-		if( System.DateTime.TryParse( date, DataManager.DateCulture, DateTimeStyles.None, out gameDate ) == false )
+		DateTime parsed;
+		if( System.DateTime.TryParse( date, DataManager.DateCulture, DateTimeStyles.None, out parsed ) == false )
 		{
 			Debug.LogError( "Not a valid date" );
 		}
 		else
 		{
+			gameDate = parsed;
 			if( gameDate.Month > 6 || ( gameDate.Month == 6 && gameDate.Day > 6 ) )
 			{
 				dayIndex = gameDate.Subtract( new DateTime( gameDate.Year, 6, 6 ) ).Days;
@@ -104,7 +106,7 @@ public class DateManager {
 		gameDate = gameDate.AddDays(1);
 		dayIndex++;
 
-		if( gameDate.Month == 7 && gameDate.Day == 1 )
+		if( gameDate.Month == 6 && gameDate.Day == 7 )
 		{
 			dayIndex = 1;			
 		}	

@@ -495,6 +495,7 @@ public class FixtureGenerator
         {
             generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
             while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            AddOccupiedDate(generafied, leagueIDsChampions.ToArray());
 
             //Instantly add first round
             if(dates[i].round == 1)
@@ -1200,7 +1201,7 @@ public class FixtureGenerator
                 else
                 {
                     bool addedSpecial = false;
-                    if (thursday.DayOfWeek == DayOfWeek.Tuesday)
+                    if (dates[temp].DayOfWeek == DayOfWeek.Tuesday)
                     {
                         if (europaEntrants.Contains(newFixture._homeTeam = _entrants[_matchupSeeds[temp][aaa][0]]) || 
                             europaEntrants.Contains(_entrants[_matchupSeeds[temp][aaa][1]]))
@@ -1219,7 +1220,7 @@ public class FixtureGenerator
                         }
                     }
 
-                    if (akillik && !addedSpecial && thursday.DayOfWeek == DayOfWeek.Thursday)
+                    if (akillik && !addedSpecial && dates[temp].DayOfWeek == DayOfWeek.Thursday)
                     {
                         newFixture._matchDate = dates[temp];
                         addedSpecial = true;

@@ -53,6 +53,10 @@ public class League {
 
 	public List<Club> GetLeagueTable( bool sort )
 	{
+		if( sort )
+		{
+			Sort();
+		}
 		return _teams;
 	}
 

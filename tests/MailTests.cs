@@ -123,6 +123,21 @@ public class MailRuleTests : GameTest
         Assert.Null(TickerTapeList.GetNextEntry());
     }
 
+    // The monthly behaviour messages of a squad with no reserves or surplus players
+    [Fact]
+    public void MonthlyMessagesOfASquadWithNoReservesPickNoOne()
+    {
+        Start();
+        Club club = TakeFirstJob();
+        club._squadController.GetPlayers().ForEach(p => p.SetSquadStatus(SquadStatus.FirstString));
+        for (int seed = 0; seed < 100; seed++)
+        {
+            UnityEngine.Random.InitState(seed);
+            club.CheckForMonthlyMessages();
+        }
+        Assert.Empty(club._squadController.GetSurplusAndReservePlayers());
+    }
+
     // Refusing a sponsor brings the next offer, the last one final and signed; accepting negotiates
     [Fact]
     public void SponsorOffersGoOnUntilTheFinalOne()

@@ -172,6 +172,28 @@ public class SeasonTests : GameTest
     }
 
     [Fact]
+    public void AnUnreadableDateKeepsTheGameDate()
+    {
+        Start();
+        DateTime date = DateManager.GetDate();
+        int week = DateManager.GetWeek();
+        DateManager.SetDate("not a date");
+        Assert.Equal((date, week), (DateManager.GetDate(), DateManager.GetWeek()));
+    }
+
+    // Italy's top flight plays a day after each round's date, but in a Tuesday round its Europa entrants play on the Tuesday
+    [Fact]
+    public void EuropaEntrantsKeepTheLeaguesWeekendDayAndPlayMidweekRoundsOnTheTuesday()
+    {
+        Start();
+        List<Club> europa = CompetitionManager.GetEuropaEntries();
+        List<Fixture> league = FixtureManager.GetAllFixturesForCompetition("I_1");
+        Assert.Contains(league, f => europa.Contains(f._homeTeam) && f._matchDate.DayOfWeek == DayOfWeek.Tuesday);
+        Assert.All(league, f => Assert.Contains(f._matchDate.DayOfWeek, europa.Contains(f._homeTeam) || europa.Contains(f._awayTeam)
+            ? new[] { DayOfWeek.Sunday, DayOfWeek.Tuesday } : new[] { DayOfWeek.Sunday, DayOfWeek.Wednesday }));
+    }
+
+    [Fact]
     public void EveryFormationLinesUpAsItsName()
     {
         foreach (FormationID formation in Enum.GetValues(typeof(FormationID)))
