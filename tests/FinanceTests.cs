@@ -131,9 +131,7 @@ public class FinanceTests : GameTest
     public void TheBoardAsksWhatAvailableFundsAreFor()
     {
         Start();
-        TakeFirstJob();
-        Do("call Newspaper OnDismiss");
-        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        TakeFirstJobPastItsMessages();
         PanelManager.Instance.ShowTickerTapeMessage(MyClub, TickerTapeEntry.TickerTapePanelType.TalkToBoardIncreaseFunds, null, "ok");
         TickerTapeList.ShowNextMessage();
         Do("call \"Ticker Tape\" OnAccept 2");

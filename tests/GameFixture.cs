@@ -35,6 +35,15 @@ public abstract class GameTest : IDisposable
         return MyClub;
     }
 
+    /// <summary>Takes the first vacancy, then dismisses the newspaper and declines the welcome messages.</summary>
+    protected static Club TakeFirstJobPastItsMessages()
+    {
+        Club club = TakeFirstJob();
+        Do("call Newspaper OnDismiss");
+        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        return club;
+    }
+
     /// <summary>A decision mail opened and answered in the mail panel, as its row and buttons do.</summary>
     protected static void Answer(Mail mail, string button)
     {

@@ -101,9 +101,7 @@ public class MailRuleTests : GameTest
     public void AMessageWithNothingToShowIsSkippedAndAShownOneStays()
     {
         Start();
-        Club club = TakeFirstJob();
-        Do("call Newspaper OnDismiss");
-        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        Club club = TakeFirstJobPastItsMessages();
         TickerTapeList.HardReset();
 
         Staff manager = club.GetStaffMember(StaffType.Manager);
@@ -128,9 +126,7 @@ public class MailRuleTests : GameTest
     public void ADeclineSkipsTheSpeakersNextMessageWithNothingToShow()
     {
         Start();
-        Club club = TakeFirstJob();
-        Do("call Newspaper OnDismiss");
-        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        Club club = TakeFirstJobPastItsMessages();
         TickerTapeList.HardReset();
 
         Staff manager = club.GetStaffMember(StaffType.Manager);
@@ -151,9 +147,7 @@ public class MailRuleTests : GameTest
     public void ARefusedManagerEitherResignsOrLosesMorale()
     {
         Start();
-        Club club = TakeFirstJob();
-        Do("call Newspaper OnDismiss");
-        while (IsOpen("Ticker Tape")) Do("call \"Ticker Tape\" OnDecline");
+        Club club = TakeFirstJobPastItsMessages();
         Staff manager = club.GetStaffMember(StaffType.Manager);
         float morale = manager.Morale;
 
