@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-/// <summary>Finances (J12), construction (J13) and the store (J14), from the start with the first vacancy taken.</summary>
+/// <summary>Finances, construction and the store, from the start with the first vacancy taken.</summary>
 public class FinanceTests : GameTest
 {
     static User Me => DataManager.Instance.CurrentUser;

@@ -3,7 +3,7 @@ using Xunit;
 
 public class MailTests : GameTest
 {
-    // J3: the appointment headline, then the board's welcome messages in turn, a choice, a reward
+    // The appointment headline, then the board's welcome messages in turn, a choice, a reward
     [Fact]
     public void WelcomeMessagesShowInTurnAndARewardIsClaimed()
     {
@@ -47,7 +47,7 @@ public class MailTests : GameTest
         Assert.False(IsOpen("Rewards"));
     }
 
-    // J15: the mailbox lists the mails up to today; opening one marks it read
+    // The mailbox lists the mails up to today; opening one marks it read
     [Fact]
     public void TheMailboxListsTodaysMailsAndOpeningOneMarksItRead()
     {
@@ -69,7 +69,7 @@ public class MailTests : GameTest
         Assert.False(Commands.Find("Mail/_acceptButton").activeSelf);
     }
 
-    // J15: a decision mail answered from its panel runs the board's rule
+    // A decision mail answered from its panel runs the board's rule
     [Fact]
     public void AcceptingTheBoardsBudgetOfferRaisesTheBudgets()
     {
