@@ -130,13 +130,13 @@ public class ScoutSearch_Panel : BasePanel
         SquadController mySquad = myclub._squadController;
 
         //Calculate max search star rating
-        int searchStarRating = (int)(myclub.GetClubRating() + myclub._staffController.GetStaffMember(StaffType.Scout).Rating + myclub._staffController.GetStaffMember(StaffType.Manager).Rating) / (int)3 + 6;
+        int searchStarRating = (myclub.GetClubRating() + myclub._staffController.GetStaffMember(StaffType.Scout).Rating + myclub._staffController.GetStaffMember(StaffType.Manager).Rating) / 3 + 6;
 
         if (searchStarRating < myclub.GetClubRating() - 3)
-            searchStarRating = (int)myclub.GetClubRating() - 3;
+            searchStarRating = myclub.GetClubRating() - 3;
 
         if (searchStarRating > myclub.GetClubRating() + 5)
-            searchStarRating = (int)myclub.GetClubRating() + 5;
+            searchStarRating = myclub.GetClubRating() + 5;
 
         if (searchStarRating > 80)
             searchStarRating += 15;

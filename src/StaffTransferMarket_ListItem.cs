@@ -71,7 +71,7 @@ public class StaffTransferMarket_ListItem : ManagedScrollItem {
         // Scouts, physiotherapists and commercial managers get an empty style label.
         if (_staff.Position == StaffType.Manager || _staff.Position == StaffType.AssistantManager || _staff.Position == StaffType.Coach || _staff.Position == StaffType.AcademyManager)
         {
-            _prefstyle.text = Utils.GetPlayingStyleString((int)s.PreferredPlaystyle);
+            _prefstyle.text = Utils.GetPlayingStyleString(s.PreferredPlaystyle);
         }
         else
         {

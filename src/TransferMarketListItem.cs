@@ -73,7 +73,7 @@ public class TransferMarketListItem : ManagedScrollItem
         _targetAge.text = p.GetAge().ToString();
         _targetRating.text = p.GetRoundedOverallRating().ToString();
         _targetPosition.text = Player.GetExactRoleString(p.Position);
-        _preferStyle.text = Utils.GetPlayingStyleString((int)p.PreferredPlaystyle);
+        _preferStyle.text = Utils.GetPlayingStyleString(p.PreferredPlaystyle);
         _targetRole.text = p.GetRoleString();
         _targetWage.text = Utils.GetFormattedCurrency(p.Wage);
         if (_badge != null)
