@@ -945,7 +945,7 @@ public class Newspaper : BasePanel
 			if (playerParam != null)
 			{
 				avatar.SetFromSeed(playerParam._avatarID);
-				avatar.SetPlayerClothes(1, playerParam.GetKitColor (1), playerParam.GetKitColor (2));
+				avatar.SetPlayerClothes(1, playerParam.GetKitColor (Avatar.CustomColorIDs.Primary), playerParam.GetKitColor (Avatar.CustomColorIDs.Secondary));
 			}
 			break;
 		case NewsPaperHeadline.ExceptionalResult:

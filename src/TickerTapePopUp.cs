@@ -78,7 +78,7 @@ public class TickerTapePopUp : BasePanel
         else if (entry.player != null)
         {
             avatar.SetFromSeed(entry.player._avatarID);
-            avatar.SetPlayerClothes(1, entry.player.GetKitColor(1), entry.player.GetKitColor(2));
+            avatar.SetPlayerClothes(1, entry.player.GetKitColor(Avatar.CustomColorIDs.Primary), entry.player.GetKitColor(Avatar.CustomColorIDs.Secondary));
             titleTextTop.text = entry.player.PlayerName;
             titleTextBottom.text = entry.player.GetRoleString();
         }

@@ -68,7 +68,7 @@ public class TransferMarketListItem : ManagedScrollItem
         _player = p;
 
         _avatar.SetFromSeed(p._avatarID);
-        _avatar.SetPlayerClothes(1, p.GetKitColor(1), p.GetKitColor(2));
+        _avatar.SetPlayerClothes(1, p.GetKitColor(Avatar.CustomColorIDs.Primary), p.GetKitColor(Avatar.CustomColorIDs.Secondary));
         _targetName.text = p.PlayerName;
         _targetAge.text = p.GetAge().ToString();
         _targetRating.text = p.GetRoundedOverallRating().ToString();
