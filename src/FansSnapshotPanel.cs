@@ -27,13 +27,11 @@ public class FansSnapshotPanel : MonoBehaviour {
 
     private int GetFansConfidenceInYou()
     {
-        Club c = GameManager.Instance.GetMyClub();
         return (int)DataManager.Instance.CurrentUser.FansConfidenceInYou;
     }
 
     private int GetFansConfidenceInManager()
     {
-        Club c = GameManager.Instance.GetMyClub();
         return (int)DataManager.Instance.CurrentUser.FansConfidenceInManager;
     }
 }

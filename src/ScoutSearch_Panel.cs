@@ -127,7 +127,6 @@ public class ScoutSearch_Panel : BasePanel
         }
 
         Club myclub = GameManager.Instance.GetMyClub();
-        SquadController mySquad = myclub._squadController;
 
         //Calculate max search star rating
         int searchStarRating = (myclub.GetClubRating() + myclub._staffController.GetStaffMember(StaffType.Scout).Rating + myclub._staffController.GetStaffMember(StaffType.Manager).Rating) / 3 + 6;

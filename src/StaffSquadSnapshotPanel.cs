@@ -47,9 +47,7 @@ public class StaffSquadSnapshotPanel : MonoBehaviour
     /// </summary>
     private int GetSquadRating()
     {
-        int clubRating;
         Club club = GameManager.Instance.GetMyClub();
-        clubRating = club.GetClubRating();
-        return clubRating;
+        return club.GetClubRating();
     }
 }

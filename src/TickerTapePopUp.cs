@@ -904,28 +904,23 @@ public class TickerTapePopUp : BasePanel
             case TickerTapeEntry.TickerTapePanelType.ManagersMoodNotHelping:
             case TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager:
             case TickerTapeEntry.TickerTapePanelType.ManagerIntroduction:
-                Club cl = GameManager.Instance.GetMyClub();
-                Staff managerCard = cl.GetStaffMember(StaffType.Manager);
+                Staff managerCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Manager);
                 newPanel = OnSelectStaffCard(managerCard);
                 break;
             case TickerTapeEntry.TickerTapePanelType.ComManagerIntroduction:
-                Club cl2 = GameManager.Instance.GetMyClub();
-                Staff comCard = cl2.GetStaffMember(StaffType.CommercialManager);
+                Staff comCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.CommercialManager);
                 newPanel = OnSelectStaffCard(comCard);
                 break;
             case TickerTapeEntry.TickerTapePanelType.ScoutIntroduction:
-                Club cl3 = GameManager.Instance.GetMyClub();
-                Staff ScoutCard = cl3.GetStaffMember(StaffType.Scout);
+                Staff ScoutCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Scout);
                 newPanel = OnSelectStaffCard(ScoutCard);
                 break;
             case TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach:
-                Club cl4 = GameManager.Instance.GetMyClub();
-                Staff coachCard = cl4.GetStaffMember(StaffType.Coach);
+                Staff coachCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Coach);
                 newPanel = OnSelectStaffCard(coachCard);
                 break;
             case TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries:
-                Club cl5 = GameManager.Instance.GetMyClub();
-                Staff physioCard = cl5.GetStaffMember(StaffType.Physiotherapist);
+                Staff physioCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
                 newPanel = OnSelectStaffCard(physioCard);
                 break;
 
@@ -998,8 +993,7 @@ public class TickerTapePopUp : BasePanel
 
             //MANAGER CONTRACT RUNNING OUT
             case TickerTapeEntry.TickerTapePanelType.ManagerContractUp:
-                Club cl6 = GameManager.Instance.GetMyClub();
-                Staff mCard = cl6.GetStaffMember(StaffType.Manager);
+                Staff mCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Manager);
                 newPanel = OnSelectStaffCard(mCard);
                 break;
 
@@ -1077,8 +1071,7 @@ public class TickerTapePopUp : BasePanel
                 break;
 
             case TickerTapeEntry.TickerTapePanelType.SquadRehab:
-                Club cl7 = GameManager.Instance.GetMyClub();
-                Staff rehabPhysioCard = cl7.GetStaffMember(StaffType.Physiotherapist);
+                Staff rehabPhysioCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
                 newPanel = OnSelectStaffCard(rehabPhysioCard);
                 break;
 
@@ -1113,8 +1106,7 @@ public class TickerTapePopUp : BasePanel
                 break;
 
             case TickerTapeEntry.TickerTapePanelType.AcademyManagerRemind:
-                Club cl8 = GameManager.Instance.GetMyClub();
-                Staff academyCard = cl8.GetStaffMember(StaffType.AcademyManager);
+                Staff academyCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.AcademyManager);
                 newPanel = OnSelectStaffCard(academyCard);
                 break;
 
@@ -1153,8 +1145,7 @@ public class TickerTapePopUp : BasePanel
                 break;
 
             case TickerTapeEntry.TickerTapePanelType.PhysioPlayerReturn:
-                Club cl9 = GameManager.Instance.GetMyClub();
-                Staff physioCard2 = cl9.GetStaffMember(StaffType.Physiotherapist);
+                Staff physioCard2 = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
                 newPanel = OnSelectStaffCard(physioCard2);
                 break;
 
