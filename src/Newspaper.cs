@@ -281,19 +281,19 @@ public class Newspaper : BasePanel
 		case NewsPaperHeadline.NewManagerAppointment3:
 			return String.Format (ScriptLocalization.NewsHeadlineNewManagerAppointment3);
 		case NewsPaperHeadline.TeamWinsCups:
-			Club c = GetClubFromIntParam();
-			if (c != null)
+			Club cupWinner = GetClubFromIntParam();
+			if (cupWinner != null)
 			{
-				return String.Format (ScriptLocalization.NewsHeadlineTeamWinsCups, c.ClubName.ToUpper(), GetCompetitionFromStringParam().ToUpper());
+				return String.Format (ScriptLocalization.NewsHeadlineTeamWinsCups, cupWinner.ClubName.ToUpper(), GetCompetitionFromStringParam().ToUpper());
 			}
 			break;
 		case NewsPaperHeadline.TeamLosesInSemiFinalOfAnyCup:
 			return String.Format (ScriptLocalization.NewsHeadlineTeamLosesInSemiFinalOfAnyCup, club.ClubName.ToUpper());
 		case NewsPaperHeadline.TeamwinsLeague:
-			Club c2 = GetClubFromIntParam();
-			if (c2 != null)
+			Club leagueWinner = GetClubFromIntParam();
+			if (leagueWinner != null)
 			{
-				return String.Format (ScriptLocalization.NewsHeadlineTeamwinsLeague, c2.ClubName.ToUpper());
+				return String.Format (ScriptLocalization.NewsHeadlineTeamwinsLeague, leagueWinner.ClubName.ToUpper());
 			}
 			break;
 		case NewsPaperHeadline.TeamPromoted:
@@ -362,19 +362,19 @@ public class Newspaper : BasePanel
 			return String.Format (ScriptLocalization.NewsHeadlinePoorStyle);
 		case NewsPaperHeadline.TopTierManagerSacked:
 
-			Staff staffFromInt = GetStaffFromIntParam();
-			Club c3 = DataManager.Instance.Clubs.Find(delegate(Club ca) { return ca.ClubID == DataManager.Instance.CurrentUser.PendingNewsIntPaperParam2; });
-			if (c3 != null && staffFromInt != null)
+			Staff staffSacked = GetStaffFromIntParam();
+			Club sackedClub = DataManager.Instance.Clubs.Find(delegate(Club ca) { return ca.ClubID == DataManager.Instance.CurrentUser.PendingNewsIntPaperParam2; });
+			if (sackedClub != null && staffSacked != null)
 			{
-				return String.Format (ScriptLocalization.NewsHeadlineOtherManagerSacked, c3.ClubName.ToUpper(), staffFromInt.Name.ToUpper());
+				return String.Format (ScriptLocalization.NewsHeadlineOtherManagerSacked, sackedClub.ClubName.ToUpper(), staffSacked.Name.ToUpper());
 			}
 			break;
 		case NewsPaperHeadline.ManagerResigns:
 
-			Staff staffFromInt2 = GetStaffFromIntParam();
-			if (staffFromInt2 != null && club != null)
+			Staff staffResigned = GetStaffFromIntParam();
+			if (staffResigned != null && club != null)
 			{
-				return String.Format (ScriptLocalization.NewsHeadlineManagerResigns, staffFromInt2.Name, club.ClubName);
+				return String.Format (ScriptLocalization.NewsHeadlineManagerResigns, staffResigned.Name, club.ClubName);
 			}
 			break;
 		}
@@ -395,17 +395,17 @@ public class Newspaper : BasePanel
 		case NewsPaperHeadline.YouAppointed:
 			return String.Format(ScriptLocalization.NewsSubTextYouAppointed, DataManager.Instance.CurrentUser.GetFormalName(), club.ClubName);
 		case NewsPaperHeadline.NewSigningFans1:
-			Player p = GetPlayerFromIntParam();
-			if (p != null)
+			Player newSigning = GetPlayerFromIntParam();
+			if (newSigning != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextNewSigningFans1, club.ClubName, p.PlayerName);
+				return String.Format (ScriptLocalization.NewsSubTextNewSigningFans1, club.ClubName, newSigning.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.NewSigningFans3:
-			Player p2 = GetPlayerFromIntParam();
-			if (p2 != null)
+			Player signedPlayer = GetPlayerFromIntParam();
+			if (signedPlayer != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextNewSigningFans3, club.ClubName, p2.PlayerName);
+				return String.Format (ScriptLocalization.NewsSubTextNewSigningFans3, club.ClubName, signedPlayer.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.TicketPricesChange:
@@ -425,10 +425,10 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.ExceptionalResult:
-			Club c = GetClubFromIntParam();
-			if (c != null)
+			Club beatenOpponent = GetClubFromIntParam();
+			if (beatenOpponent != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextExceptionalResult, club.ClubName, c.ClubName);
+				return String.Format (ScriptLocalization.NewsSubTextExceptionalResult, club.ClubName, beatenOpponent.ClubName);
 			}
 			break;
 		case NewsPaperHeadline.ManagerSackingRumour:
@@ -458,10 +458,10 @@ public class Newspaper : BasePanel
 			Staff staff6 = club.GetStaffMember(StaffType.Manager);
 			if (staff6 != null)
 			{
-				Club c2 = GetClubFromIntParam();
-				if (c2 != null)
+				Club opponent = GetClubFromIntParam();
+				if (opponent != null)
 				{
-					return String.Format (ScriptLocalization.NewsSubTextPoorResult1, staff6.Name, c2.ClubName);
+					return String.Format (ScriptLocalization.NewsSubTextPoorResult1, staff6.Name, opponent.ClubName);
 				}
 			}
 			break;
@@ -482,19 +482,19 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.TeamWinsCups:
-			Club c3 = GetClubFromIntParam();
-			if (c3 != null)
+			Club cupWinner = GetClubFromIntParam();
+			if (cupWinner != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextTeamWinsCups, c3.ClubName, GetCompetitionFromStringParam());
+				return String.Format (ScriptLocalization.NewsSubTextTeamWinsCups, cupWinner.ClubName, GetCompetitionFromStringParam());
 			}
 			break;
 		case NewsPaperHeadline.TeamLosesInSemiFinalOfAnyCup:
 			return String.Format (ScriptLocalization.NewsSubTextTeamLosesInSemiFinalOfAnyCup, club.ClubName, GetCompetitionFromStringParam());
 		case NewsPaperHeadline.TeamwinsLeague:
-			Club c4 = GetClubFromIntParam();
-			if (c4 != null)
+			Club leagueWinner = GetClubFromIntParam();
+			if (leagueWinner != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextTeamwinsLeague, c4.ClubName, GetCompetitionFromStringParam());
+				return String.Format (ScriptLocalization.NewsSubTextTeamwinsLeague, leagueWinner.ClubName, GetCompetitionFromStringParam());
 			}
 			break;
 		case NewsPaperHeadline.TeamPromoted:
@@ -502,10 +502,10 @@ public class Newspaper : BasePanel
 		case NewsPaperHeadline.TeamLosesCupGameToLowRankedTeam:
 			return String.Format (ScriptLocalization.NewsSubTextTeamLosesCupGameToLowRankedTeam, club.ClubName, GetCompetitionFromStringParam());
 		case NewsPaperHeadline.PlayerSold:
-			Player p3 =GetPlayerFromIntParam();
-			if (p3 != null && p3.GetClub() != null)
+			Player soldPlayer =GetPlayerFromIntParam();
+			if (soldPlayer != null && soldPlayer.GetClub() != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextPlayerSold, club.ClubName, p3.PlayerName, p3.GetClub().ClubName);
+				return String.Format (ScriptLocalization.NewsSubTextPlayerSold, club.ClubName, soldPlayer.PlayerName, soldPlayer.GetClub().ClubName);
 			}
 			break;
 		case NewsPaperHeadline.Managerleaves:
@@ -540,24 +540,24 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.YouthPlayerPromoted:
-			Player p4 =GetPlayerFromIntParam();
-			if (p4 != null && p4.GetClub () != null)
+			Player promotedPlayer =GetPlayerFromIntParam();
+			if (promotedPlayer != null && promotedPlayer.GetClub () != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextYouthPlayerPromoted, p4.PlayerName);
+				return String.Format (ScriptLocalization.NewsSubTextYouthPlayerPromoted, promotedPlayer.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.CupFinalLoss:
-			Club c5 = GetClubFromIntParam();
-			if (c5 != null && club != null)
+			Club finalOpponent = GetClubFromIntParam();
+			if (finalOpponent != null && club != null)
 			{
-				return String.Format (ScriptLocalization.NewsSubTextCupFinalLoss, club.ClubName, c5.ClubName, GetCompetitionFromStringParam());
+				return String.Format (ScriptLocalization.NewsSubTextCupFinalLoss, club.ClubName, finalOpponent.ClubName, GetCompetitionFromStringParam());
 			}
 			break;
 		case NewsPaperHeadline.GoodCupResult:
-			Club c1 = GetClubFromIntParam();
-			if (c1 != null && club != null)
+			Club cupOpponent = GetClubFromIntParam();
+			if (cupOpponent != null && club != null)
 			{
-				return String.Format (ScriptLocalization.NewsQuoteGoodCupResult, club.ClubName, c1.ClubName);
+				return String.Format (ScriptLocalization.NewsQuoteGoodCupResult, club.ClubName, cupOpponent.ClubName);
 			}
 			break;
 		case NewsPaperHeadline.ContractTwoYearDeal:
@@ -657,17 +657,17 @@ public class Newspaper : BasePanel
 		case NewsPaperHeadline.YouAppointed:
 			return String.Format(ScriptLocalization.NewsQuoteYouAppointed, DataManager.Instance.CurrentUser.GetFormalName(), club.ClubName);
 		case NewsPaperHeadline.NewSigningFans1:
-			Player p = GetPlayerFromIntParam();
-			if (p != null)
+			Player newSigning = GetPlayerFromIntParam();
+			if (newSigning != null)
 			{
-				return String.Format (ScriptLocalization.NewsQuoteNewSigningFans1, club.ClubName, p.PlayerName);
+				return String.Format (ScriptLocalization.NewsQuoteNewSigningFans1, club.ClubName, newSigning.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.NewSigningFans3:
-			Player p2 = GetPlayerFromIntParam();
-			if (p2 != null)
+			Player signedPlayer = GetPlayerFromIntParam();
+			if (signedPlayer != null)
 			{
-				return String.Format (ScriptLocalization.NewsQuoteNewSigningFans3, club.ClubName, p2.PlayerName);
+				return String.Format (ScriptLocalization.NewsQuoteNewSigningFans3, club.ClubName, signedPlayer.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.TicketPricesChange:
@@ -730,10 +730,10 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.TeamWinsCups:
-			Club c5 = GetClubFromIntParam();
-			if (c5 != null)
+			Club cupWinner = GetClubFromIntParam();
+			if (cupWinner != null)
 			{
-				Staff cupManager = c5.GetStaffMember(StaffType.Manager);
+				Staff cupManager = cupWinner.GetStaffMember(StaffType.Manager);
 				if (cupManager != null)
 				{
 					return String.Format (ScriptLocalization.NewsQuoteTeamWinsCups, cupManager.Name);
@@ -748,10 +748,10 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.TeamwinsLeague:
-			Club c6 = GetClubFromIntParam();
-			if (c6 != null)
+			Club leagueWinner = GetClubFromIntParam();
+			if (leagueWinner != null)
 			{
-				Staff leagueManager = c6.GetStaffMember(StaffType.Manager);
+				Staff leagueManager = leagueWinner.GetStaffMember(StaffType.Manager);
 				if (leagueManager != null)
 				{
 					return String.Format (ScriptLocalization.NewsQuoteTeamwinsLeague, leagueManager.Name);
@@ -773,10 +773,10 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.PlayerSold:
-			Player p3 =GetPlayerFromIntParam();
-			if (p3 != null)
+			Player soldPlayer =GetPlayerFromIntParam();
+			if (soldPlayer != null)
 			{
-				return String.Format (ScriptLocalization.NewsQuotePlayerSold, p3.PlayerName);
+				return String.Format (ScriptLocalization.NewsQuotePlayerSold, soldPlayer.PlayerName);
 			}
 			break;
 		case NewsPaperHeadline.Managerleaves:
@@ -803,11 +803,11 @@ public class Newspaper : BasePanel
 			}
 			break;
 		case NewsPaperHeadline.YouthPlayerPromoted:
-			Player p4 =GetPlayerFromIntParam();
+			Player promotedPlayer =GetPlayerFromIntParam();
 			Staff staff14 = club.GetStaffMember(StaffType.Manager);
-			if (p4 != null && staff14 != null)
+			if (promotedPlayer != null && staff14 != null)
 			{
-				return String.Format (ScriptLocalization.NewsQuoteYouthPlayerPromoted, p4.PlayerName, staff14.Name);
+				return String.Format (ScriptLocalization.NewsQuoteYouthPlayerPromoted, promotedPlayer.PlayerName, staff14.Name);
 			}
 			break;
 		case NewsPaperHeadline.CupFinalLoss:
@@ -819,8 +819,8 @@ public class Newspaper : BasePanel
 			break;
 		case NewsPaperHeadline.GoodCupResult:
 			Staff staff16 = club.GetStaffMember(StaffType.Manager);
-			Club c = GetClubFromIntParam();
-			if (staff16 != null && c != null)
+			Club cupOpponent = GetClubFromIntParam();
+			if (staff16 != null && cupOpponent != null)
 			{
 				return String.Format (ScriptLocalization.NewsQuoteExceptionalResult, staff16.Name);
 			}
@@ -976,13 +976,13 @@ public class Newspaper : BasePanel
 			break;
 		case NewsPaperHeadline.TeamWinsCups:
 		case NewsPaperHeadline.TeamwinsLeague:
-			Club c = GetClubFromIntParam();
-			if (c != null)
+			Club winner = GetClubFromIntParam();
+			if (winner != null)
 			{
-				Staff staff4 = c.GetStaffMember(StaffType.Manager);
-				if (staff4 != null)
+				Staff winnerManager = winner.GetStaffMember(StaffType.Manager);
+				if (winnerManager != null)
 				{
-					avatar.SetFromSeed(staff4._avatarID);
+					avatar.SetFromSeed(winnerManager._avatarID);
 				}
 			}
 			break;
