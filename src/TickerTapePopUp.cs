@@ -1145,8 +1145,8 @@ public class TickerTapePopUp : BasePanel
                 break;
 
             case TickerTapeEntry.TickerTapePanelType.PhysioPlayerReturn:
-                Staff physioCard2 = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
-                newPanel = OnSelectStaffCard(physioCard2);
+                Staff playerReturnPhysioCard = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
+                newPanel = OnSelectStaffCard(playerReturnPhysioCard);
                 break;
 
             case TickerTapeEntry.TickerTapePanelType.RateApp:
@@ -1174,16 +1174,16 @@ public class TickerTapePopUp : BasePanel
                     MoraleManager.OnAcceptPlayerFine(playerFine, thisEntry.param2);
                     PanelManager.Instance.ShowTickerTapeMessage(thisEntry.staff, TickerTapeEntry.TickerTapePanelType.ManagerThanksSupport, null, ScriptLocalization.ButtonOkay);
 
-                    Club myClub1MillionFine = GameManager.Instance.GetMyClub();
-                    if (myClub1MillionFine != null)
+                    Club finingClub = GameManager.Instance.GetMyClub();
+                    if (finingClub != null)
                     {
                         if (thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour1 || thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour2 || thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour5)
                         {
-                            myClub1MillionFine._financeController.FinePlayer(playerFine.Wage);
+                            finingClub._financeController.FinePlayer(playerFine.Wage);
                         }                       
                         else if (thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour3 || thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour4 || thisEntry.panelType == TickerTapeEntry.TickerTapePanelType.PlayerBehaviour6)
                         {
-                            myClub1MillionFine._financeController.FinePlayer(2 * playerFine.Wage);
+                            finingClub._financeController.FinePlayer(2 * playerFine.Wage);
                         }
                     }
 

@@ -55,23 +55,23 @@ public class TransferMarketMain_Panel : BasePanel
     private void PopulateTransfers()
     {
         Club myclub = GameManager.Instance.GetMyClub();
-        List<TransferHistory> tranferentries = TransferMarket.GetTransferHistory();
+        List<TransferHistory> transferEntries = TransferMarket.GetTransferHistory();
         int fees_out = 0;
         int fees_inc = 0;
-        if (tranferentries != null)
+        if (transferEntries != null)
         {
-            for (int i = 0; i < tranferentries.Count; i++)
+            for (int i = 0; i < transferEntries.Count; i++)
             {
-                if (tranferentries[i].from!= null && tranferentries[i].from.ClubID == myclub.ClubID)
+                if (transferEntries[i].from!= null && transferEntries[i].from.ClubID == myclub.ClubID)
                 {
-                    fees_inc += tranferentries[i].fee;
+                    fees_inc += transferEntries[i].fee;
                 }
-                else if (tranferentries[i].to!= null && tranferentries[i].to.ClubID == myclub.ClubID && tranferentries[i].fee > 0)
+                else if (transferEntries[i].to!= null && transferEntries[i].to.ClubID == myclub.ClubID && transferEntries[i].fee > 0)
                 {
-                    fees_out += tranferentries[i].fee;
+                    fees_out += transferEntries[i].fee;
                 }
             }
-            transferHistory.SetListData(tranferentries);
+            transferHistory.SetListData(transferEntries);
         }
 
         feesPaid.text = Utils.GetFormattedCurrency(fees_out);
