@@ -15,17 +15,17 @@ public class FacilitiesSnapshot : MonoBehaviour {
 
 	void OnEnable()
 	{
-		DateManager.DateChanged += RefeshPanel;
+		DateManager.DateChanged += RefreshPanel;
 
-		RefeshPanel ();
+		RefreshPanel ();
 	}
 
 	void OnDisable()
 	{
-		DateManager.DateChanged -= RefeshPanel;
+		DateManager.DateChanged -= RefreshPanel;
 	}
 
-	public void RefeshPanel()
+	public void RefreshPanel()
 	{
 		Club club = GameManager.Instance.GetMyClub ();
 

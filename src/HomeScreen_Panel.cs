@@ -30,7 +30,7 @@ public class HomeScreen_Panel : BasePanel
                 OnReturnHome();
             }
             RefreshPanel();
-            _facilitiesSnapshot.RefeshPanel();
+            _facilitiesSnapshot.RefreshPanel();
             RefreshSnapshots();
         }
     }

@@ -16,7 +16,7 @@ public class ScoutPanel : BasePanel
         {
             //populate the searches
             int maxSearches = TransferMarket.GetMaxScoutSearches();
-            int stateSearch = 0;
+            int searchPosition = 0;
             for (int i = 0; i < _searchDisplays.Length; i++)
             {
                 if (i >= maxSearches)
@@ -34,12 +34,12 @@ public class ScoutPanel : BasePanel
 
                 else
                 {
-                    for (; stateSearch < 9; stateSearch++)
+                    for (; searchPosition < 9; searchPosition++)
                     {
-                        if (TransferMarket.DoesScoutSearchAlreadyExist((PlayingPosition)stateSearch))
+                        if (TransferMarket.DoesScoutSearchAlreadyExist((PlayingPosition)searchPosition))
                         {
-                            _searchDisplays[i].SetSearch(0, TransferMarket.s_scoutSearches[(PlayingPosition)stateSearch]);
-                            stateSearch++;
+                            _searchDisplays[i].SetSearch(0, TransferMarket.s_scoutSearches[(PlayingPosition)searchPosition]);
+                            searchPosition++;
                             break;
                         }
                     }
