@@ -68,12 +68,12 @@ public class TransferMarketListItem : ManagedScrollItem
         _player = p;
 
         _avatar.SetFromSeed(p._avatarID);
-        _avatar.SetPlayerClothes(1, p.GetKitColor(1), p.GetKitColor(2));
+        _avatar.SetPlayerClothes(1, p.GetKitColor(Avatar.CustomColorIDs.Primary), p.GetKitColor(Avatar.CustomColorIDs.Secondary));
         _targetName.text = p.PlayerName;
         _targetAge.text = p.GetAge().ToString();
         _targetRating.text = p.GetRoundedOverallRating().ToString();
         _targetPosition.text = Player.GetExactRoleString(p.Position);
-        _preferStyle.text = Utils.GetPlayingStyleString((int)p.PreferredPlaystyle);
+        _preferStyle.text = Utils.GetPlayingStyleString(p.PreferredPlaystyle);
         _targetRole.text = p.GetRoleString();
         _targetWage.text = Utils.GetFormattedCurrency(p.Wage);
         if (_badge != null)
