@@ -1497,7 +1497,7 @@ public class TickerTapePopUp : BasePanel
     private BasePanel OnSelectPlayerCard(Player player)
     {
         //youth player?
-        if (player != null && player.ClubID == -10)
+        if (player != null && player.ClubID == (int)Utils.SpecialClubIDs.Youth)
         {
             return OnSelectYouthPlayerCard(player);
         }
