@@ -53,7 +53,7 @@ public class JobManager
                                             && _currentJobs.FirstOrDefault(j => j != null && j._clubID == c.ClubID) == null && c.ClubID != me.club)
                                     .OrderBy(c => c.Tier)
                                     .ThenByDescending(c => c.GetClubRating()).ToList();
-        int levelThreat = 56;
+        int expiry = 56;
 
         DateTime date = DateManager.GetDate();
 
@@ -106,9 +106,9 @@ public class JobManager
 
                 if (_currentJobs[i] == null && clubs.Count > 0)
                 {
-                    _currentJobs[i] = new Job(clubs[randIndex], levelThreat);
+                    _currentJobs[i] = new Job(clubs[randIndex], expiry);
                     s_latestJob = i;
-                    levelThreat -= EXPIRY_INTERVAL;
+                    expiry -= EXPIRY_INTERVAL;
                     clubs.RemoveAt(randIndex);
                 }
             }
@@ -118,9 +118,9 @@ public class JobManager
 
                 if (_currentJobs[i] == null)
                 {
-                    _currentJobs[i] = new Job(ourCountryClubsWithRating[randIndex], levelThreat);
+                    _currentJobs[i] = new Job(ourCountryClubsWithRating[randIndex], expiry);
                     s_latestJob = i;
-                    levelThreat -= EXPIRY_INTERVAL;
+                    expiry -= EXPIRY_INTERVAL;
                     clubs.Remove(ourCountryClubsWithRating[randIndex]);
                     ourCountryClubsWithRating.RemoveAt(randIndex);
                 }
@@ -131,18 +131,18 @@ public class JobManager
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(8, clubs.Count));
         if (_currentJobs[6] == null && clubs.Count > 0)
         {
-            _currentJobs[6] = new Job(clubs[randIndex], levelThreat);
+            _currentJobs[6] = new Job(clubs[randIndex], expiry);
             s_latestJob = 6;
-            levelThreat -= EXPIRY_INTERVAL;
+            expiry -= EXPIRY_INTERVAL;
             clubs.RemoveAt(randIndex);
         }
 
         randIndex = UnityEngine.Random.Range(0, Mathf.Min(6, clubs.Count));
         if (_currentJobs[7] == null && clubs.Count > 0)
         {
-            _currentJobs[7] = new Job(clubs[randIndex], levelThreat);
+            _currentJobs[7] = new Job(clubs[randIndex], expiry);
             s_latestJob = 7;
-            levelThreat -= EXPIRY_INTERVAL;
+            expiry -= EXPIRY_INTERVAL;
             clubs.RemoveAt(randIndex);
         }
 
