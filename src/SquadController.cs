@@ -162,7 +162,7 @@ public class SquadController
 
         List <Player> randomPlayers = new List<Player>();
         List<Player> filteredPlayers = DataManager.Instance.Players.FindAll(p => p.ClubID == 159 && p.Overall >= min && p.Overall <= max);
-        int buffer = 0;
+        int randIndex = 0;
         float compare = 0;
 
         // add GKs
@@ -177,14 +177,14 @@ public class SquadController
 
         for (int count = 0; count < randSelect; count++)
         {
-            buffer = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
-            randomPlayers.Add(filteredPlayersSub[buffer]);
-            compare += filteredPlayersSub[buffer].Overall;
-            filteredPlayersSub.RemoveAt(buffer);
+            randIndex = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
+            randomPlayers.Add(filteredPlayersSub[randIndex]);
+            compare += filteredPlayersSub[randIndex].Overall;
+            filteredPlayersSub.RemoveAt(randIndex);
         }
 
         filteredPlayersSub = filteredPlayers.FindAll(p => p.GetRole() == PlayerRole.Defender);
-        buffer = 0;
+        randIndex = 0;
         randSelect = UnityEngine.Random.Range(6, 8);
         if (randSelect > filteredPlayersSub.Count)
         {
@@ -192,14 +192,14 @@ public class SquadController
         }
         for (int count = 0; count < randSelect; count++)
         {
-            buffer = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
-            randomPlayers.Add(filteredPlayersSub[buffer]);
-            compare += filteredPlayersSub[buffer].Overall;
-            filteredPlayersSub.RemoveAt(buffer);
+            randIndex = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
+            randomPlayers.Add(filteredPlayersSub[randIndex]);
+            compare += filteredPlayersSub[randIndex].Overall;
+            filteredPlayersSub.RemoveAt(randIndex);
         }
 
         filteredPlayersSub = filteredPlayers.FindAll(p => p.GetRole() == PlayerRole.Midfielder);
-        buffer = 0;
+        randIndex = 0;
         randSelect = UnityEngine.Random.Range(7, 9);
         if (randSelect > filteredPlayersSub.Count)
         {
@@ -207,14 +207,14 @@ public class SquadController
         }
         for (int count = 0; count < randSelect; count++)
         {
-            buffer = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
-            randomPlayers.Add(filteredPlayersSub[buffer]);
-            compare += filteredPlayersSub[buffer].Overall;
-            filteredPlayersSub.RemoveAt(buffer);
+            randIndex = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
+            randomPlayers.Add(filteredPlayersSub[randIndex]);
+            compare += filteredPlayersSub[randIndex].Overall;
+            filteredPlayersSub.RemoveAt(randIndex);
         }
 
         filteredPlayersSub = filteredPlayers.FindAll(p => p.GetRole() == PlayerRole.Forward);
-        buffer = 0;
+        randIndex = 0;
         randSelect = UnityEngine.Random.Range(4, 6);
         if (randSelect > filteredPlayersSub.Count)
         {
@@ -222,10 +222,10 @@ public class SquadController
         }
         for (int count = 0; count < randSelect; count++)
         {
-            buffer = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
-            randomPlayers.Add(filteredPlayersSub[buffer]);
-            compare += filteredPlayersSub[buffer].Overall;
-            filteredPlayersSub.RemoveAt(buffer);
+            randIndex = UnityEngine.Random.Range(0, filteredPlayersSub.Count);
+            randomPlayers.Add(filteredPlayersSub[randIndex]);
+            compare += filteredPlayersSub[randIndex].Overall;
+            filteredPlayersSub.RemoveAt(randIndex);
         }
 
         compare /= randomPlayers.Count;
@@ -1925,8 +1925,8 @@ public class SquadController
             }
             else
             {
-                float chance = topPlayerWageIncreases[UnityEngine.Random.Range(0, topPlayerWageIncreases.Length)];
-                int newWage = (int)(topPlayersToUpgrade[count].Wage * chance);
+                float wageIncrease = topPlayerWageIncreases[UnityEngine.Random.Range(0, topPlayerWageIncreases.Length)];
+                int newWage = (int)(topPlayersToUpgrade[count].Wage * wageIncrease);
                 topPlayersToUpgrade[count].Wage = newWage;
                 
                 int newDuration;
@@ -2108,7 +2108,7 @@ public class SquadController
             UpdateSquadStatuses(); // get new player status
             MoraleManager.UpdateMoraleAfterHiringPlayer(hiree); // all affected players update
 
-            Staff _manager = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Manager); // naughty using instance manager
+            Staff manager = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Manager); // naughty using instance manager
             if (hireeFromYouth)
             {
                 Newspaper.SetPendingNewspaper (Newspaper.NewsPaperHeadline.YouthPlayerPromoted, hiree.PlayerID);
@@ -2126,13 +2126,13 @@ public class SquadController
             TransferPrio chiefPrio; // will be ignored in this context
             if (TransferMarket.WasPlayerRecentManagerRequest(hiree.PlayerID, out chiefPrio))
             {
-                PanelManager.Instance.ShowTickerTapeMessage(_manager, TickerTapeEntry.TickerTapePanelType.ManagerHappyPlayerSigned, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
+                PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerHappyPlayerSigned, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
             }
             else
             {
-                if (hiree.GetRoundedOverallRating() >= _manager.Rating + 3)
+                if (hiree.GetRoundedOverallRating() >= manager.Rating + 3)
                 {
-                    PanelManager.Instance.ShowTickerTapeMessage(_manager, TickerTapeEntry.TickerTapePanelType.ManagerLikesNewSigning, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
+                    PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerLikesNewSigning, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
                 }
             }
             TransferMarket.AddToTransferHistory(hiree, DateManager.GetDate(), oldClub, _parentClub, fee);
@@ -2316,27 +2316,27 @@ public class SquadController
         remainingTerm = Utils.RoundSeverence(remainingTerm);
         return (int)remainingTerm;
     }
-    public void ReleasePlayer(Player firee, bool severance, Club movingToClub = null, int feePaid = 0)
+    public void ReleasePlayer(Player player, bool severance, Club movingToClub = null, int feePaid = 0)
     {
-        if (firee == null) return;
+        if (player == null) return;
         Club playerTeam = null;
         for (int count = _allPlayers.Count - 1; count >= 0; count--)
         {
-            if (_allPlayers[count] == firee)
+            if (_allPlayers[count] == player)
             {
                 // deduct severance from club and add to player
 
                 if (severance)
                 {
-                    _parentClub._financeController.PaySeverance(GetDefaultSeverence(firee));
+                    _parentClub._financeController.PaySeverance(GetDefaultSeverence(player));
                 }
-                if (firee.GetClub() != null)
+                if (player.GetClub() != null)
                 {
-                    Player playerToMail = firee;
-                    playerTeam = firee.GetClub();
+                    Player playerToMail = player;
+                    playerTeam = player.GetClub();
                     if (playerTeam == GameManager.Instance.GetMyClub())
                     {
-                        MailManager.ClearMailForPlayer(Mail.MailType.LoanEnquiryPlayer, firee);
+                        MailManager.ClearMailForPlayer(Mail.MailType.LoanEnquiryPlayer, player);
 
                         MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived1, playerToMail);
                         MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived2, playerToMail);
@@ -2345,12 +2345,12 @@ public class SquadController
                         
                 }
                 // clear tx list status
-                if (firee.IsTransferListed())
+                if (player.IsTransferListed())
                 {
-                    firee.Unlist();
+                    player.Unlist();
                 }
-                firee.ClearValue();
-                firee.Wage = 0;
+                player.ClearValue();
+                player.Wage = 0;
                 if (movingToClub == null)
                 {
                     _allPlayers[count].SetClub(null); // checked for null data all over the place
@@ -2359,43 +2359,43 @@ public class SquadController
                 break;
             }
         }
-        if (_parentClub == GameManager.Instance.GetMyClub() && firee.IsRetiring() && movingToClub == null)
+        if (_parentClub == GameManager.Instance.GetMyClub() && player.IsRetiring() && movingToClub == null)
         {
-            firee.Retire();
+            player.Retire();
         }
         else
         {
-            if (firee.GetAge() >= 33 && movingToClub == null)
+            if (player.GetAge() >= 33 && movingToClub == null)
             {
                 int rng = UnityEngine.Random.Range(0, 100);
                 // gks retire later
-                if (firee.Position == PlayingPosition.GK)
+                if (player.Position == PlayingPosition.GK)
                 {
-                    if (rng < (firee.GetAge() - 32) * 16)
+                    if (rng < (player.GetAge() - 32) * 16)
                     {
-                        firee.Retire();
+                        player.Retire();
                     }
                 }
-                else if (rng < (firee.GetAge() - 32) * 30)
+                else if (rng < (player.GetAge() - 32) * 30)
                 {
-                    firee.Retire();
+                    player.Retire();
                 }
             }
         }
-        firee.SetSquadStatus(SquadStatus.None); // remove ref to this squads Matchsquad
-        firee.SetRetiring(false);
+        player.SetSquadStatus(SquadStatus.None); // remove ref to this squads Matchsquad
+        player.SetRetiring(false);
         _parentClub.UpdateClubRating();
         if (_parentClub == GameManager.Instance.GetMyClub())
         {
-            MoraleManager.UpdateMoraleAfterLosingPlayer(firee);
-            TransferMarket.AddToTransferHistory(firee, DateManager.GetDate(), _parentClub, movingToClub, feePaid); // when sold list to player
-            TickerTapeList.RemoveEntriesFromPlayer(firee); // remove any unused entries in the ticker tape listing
-            if (firee.GetRoundedOverallRating() > _parentClub.GetClubRating() + 1 && movingToClub != null)
+            MoraleManager.UpdateMoraleAfterLosingPlayer(player);
+            TransferMarket.AddToTransferHistory(player, DateManager.GetDate(), _parentClub, movingToClub, feePaid); // when sold list to player
+            TickerTapeList.RemoveEntriesFromPlayer(player); // remove any unused entries in the ticker tape listing
+            if (player.GetRoundedOverallRating() > _parentClub.GetClubRating() + 1 && movingToClub != null)
             {
-                Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PlayerSold, firee.PlayerID);
+                Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PlayerSold, player.PlayerID);
             }
         }
-        firee.ClearTransferState();
+        player.ClearTransferState();
      }
     public List <Player> GetFirstStringPlayers ()
     {
