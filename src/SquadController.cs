@@ -2332,15 +2332,14 @@ public class SquadController
                 }
                 if (player.GetClub() != null)
                 {
-                    Player playerToMail = player;
                     playerTeam = player.GetClub();
                     if (playerTeam == GameManager.Instance.GetMyClub())
                     {
                         MailManager.ClearMailForPlayer(Mail.MailType.LoanEnquiryPlayer, player);
 
-                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived1, playerToMail);
-                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived2, playerToMail);
-                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived3, playerToMail);
+                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived1, player);
+                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived2, player);
+                        MailManager.ClearMailForPlayer(Mail.MailType.TransferOfferReceived3, player);
                     }
                         
                 }
