@@ -515,7 +515,7 @@ public class SquadController
                     _matchSquad._activePlayers[selectedPlayer.GetLastActiveIndex()] = origPlayer;
                     currentSquad.Add(origPlayer);
                     origPlayer._squadRef = _matchSquad;
-                    origPlayer.SetActivePosition((sbyte)selectedPlayer.GetLastActiveIndex(), originalPos);
+                    origPlayer.SetActivePosition(selectedPlayer.GetLastActiveIndex(), originalPos);
                 }
             }
             _matchSquad._activePlayers[count] = selectedPlayer;
@@ -761,7 +761,7 @@ public class SquadController
                     Staff manager = _parentClub.GetStaffMember(StaffType.Manager);
                     if (manager != null)
                     {
-                        PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.RetrieveLoan, null, I2.Loc.ScriptLocalization.ButtonOkay, 0, (int)_loanedOut[bestLoaned].PlayerID, _loanedOut[bestLoaned].GetClub().ClubID);
+                        PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.RetrieveLoan, null, I2.Loc.ScriptLocalization.ButtonOkay, 0, _loanedOut[bestLoaned].PlayerID, _loanedOut[bestLoaned].GetClub().ClubID);
                     }
                     RetrieveLoan(_loanedOut[bestLoaned],true);
                     needed--;                    
@@ -1050,7 +1050,7 @@ public class SquadController
                         surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
-                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
+                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, surplusPlayers[i].PlayerID);
 
                         }
                     }
@@ -1086,7 +1086,7 @@ public class SquadController
                         surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
-                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
+                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, surplusPlayers[i].PlayerID);
                         }
                     }
                     remainingWageBudget += surplusPlayers[i].Wage;
@@ -1106,7 +1106,7 @@ public class SquadController
                         surplusPlayers[i].TransferListPlayer(surplusPlayers[i].GetMinTransferFee(true));
                         if (myClub && surplusPlayers[i].GetRemainingContractMonths() >= 12)
                         {
-                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, (int)surplusPlayers[i].PlayerID);
+                            PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerPlayerNotInPlans, I2.Loc.ScriptLocalization.ButtonOkay, I2.Loc.ScriptLocalization.PlayerProfile, 0, surplusPlayers[i].PlayerID);
                         }
                     }
                     remainingWageBudget += surplusPlayers[i].Wage;
@@ -1542,7 +1542,7 @@ public class SquadController
 			{
 				if (player.IsPlayerAttractedToNewContract ())
 				{
-					string agdisp = Utils.GetAgentName ((PlayStyle)(int)player.PreferredPlaystyle, false);
+					string agdisp = Utils.GetAgentName ((PlayStyle)player.PreferredPlaystyle, false);
 					MailManager.AddMail (Mail.MailType.PlayerUnhappyNoDeal, agdisp, 30, 0, -2, player);
 
 					MoraleManager.UpdatePlayerMoraleAfterRefusedTransferOrContract(player);
@@ -1551,7 +1551,7 @@ public class SquadController
             {
 				if (player.IsPlayerAttractedToNewContract())
 				{
-					string agdisp = Utils.GetAgentName ((PlayStyle)(int)player.PreferredPlaystyle, false);
+					string agdisp = Utils.GetAgentName ((PlayStyle)player.PreferredPlaystyle, false);
 					MailManager.AddMail (Mail.MailType.PlayerWantsDeal, agdisp, 30, 0, -1, player);
 				}
 			} else if (remainingDays == daysTilDeadline + 35)
@@ -2126,13 +2126,13 @@ public class SquadController
             TransferPrio chiefPrio; // will be ignored in this context
             if (TransferMarket.WasPlayerRecentManagerRequest(hiree.PlayerID, out chiefPrio))
             {
-                PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerHappyPlayerSigned, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
+                PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerHappyPlayerSigned, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, hiree.PlayerID);
             }
             else
             {
                 if (hiree.GetRoundedOverallRating() >= manager.Rating + 3)
                 {
-                    PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerLikesNewSigning, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, (int)hiree.PlayerID);
+                    PanelManager.Instance.ShowTickerTapeMessage(manager, TickerTapeEntry.TickerTapePanelType.ManagerLikesNewSigning, null, I2.Loc.ScriptLocalization.ButtonOkay, 1, hiree.PlayerID);
                 }
             }
             TransferMarket.AddToTransferHistory(hiree, DateManager.GetDate(), oldClub, _parentClub, fee);
