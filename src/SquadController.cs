@@ -161,7 +161,7 @@ public class SquadController
         // select 18 from existing club roster, sotre their average rating plus a buffer for demo club ratings
 
         List <Player> randomPlayers = new List<Player>();
-        List<Player> filteredPlayers = DataManager.Instance.Players.FindAll(p => p.ClubID == 159 && p.Overall >= min && p.Overall <= max);
+        List<Player> filteredPlayers = DataManager.Instance.Players.FindAll(p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent && p.Overall >= min && p.Overall <= max);
         int randIndex = 0;
         float compare = 0;
 
@@ -2050,7 +2050,7 @@ public class SquadController
     public void Hire(Player hiree, int wage, int fee, int term = -1)
     {
         Club oldClub = hiree.GetClub();
-        bool hireeFromYouth = hiree.ClubID == -10; // youth player has -10 ref
+        bool hireeFromYouth = hiree.ClubID == (int)Utils.SpecialClubIDs.Youth; // youth player has -10 ref
         if (oldClub != null)
         {
             if (oldClub == GameManager.Instance.GetMyClub())

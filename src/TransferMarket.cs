@@ -588,7 +588,7 @@ public static class TransferMarket {
 	public static List<Player> GetAvailablePlayers (PlayerFilter filter) {
 		
 		if (filter == null) {
-			List<Player> p = DataManager.Instance.Players.FindAll (ply => ply.ClubID == 159);
+			List<Player> p = DataManager.Instance.Players.FindAll (ply => ply.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 			p.AddRange (s_transferList);
 			return p;
 		}
@@ -597,11 +597,11 @@ public static class TransferMarket {
 
 		switch (filter._status) {
 			case PlayerFilterStatus.All:
-				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 				availablePlayers.AddRange (s_transferList);
 				break;
 			case PlayerFilterStatus.Free:
-				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 				break;
 			case PlayerFilterStatus.Listed:
 			case PlayerFilterStatus.Loanable:
@@ -705,7 +705,7 @@ public static class TransferMarket {
 			if (s_scoutSearches.ContainsKey(type)) {
 
 				List<Player> targets = s_transferList.FindAll (p => p.Position == type);
-				List<Player> freeTargets = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != 159 && p.ClubID > 0);
+				List<Player> freeTargets = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != (int)Utils.SpecialClubIDs.FreeAgent && p.ClubID > 0);
 
 				List<Player> freeTargetsFiltered = null;
 
@@ -865,7 +865,7 @@ public static class TransferMarket {
 			return;
 		}
 
-		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 		UpdateScoutSearches (freeAgents);
 	}
 
@@ -892,7 +892,7 @@ public static class TransferMarket {
 		}
 
 
-		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 
 		UpdateScoutSearches (freeAgents);
 
@@ -911,7 +911,7 @@ public static class TransferMarket {
 
 			List<Player> targets = s_transferList.FindAll (p => p.Position == type);
 
-			List<Player> freeTargetsFiltered = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != 159 && p.ClubID > 0);
+			List<Player> freeTargetsFiltered = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != (int)Utils.SpecialClubIDs.FreeAgent && p.ClubID > 0);
 
 			List<Player> pots = null;
 			List<Player> platformPots = new List<Player> ();
