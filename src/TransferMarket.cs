@@ -1186,23 +1186,23 @@ public static class TransferMarket {
 		} else if (player.GetRoundedOverallRating () < 60) {
 			Club c = GameManager.Instance.GetMyClub ();
 			if (c != null) {
-				int eL = UnityEngine.Random.Range (0, 3);
+				int enquiryLevel = UnityEngine.Random.Range (0, 3);
 				List <Club> lowerClubs = DataManager.Instance.Clubs.FindAll (cl => cl.Tier == CompetitionManager.GetLeagueCountForCountry (c.Country) + 1);
 				if (lowerClubs != null && lowerClubs.Count > 0) {
-					Club lC = lowerClubs [UnityEngine.Random.Range (0, lowerClubs.Count)];
-					Staff man = lC.GetStaffMember (StaffType.Manager);
-					switch (eL) {
+					Club lowerClub = lowerClubs [UnityEngine.Random.Range (0, lowerClubs.Count)];
+					Staff man = lowerClub.GetStaffMember (StaffType.Manager);
+					switch (enquiryLevel) {
 
 					case 0:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 20, null, (int)(player.Wage * 0.4f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 20, null, (int)(player.Wage * 0.4f));
 						break;
 
 					case 1:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 40, null, (int)(player.Wage * 0.5f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 40, null, (int)(player.Wage * 0.5f));
 						break;
 
 					case 2:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 60, null, (int)(player.Wage * 0.6f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 60, null, (int)(player.Wage * 0.6f));
 						break;
 					}
 				}
@@ -1540,9 +1540,9 @@ public static class TransferMarket {
 
 				// Ok so here the standard fee is invalidated - but wages aren't
 				// since include in calculation...
-					int m = UnityEngine.Random.Range (0, 3);
+					int offerType = UnityEngine.Random.Range (0, 3);
 					MailManager.AddMail (Mail.MailType.TransferOfferReceived1, managerName, 30, 0, 0, offeree, null, offer._club,
-						transferFee, null, offer._wageAmount, m);
+						transferFee, null, offer._wageAmount, offerType);
 
 					if (offeree._squadStatus == SquadStatus.FirstString) {
 						Staff defensiveManager = c.GetStaffMember (StaffType.Manager);
