@@ -1428,11 +1428,11 @@ public class FinanceController {
 	public void RequestBudgetIncreaseForSeating() {
 		if ((_parentClub.GetTicketDemand() > _parentClub.GetCapacity(false) * 1.5f) && Balance > 0) {
 			int upgrade;
-			int dys;
-			if (_parentClub.CanUpgradeSeating(out upgrade, out dys)) {
-				dys = (int)Utils.RoundToSignificantFigure(dys);
-				TransferBudget += dys;
-				MailManager.AddMail(Mail.MailType.FundsIncreaseCapacity, ScriptLocalization.The_Board, 7, 0, -1, null, null, null, dys);
+			int cost;
+			if (_parentClub.CanUpgradeSeating(out upgrade, out cost)) {
+				cost = (int)Utils.RoundToSignificantFigure(cost);
+				TransferBudget += cost;
+				MailManager.AddMail(Mail.MailType.FundsIncreaseCapacity, ScriptLocalization.The_Board, 7, 0, -1, null, null, null, cost);
 			} else {
 				//Deny because you're already full to the brim with seating
 				MailManager.AddMail(Mail.MailType.FundsIncreaseCapacityNo, ScriptLocalization.The_Board, 7, 0, -1, null, null, GameManager.Instance.GetMyClub());
