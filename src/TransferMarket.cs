@@ -588,7 +588,7 @@ public static class TransferMarket {
 	public static List<Player> GetAvailablePlayers (PlayerFilter filter) {
 		
 		if (filter == null) {
-			List<Player> p = DataManager.Instance.Players.FindAll (ply => ply.ClubID == 159);
+			List<Player> p = DataManager.Instance.Players.FindAll (ply => ply.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 			p.AddRange (s_transferList);
 			return p;
 		}
@@ -597,11 +597,11 @@ public static class TransferMarket {
 
 		switch (filter._status) {
 			case PlayerFilterStatus.All:
-				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 				availablePlayers.AddRange (s_transferList);
 				break;
 			case PlayerFilterStatus.Free:
-				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+				availablePlayers = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 				break;
 			case PlayerFilterStatus.Listed:
 			case PlayerFilterStatus.Loanable:
@@ -705,7 +705,7 @@ public static class TransferMarket {
 			if (s_scoutSearches.ContainsKey(type)) {
 
 				List<Player> targets = s_transferList.FindAll (p => p.Position == type);
-				List<Player> freeTargets = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != 159 && p.ClubID > 0);
+				List<Player> freeTargets = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != (int)Utils.SpecialClubIDs.FreeAgent && p.ClubID > 0);
 
 				List<Player> freeTargetsFiltered = null;
 
@@ -865,7 +865,7 @@ public static class TransferMarket {
 			return;
 		}
 
-		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 		UpdateScoutSearches (freeAgents);
 	}
 
@@ -892,7 +892,7 @@ public static class TransferMarket {
 		}
 
 
-		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == 159);
+		List<Player> freeAgents = DataManager.Instance.Players.FindAll (p => p.ClubID == (int)Utils.SpecialClubIDs.FreeAgent);
 
 		UpdateScoutSearches (freeAgents);
 
@@ -911,7 +911,7 @@ public static class TransferMarket {
 
 			List<Player> targets = s_transferList.FindAll (p => p.Position == type);
 
-			List<Player> freeTargetsFiltered = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != 159 && p.ClubID > 0);
+			List<Player> freeTargetsFiltered = DataManager.Instance.Players.FindAll (p => p.Position == type && p.IsPoachable() && p.ClubID != (int)Utils.SpecialClubIDs.FreeAgent && p.ClubID > 0);
 
 			List<Player> pots = null;
 			List<Player> platformPots = new List<Player> ();
@@ -1186,23 +1186,23 @@ public static class TransferMarket {
 		} else if (player.GetRoundedOverallRating () < 60) {
 			Club c = GameManager.Instance.GetMyClub ();
 			if (c != null) {
-				int eL = UnityEngine.Random.Range (0, 3);
+				int enquiryLevel = UnityEngine.Random.Range (0, 3);
 				List <Club> lowerClubs = DataManager.Instance.Clubs.FindAll (cl => cl.Tier == CompetitionManager.GetLeagueCountForCountry (c.Country) + 1);
 				if (lowerClubs != null && lowerClubs.Count > 0) {
-					Club lC = lowerClubs [UnityEngine.Random.Range (0, lowerClubs.Count)];
-					Staff man = lC.GetStaffMember (StaffType.Manager);
-					switch (eL) {
+					Club lowerClub = lowerClubs [UnityEngine.Random.Range (0, lowerClubs.Count)];
+					Staff man = lowerClub.GetStaffMember (StaffType.Manager);
+					switch (enquiryLevel) {
 
 					case 0:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 20, null, (int)(player.Wage * 0.4f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 20, null, (int)(player.Wage * 0.4f));
 						break;
 
 					case 1:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 40, null, (int)(player.Wage * 0.5f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 40, null, (int)(player.Wage * 0.5f));
 						break;
 
 					case 2:
-						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lC, 60, null, (int)(player.Wage * 0.6f));
+						MailManager.AddMail (Mail.MailType.LoanEnquiryPlayer, man.Name, 7, 1, 0, player, null, lowerClub, 60, null, (int)(player.Wage * 0.6f));
 						break;
 					}
 				}
@@ -1540,9 +1540,9 @@ public static class TransferMarket {
 
 				// Ok so here the standard fee is invalidated - but wages aren't
 				// since include in calculation...
-					int m = UnityEngine.Random.Range (0, 3);
+					int offerType = UnityEngine.Random.Range (0, 3);
 					MailManager.AddMail (Mail.MailType.TransferOfferReceived1, managerName, 30, 0, 0, offeree, null, offer._club,
-						transferFee, null, offer._wageAmount, m);
+						transferFee, null, offer._wageAmount, offerType);
 
 					if (offeree._squadStatus == SquadStatus.FirstString) {
 						Staff defensiveManager = c.GetStaffMember (StaffType.Manager);
