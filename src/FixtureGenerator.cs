@@ -39,8 +39,8 @@ public class FixtureGenerator
     List<Fixture> GenerateFixturesForFriendlyPots(TargetDate date, List<Club> pot1, List<Club> pot2)
     {
         //Get the date
-        DateTime Daah = weekOne.AddDays((date.targetWeek - 1) * 7);
-        while (Daah.DayOfWeek != date.targetDay) { Daah = Daah.AddDays(1); }
+        DateTime matchDate = weekOne.AddDays((date.targetWeek - 1) * 7);
+        while (matchDate.DayOfWeek != date.targetDay) { matchDate = matchDate.AddDays(1); }
 
         //Setup
         List<Fixture> fixtures = new List<Fixture>();
@@ -64,7 +64,7 @@ public class FixtureGenerator
 
             Fixture fixtureB = new Fixture();
             fixtureB.CompetitionID = "F";
-            fixtureB._matchDate = Daah;
+            fixtureB._matchDate = matchDate;
             fixtureB.GameDate = fixtureB._matchDate.ToString("M/d/yyyy");
             fixtureB.Team1ID = home.ClubID;
             fixtureB._homeTeam = home;
@@ -408,8 +408,8 @@ public class FixtureGenerator
 
         #region UEFA Champions League
         dates = GetTargetDates("UEFA_1");
-        DateTime generafied;
-        List<Club> shuffledChampio;
+        DateTime matchDate;
+        List<Club> shuffledClubs;
         List<string> leagueIDsChampions = new List<string>();
         List<CompetitionManager.CupEntry> _cLeagueEntries = CompetitionManager.GetChampionsLeagueEntries();
         string _toAdd = string.Empty;
@@ -430,27 +430,27 @@ public class FixtureGenerator
             }
         }
 
-        int[][][] _cLAMatches = GenerateMatchSeeds(4);
+        int[][][] championsLeagueSeeds = GenerateMatchSeeds(4);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             for (int j = 0; j < dates[i].matchCount; j++)
             {
                 Fixture newFixture = new Fixture();
                 newFixture.CompetitionID = "UEFA_1";
-                newFixture._matchDate = generafied;
-                newFixture.GameDate = generafied.ToString("M/d/yyyy");
+                newFixture._matchDate = matchDate;
+                newFixture.GameDate = matchDate.ToString("M/d/yyyy");
 
-                if (dates[i].round <= _cLAMatches.Length)
+                if (dates[i].round <= championsLeagueSeeds.Length)
                 {
-                    int _fir = _cLAMatches[dates[i].round - 1][j % 2][0];
-                    int _sec = _cLAMatches[dates[i].round - 1][j % 2][1];
+                    int homeSeed = championsLeagueSeeds[dates[i].round - 1][j % 2][0];
+                    int awaySeed = championsLeagueSeeds[dates[i].round - 1][j % 2][1];
 
-                    newFixture._homeTeam = _cLeagueEntries[_fir + j / 2 * 4]._club;
+                    newFixture._homeTeam = _cLeagueEntries[homeSeed + j / 2 * 4]._club;
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
-                    newFixture._awayTeam = _cLeagueEntries[_sec + j / 2 * 4]._club;
+                    newFixture._awayTeam = _cLeagueEntries[awaySeed + j / 2 * 4]._club;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                 }
                 else
@@ -464,7 +464,7 @@ public class FixtureGenerator
                 newFixture.Replay = -1;
 
                 fixtures.Add(newFixture);
-                AddOccupiedDate(generafied, leagueIDsChampions.ToArray());
+                AddOccupiedDate(matchDate, leagueIDsChampions.ToArray());
             }
         }
         #endregion
@@ -474,7 +474,7 @@ public class FixtureGenerator
         List<Club> _seasonUEFAClubs = CompetitionManager.GetEuropaEntries();
         Utils.Shuffle(_seasonUEFAClubs);
 
-        string _toAdd2 = string.Empty;
+        string europaLeagueID = string.Empty;
         for(int i = 0; i < _seasonUEFAClubs.Count; i++)
         {
             if (_seasonUEFAClubs[i].Country == Country.England ||
@@ -483,19 +483,19 @@ public class FixtureGenerator
                 _seasonUEFAClubs[i].Country == Country.Italy ||
                 _seasonUEFAClubs[i].Country == Country.Spain)
             {
-                _toAdd2 = CompetitionManager.GetLeagueID(_seasonUEFAClubs[i].Country, _seasonUEFAClubs[i].Tier);
-                if(!leagueIDsChampions.Contains(_toAdd2))
+                europaLeagueID = CompetitionManager.GetLeagueID(_seasonUEFAClubs[i].Country, _seasonUEFAClubs[i].Tier);
+                if(!leagueIDsChampions.Contains(europaLeagueID))
                 {
-                    leagueIDsChampions.Add(_toAdd2);
+                    leagueIDsChampions.Add(europaLeagueID);
                 }
             }
         }
 
         for(int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
-            AddOccupiedDate(generafied, leagueIDsChampions.ToArray());
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
+            AddOccupiedDate(matchDate, leagueIDsChampions.ToArray());
 
             //Instantly add first round
             if(dates[i].round == 1)
@@ -504,7 +504,7 @@ public class FixtureGenerator
                 {
                     Fixture _fixtureB = new Fixture();
                     _fixtureB.CompetitionID = "UEFA_2";
-                    _fixtureB._matchDate = generafied;
+                    _fixtureB._matchDate = matchDate;
                     _fixtureB.GameDate = _fixtureB._matchDate.ToString("M/d/yyyy");
                     _fixtureB._homeTeam = _seasonUEFAClubs[j * 2];
                     _fixtureB._awayTeam = _seasonUEFAClubs[j * 2 + 1];
@@ -522,7 +522,7 @@ public class FixtureGenerator
                 {
                     Fixture _fixtureB = new Fixture();
                     _fixtureB.CompetitionID = "UEFA_2";
-                    _fixtureB._matchDate = generafied;
+                    _fixtureB._matchDate = matchDate;
                     _fixtureB.GameDate = _fixtureB._matchDate.ToString("M/d/yyyy");
                     _fixtureB.Team1ID = -1;
                     _fixtureB.Team2ID = -1;
@@ -544,35 +544,35 @@ public class FixtureGenerator
         dates = GetTargetDates("E_C1");
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             if(dates[i].round < 3)
             {
-                AddOccupiedDate(generafied, new string[] { "E_3", "E_4", "E_5" });
-                AddOccupiedDate(generafied.AddDays(3), new string[] { "E_3", "E_4", "E_5" });
+                AddOccupiedDate(matchDate, new string[] { "E_3", "E_4", "E_5" });
+                AddOccupiedDate(matchDate.AddDays(3), new string[] { "E_3", "E_4", "E_5" });
             }
             else
             {
-                AddOccupiedDate(generafied, new string[] { "E_1", "E_2", "E_3", "E_4", "E_5" });
+                AddOccupiedDate(matchDate, new string[] { "E_1", "E_2", "E_3", "E_4", "E_5" });
                 if (dates[i].round < 8)
                 {
-                    AddOccupiedDate(generafied.AddDays(3), new string[] { "E_1", "E_2", "E_3", "E_4", "E_5" });
+                    AddOccupiedDate(matchDate.AddDays(3), new string[] { "E_1", "E_2", "E_3", "E_4", "E_5" });
                 }
             }
 
             if (dates[i].round == 1)
             {
-                shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && !(c.Tier < 3); });
-                Utils.Shuffle(shuffledChampio);
+                shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && !(c.Tier < 3); });
+                Utils.Shuffle(shuffledClubs);
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -587,7 +587,7 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -604,22 +604,22 @@ public class FixtureGenerator
         dates = GetTargetDates("E_C2");
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             if (dates[i].round == 1)
             {
-                AddOccupiedDate(generafied, new string[] { "E_2", "E_3", "E_4" });
-                shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && (c.Tier == 2 || c.Tier == 3 || c.Tier == 4); });
-                Utils.Shuffle(shuffledChampio);
+                AddOccupiedDate(matchDate, new string[] { "E_2", "E_3", "E_4" });
+                shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && (c.Tier == 2 || c.Tier == 3 || c.Tier == 4); });
+                Utils.Shuffle(shuffledClubs);
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C2";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -630,12 +630,12 @@ public class FixtureGenerator
             }
             else
             {
-                AddOccupiedDate(generafied, new string[] { "E_1", "E_2", "E_3", "E_4"});
+                AddOccupiedDate(matchDate, new string[] { "E_1", "E_2", "E_3", "E_4"});
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C2";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -650,24 +650,24 @@ public class FixtureGenerator
 
         #region EFL Trophy
         dates = GetTargetDates("E_C3");
-        shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && (c.Tier == 3 || c.Tier == 4); });
-        Utils.Shuffle(shuffledChampio);
+        shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && (c.Tier == 3 || c.Tier == 4); });
+        Utils.Shuffle(shuffledClubs);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             if(dates[i].round == 1)
             {
-                AddOccupiedDate(generafied, new string[] { "E_3", "E_4"});
+                AddOccupiedDate(matchDate, new string[] { "E_3", "E_4"});
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C3";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -678,15 +678,15 @@ public class FixtureGenerator
             }
             else if(dates[i].round == 2)
             {
-                AddOccupiedDate(generafied, new string[] { "E_3", "E_4" });
+                AddOccupiedDate(matchDate, new string[] { "E_3", "E_4" });
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C3";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
-                    newFixture._awayTeam = shuffledChampio[j + 32];
+                    newFixture._awayTeam = shuffledClubs[j + 32];
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
                     newFixture.Round = dates[i].round;
@@ -696,12 +696,12 @@ public class FixtureGenerator
             }
             else
             {
-                AddOccupiedDate(generafied, new string[] { "E_3", "E_4" });
+                AddOccupiedDate(matchDate, new string[] { "E_3", "E_4" });
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C3";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -718,22 +718,22 @@ public class FixtureGenerator
         dates = GetTargetDates("E_C4");
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             if(dates[i].round == 1)
             {
-                AddOccupiedDate(generafied, new string[] { "E_5" });
-                shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && !(c.Tier < 5); });
-                Utils.Shuffle(shuffledChampio);
+                AddOccupiedDate(matchDate, new string[] { "E_5" });
+                shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.England && !(c.Tier < 5); });
+                Utils.Shuffle(shuffledClubs);
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C4";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -744,12 +744,12 @@ public class FixtureGenerator
             }
             else
             {
-                AddOccupiedDate(generafied, new string[] { "E_5" });
+                AddOccupiedDate(matchDate, new string[] { "E_5" });
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "E_C4";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -766,26 +766,26 @@ public class FixtureGenerator
         #region French Competitions
         #region Cup
         dates = GetTargetDates("F_C1");
-        shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.France && c.Tier > 1; });
-        Utils.Shuffle(shuffledChampio);
+        shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.France && c.Tier > 1; });
+        Utils.Shuffle(shuffledClubs);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
             if (dates[i].round == 1)
             {
-                AddOccupiedDate(generafied, new string[] { "F_2" });
-                AddOccupiedDate(generafied.AddDays(3), new string[] { "F_2" });
+                AddOccupiedDate(matchDate, new string[] { "F_2" });
+                AddOccupiedDate(matchDate.AddDays(3), new string[] { "F_2" });
 
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "F_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -796,13 +796,13 @@ public class FixtureGenerator
             }
             else
             {
-                AddOccupiedDate(generafied, new string[] { "F_1", "F_2" });
-                AddOccupiedDate(generafied.AddDays(3), new string[] { "F_1", "F_2" });
+                AddOccupiedDate(matchDate, new string[] { "F_1", "F_2" });
+                AddOccupiedDate(matchDate.AddDays(3), new string[] { "F_1", "F_2" });
                 for (int j = 0; j < dates[i].matchCount; j++)
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "F_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -819,15 +819,15 @@ public class FixtureGenerator
         #region German Competitions
         #region Cup
         dates = GetTargetDates("G_C1");
-        shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Germany; });
-        Utils.Shuffle(shuffledChampio);
+        shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Germany; });
+        Utils.Shuffle(shuffledClubs);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
-            AddOccupiedDate(generafied, new string[] { "G_1", "G_2", "G_3" });
-            AddOccupiedDate(generafied.AddDays(3), new string[] { "G_1", "G_2", "G_3" });
+            AddOccupiedDate(matchDate, new string[] { "G_1", "G_2", "G_3" });
+            AddOccupiedDate(matchDate.AddDays(3), new string[] { "G_1", "G_2", "G_3" });
 
             if (dates[i].round == 1)
             {
@@ -835,10 +835,10 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "G_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -853,7 +853,7 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "G_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -870,15 +870,15 @@ public class FixtureGenerator
         #region Italian Competitions
         #region Cup
         dates = GetTargetDates("I_C1");
-        shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Italy; });
-        Utils.Shuffle(shuffledChampio);
+        shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Italy; });
+        Utils.Shuffle(shuffledClubs);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
-            AddOccupiedDate(generafied, new string[] { "I_1", "I_2", "I_3" });
-            AddOccupiedDate(generafied.AddDays(3), new string[] { "I_1", "I_2", "I_3" });
+            AddOccupiedDate(matchDate, new string[] { "I_1", "I_2", "I_3" });
+            AddOccupiedDate(matchDate.AddDays(3), new string[] { "I_1", "I_2", "I_3" });
 
             if (dates[i].round == 1)
             {
@@ -886,10 +886,10 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "I_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -904,7 +904,7 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "I_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -921,15 +921,15 @@ public class FixtureGenerator
         #region Spanish Competitions
         #region SpanishCup
         dates = GetTargetDates("S_C1");
-        shuffledChampio = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Spain && c.Tier < 4; });
-        Utils.Shuffle(shuffledChampio);
+        shuffledClubs = DataManager.Instance.Clubs.FindAll(delegate (Club c) { return c.Country == Country.Spain && c.Tier < 4; });
+        Utils.Shuffle(shuffledClubs);
         for (int i = 0; i < dates.Length; i++)
         {
-            generafied = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
-            while (generafied.DayOfWeek != dates[i].targetDay) { generafied = generafied.AddDays(1); }
+            matchDate = weekOne.AddDays((dates[i].targetWeek - 1) * 7);
+            while (matchDate.DayOfWeek != dates[i].targetDay) { matchDate = matchDate.AddDays(1); }
 
-            AddOccupiedDate(generafied, new string[] { "S_1", "S_2", "S_3" });
-            AddOccupiedDate(generafied.AddDays(3), new string[] { "S_1", "S_2", "S_3" });
+            AddOccupiedDate(matchDate, new string[] { "S_1", "S_2", "S_3" });
+            AddOccupiedDate(matchDate.AddDays(3), new string[] { "S_1", "S_2", "S_3" });
 
             if (dates[i].round == 1)
             {
@@ -937,10 +937,10 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "S_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                    newFixture._homeTeam = shuffledChampio[j * 2];
-                    newFixture._awayTeam = shuffledChampio[j * 2 + 1];
+                    newFixture._homeTeam = shuffledClubs[j * 2];
+                    newFixture._awayTeam = shuffledClubs[j * 2 + 1];
                     newFixture.Team1ID = newFixture._homeTeam.ClubID;
                     newFixture.Team2ID = newFixture._awayTeam.ClubID;
                     newFixture.Replay = -1;
@@ -955,7 +955,7 @@ public class FixtureGenerator
                 {
                     Fixture newFixture = new Fixture();
                     newFixture.CompetitionID = "S_C1";
-                    newFixture._matchDate = generafied;
+                    newFixture._matchDate = matchDate;
                     newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
                     newFixture.Team1ID = -1;
                     newFixture.Team2ID = -1;
@@ -1012,41 +1012,41 @@ public class FixtureGenerator
 
         int[][][] _matchupSeeds = GenerateMatchSeeds(_entrants.Count);
         List<Club> europaEntrants = CompetitionManager.GetEuropaEntries().FindAll(delegate (Club c) { return _entrants.Contains(c); });
-        DateTime thursday = dayOne.AddDays(32);
-        while (thursday.DayOfWeek != DayOfWeek.Saturday) { thursday = thursday.AddDays(1); }
+        DateTime roundDate = dayOne.AddDays(32);
+        while (roundDate.DayOfWeek != DayOfWeek.Saturday) { roundDate = roundDate.AddDays(1); }
 
-        DateTime axi = thursday.AddDays(3);
+        DateTime firstMidweek = roundDate.AddDays(3);
         List<DateTime> dates = new List<DateTime>();
-        bool akillik = false;
-        dates.Add(thursday);
+        bool midweekDatesAdded = false;
+        dates.Add(roundDate);
 
         int international = 0;
         while (dates.Count < _matchupSeeds.Length)
         {
-            if (thursday.DayOfWeek == DayOfWeek.Saturday) { thursday = thursday.AddDays(7); if (thursday.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { thursday = axi.AddDays(21); international++; } }
-            else { thursday = thursday.AddDays(14); if (thursday.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { thursday = axi; international++; } }
+            if (roundDate.DayOfWeek == DayOfWeek.Saturday) { roundDate = roundDate.AddDays(7); if (roundDate.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { roundDate = firstMidweek.AddDays(21); international++; } }
+            else { roundDate = roundDate.AddDays(14); if (roundDate.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { roundDate = firstMidweek; international++; } }
 
             //Skip over occupied dates
-            while (IsDateOccupied(thursday, CompetitionManager.GetLeagueID(country, tier)))
+            while (IsDateOccupied(roundDate, CompetitionManager.GetLeagueID(country, tier)))
             {
-                if (thursday.DayOfWeek == DayOfWeek.Saturday) { thursday = thursday.AddDays(7); if (thursday.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { thursday = axi.AddDays(21); international++; } }
-                else { thursday = thursday.AddDays(14); if (thursday.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { thursday = axi; international++; } }
+                if (roundDate.DayOfWeek == DayOfWeek.Saturday) { roundDate = roundDate.AddDays(7); if (roundDate.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { roundDate = firstMidweek.AddDays(21); international++; } }
+                else { roundDate = roundDate.AddDays(14); if (roundDate.Subtract(weekOne).Days / 7 >= GetLeagueDuration(tier)) { roundDate = firstMidweek; international++; } }
             }
 
             if (international > 2)
             {
                 if (dates.Count < _matchupSeeds.Length)
                 {
-                    dates.Add(axi.AddDays(7));
+                    dates.Add(firstMidweek.AddDays(7));
                 }
                 else
                 {
                     break;
                 }
 
-                int aj = axi.Subtract(weekOne).Days / 7;
+                int aj = firstMidweek.Subtract(weekOne).Days / 7;
                 if (dates.Count < _matchupSeeds.Length)
-                { dates.Add(weekOne.AddDays(79)); akillik = true; }
+                { dates.Add(weekOne.AddDays(79)); midweekDatesAdded = true; }
                 else
                 {
                     break;
@@ -1101,17 +1101,17 @@ public class FixtureGenerator
                     break;
                 }
             }
-            dates.Add(thursday);
+            dates.Add(roundDate);
         }
 
 
         dates.Sort(delegate (DateTime a, DateTime b) { return a.CompareTo(b); });
-        int temp = 0;
-        for (temp = 0; temp < _matchupSeeds.Length; temp++)
+        int round = 0;
+        for (round = 0; round < _matchupSeeds.Length; round++)
         {
-            for (int aaa = 0; aaa < _matchupSeeds[temp].Length; aaa++)
+            for (int match = 0; match < _matchupSeeds[round].Length; match++)
             {
-                if (_matchupSeeds[temp][aaa][0] >= _entrants.Count || _matchupSeeds[temp][aaa][1] >= _entrants.Count)
+                if (_matchupSeeds[round][match][0] >= _entrants.Count || _matchupSeeds[round][match][1] >= _entrants.Count)
                 {
                     continue;
                 }
@@ -1119,7 +1119,7 @@ public class FixtureGenerator
                 Fixture newFixture = new Fixture();
                 newFixture.CompetitionID = CompetitionManager.GetLeagueID(country, tier);
 
-                if (temp == _matchupSeeds.Length - 1)
+                if (round == _matchupSeeds.Length - 1)
                 {
                     switch (country)
                     {
@@ -1127,19 +1127,19 @@ public class FixtureGenerator
                             switch (tier)
                             {
                                 case 1:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 2:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 3:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 4:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 5:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                             }
                             break;
@@ -1147,10 +1147,10 @@ public class FixtureGenerator
                             switch (tier)
                             {
                                 case 1:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 2:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                             }
                             break;
@@ -1158,13 +1158,13 @@ public class FixtureGenerator
                             switch (tier)
                             {
                                 case 1:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 2:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                                 case 3:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                             }
                             break;
@@ -1172,13 +1172,13 @@ public class FixtureGenerator
                             switch (tier)
                             {
                                 case 1:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                                 case 2:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 3:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                             }
                             break;
@@ -1186,13 +1186,13 @@ public class FixtureGenerator
                             switch (tier)
                             {
                                 case 1:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                                 case 2:
-                                    newFixture._matchDate = dates[temp];
+                                    newFixture._matchDate = dates[round];
                                     break;
                                 case 3:
-                                    newFixture._matchDate = dates[temp].AddDays(1);
+                                    newFixture._matchDate = dates[round].AddDays(1);
                                     break;
                             }
                             break;
@@ -1201,28 +1201,28 @@ public class FixtureGenerator
                 else
                 {
                     bool addedSpecial = false;
-                    if (dates[temp].DayOfWeek == DayOfWeek.Tuesday)
+                    if (dates[round].DayOfWeek == DayOfWeek.Tuesday)
                     {
-                        if (europaEntrants.Contains(newFixture._homeTeam = _entrants[_matchupSeeds[temp][aaa][0]]) || 
-                            europaEntrants.Contains(_entrants[_matchupSeeds[temp][aaa][1]]))
+                        if (europaEntrants.Contains(newFixture._homeTeam = _entrants[_matchupSeeds[round][match][0]]) || 
+                            europaEntrants.Contains(_entrants[_matchupSeeds[round][match][1]]))
                         {
-                            newFixture._matchDate = dates[temp];
+                            newFixture._matchDate = dates[round];
                             addedSpecial = true;
                         }
-                        else if (akillik)
+                        else if (midweekDatesAdded)
                         {
-                            int waste = dates[temp].Subtract(weekOne).Days / 7;
-                            if (waste == 11 || waste == 13 || waste == 15 || waste == 18 || waste == 23 || waste == 27 || waste == 32 || waste == 36 || waste == 41)
+                            int week = dates[round].Subtract(weekOne).Days / 7;
+                            if (week == 11 || week == 13 || week == 15 || week == 18 || week == 23 || week == 27 || week == 32 || week == 36 || week == 41)
                             {
-                                newFixture._matchDate = dates[temp];
+                                newFixture._matchDate = dates[round];
                                 addedSpecial = true;
                             }
                         }
                     }
 
-                    if (akillik && !addedSpecial && dates[temp].DayOfWeek == DayOfWeek.Thursday)
+                    if (midweekDatesAdded && !addedSpecial && dates[round].DayOfWeek == DayOfWeek.Thursday)
                     {
-                        newFixture._matchDate = dates[temp];
+                        newFixture._matchDate = dates[round];
                         addedSpecial = true;
                     }
 
@@ -1234,33 +1234,33 @@ public class FixtureGenerator
                                 switch (tier)
                                 {
                                     case 1:
-                                        if (aaa < 3)
+                                        if (match < 3)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 2:
-                                        if (aaa == 0)
+                                        if (match == 0)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 3:
-                                        newFixture._matchDate = dates[temp];
+                                        newFixture._matchDate = dates[round];
                                         break;
                                     case 4:
-                                        newFixture._matchDate = dates[temp];
+                                        newFixture._matchDate = dates[round];
                                         break;
                                     case 5:
-                                        newFixture._matchDate = dates[temp];
+                                        newFixture._matchDate = dates[round];
                                         break;
                                 }
                                 break;
@@ -1268,23 +1268,23 @@ public class FixtureGenerator
                                 switch (tier)
                                 {
                                     case 1:
-                                        if (aaa % 5 < 3)
+                                        if (match % 5 < 3)
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         break;
                                     case 2:
-                                        if (aaa % 2 == 1)
+                                        if (match % 2 == 1)
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         break;
                                 }
@@ -1293,33 +1293,33 @@ public class FixtureGenerator
                                 switch (tier)
                                 {
                                     case 1:
-                                        if (aaa < 2)
+                                        if (match < 2)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 2:
-                                        if (aaa >= 2)
+                                        if (match >= 2)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 3:
-                                        if (aaa >= 2)
+                                        if (match >= 2)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                 }
@@ -1328,20 +1328,20 @@ public class FixtureGenerator
                                 switch (tier)
                                 {
                                     case 1:
-                                        newFixture._matchDate = dates[temp].AddDays(1);
+                                        newFixture._matchDate = dates[round].AddDays(1);
                                         break;
                                     case 2:
-                                        if (aaa < 2)
+                                        if (match < 2)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 3:
-                                        newFixture._matchDate = dates[temp].AddDays(1);
+                                        newFixture._matchDate = dates[round].AddDays(1);
                                         break;
                                 }
                                 break;
@@ -1349,27 +1349,27 @@ public class FixtureGenerator
                                 switch (tier)
                                 {
                                     case 1:
-                                        if (aaa >= 2)
+                                        if (match >= 2)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 2:
-                                        if (aaa >= 4)
+                                        if (match >= 4)
                                         {
-                                            newFixture._matchDate = dates[temp].AddDays(1);
+                                            newFixture._matchDate = dates[round].AddDays(1);
                                         }
                                         else
                                         {
-                                            newFixture._matchDate = dates[temp];
+                                            newFixture._matchDate = dates[round];
                                         }
                                         break;
                                     case 3:
-                                        newFixture._matchDate = dates[temp].AddDays(1);
+                                        newFixture._matchDate = dates[round].AddDays(1);
                                         break;
                                 }
                                 break;
@@ -1378,11 +1378,11 @@ public class FixtureGenerator
                 }
 
                 newFixture.GameDate = newFixture._matchDate.ToString("M/d/yyyy");
-                newFixture._homeTeam = _entrants[_matchupSeeds[temp][aaa][0]];
+                newFixture._homeTeam = _entrants[_matchupSeeds[round][match][0]];
                 newFixture.Team1ID = newFixture._homeTeam.ClubID;
-                newFixture._awayTeam = _entrants[_matchupSeeds[temp][aaa][1]];
+                newFixture._awayTeam = _entrants[_matchupSeeds[round][match][1]];
                 newFixture.Team2ID = newFixture._awayTeam.ClubID;
-                newFixture.Round = temp + 1;
+                newFixture.Round = round + 1;
                 newFixture.Replay = -1;
                 newFixture._played = false;
                 _output.Add(newFixture);
@@ -1395,25 +1395,25 @@ public class FixtureGenerator
         {
             for (int i = 0; i < playoffDates.Length; i++)
             {
-                Fixture _dates = new Fixture();
-                _dates.CompetitionID = CompetitionManager.GetLeagueID(country, tier) + "_P";
-                thursday = weekOne.AddDays((playoffDates[i].targetWeek - 1) * 7);
-                while (thursday.DayOfWeek != playoffDates[i].targetDay) { thursday = thursday.AddDays(1); }
-                _dates._matchDate = thursday;
-                _dates.GameDate = _dates._matchDate.ToString("M/d/yyyy");
-                _dates.Team1ID = -1;
-                _dates.Team2ID = -1;
-                _dates.Replay = -1;
+                Fixture playoffFixture = new Fixture();
+                playoffFixture.CompetitionID = CompetitionManager.GetLeagueID(country, tier) + "_P";
+                roundDate = weekOne.AddDays((playoffDates[i].targetWeek - 1) * 7);
+                while (roundDate.DayOfWeek != playoffDates[i].targetDay) { roundDate = roundDate.AddDays(1); }
+                playoffFixture._matchDate = roundDate;
+                playoffFixture.GameDate = playoffFixture._matchDate.ToString("M/d/yyyy");
+                playoffFixture.Team1ID = -1;
+                playoffFixture.Team2ID = -1;
+                playoffFixture.Replay = -1;
                 if(i < 4)
                 {
-                    _dates.Round = 1;
+                    playoffFixture.Round = 1;
                 }
                 else
                 {
-                    _dates.Round = 2;
+                    playoffFixture.Round = 2;
                 }
-                _dates._played = false;
-                _output.Add(_dates);
+                playoffFixture._played = false;
+                _output.Add(playoffFixture);
             }
         }
         return _output;
