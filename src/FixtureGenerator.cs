@@ -1044,7 +1044,6 @@ public class FixtureGenerator
                     break;
                 }
 
-                int aj = firstMidweek.Subtract(weekOne).Days / 7;
                 if (dates.Count < _matchupSeeds.Length)
                 { dates.Add(weekOne.AddDays(79)); midweekDatesAdded = true; }
                 else
