@@ -1497,7 +1497,7 @@ public class FixtureGenerator
         switch (competitionID)
         {
             case "F":
-                #region sus
+                #region Friendlies
                 TargetDate[] _targets;
                 int seasonLength = 0, entrants;
 
