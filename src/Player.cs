@@ -114,7 +114,7 @@ public class Player : IListData
     private float baseRatingModifier = 1.3f;
     public Color notInterested = new Color((25.0f/255.0f), (7.0f/255.0f), (144.0f/255.0f));
     public Color veryInterested = new Color((21.0f/255.0f), (144.0f/255.0f), (7.0f/255.0f));
-    public int intesrestedRange = 2;
+    public int interestedRange = 2;
     public byte[] Serialize()
     {
         List<byte> data = new List<byte>();
@@ -1569,37 +1569,37 @@ public class Player : IListData
         float midFactor = 3.0f - (Mathf.Min(3.8f, Mathf.Pow(1.28f, Mathf.Max( Mathf.Abs(14.0f-loc.y), 0))) - 1);
         float attFactor = 2.0f - (Mathf.Min(2.75f, Mathf.Pow(1.135f, Mathf.Max(28.0f-(loc.y+7), 0))) - 1);
         float denom = defFactor + midFactor + attFactor;
-		float fitness = Mathf.Round((defFactor * Defending + midFactor * Midfielding + attFactor * ((Attacking + Finishing) / 2.0f)) / denom * 100);
+		float selectionRating = Mathf.Round((defFactor * Defending + midFactor * Midfielding + attFactor * ((Attacking + Finishing) / 2.0f)) / denom * 100);
         if (IsWidePlayer())
         {
              if (loc.x < 4 || loc.x > 16)
              {
-                    fitness += 200;
+                    selectionRating += 200;
              }
              else
              {
-                    fitness -= 200;
+                    selectionRating -= 200;
              }
         }
         else
         {
             if (loc.x > 3 && loc.x < 17)
              {
-                    fitness += 200;
+                    selectionRating += 200;
              }
              else
              {
-                    fitness -= 200;
+                    selectionRating -= 200;
              }
         }
-        fitness *= _statModifier;
+        selectionRating *= _statModifier;
         if (FormationManager.GetRoleForPitchCoord(loc) != this.Position)
         {
-            return (int)(fitness - 300);
+            return (int)(selectionRating - 300);
         }
         else
         {
-            return (int)fitness;
+            return (int)selectionRating;
         }
     }
 
@@ -1703,8 +1703,8 @@ public class Player : IListData
                     break;
                 case 4:
                     //If no defining attributes, offensive atts highest -> wf, midf highest -> wm maybe wf
-                    int rngplace = UnityEngine.Random.Range(0, 4);
-                    if (rngplace == 0)
+                    int roll = UnityEngine.Random.Range(0, 4);
+                    if (roll == 0)
                     {
                         if ((Attacking + Finishing) / 2.0f > Midfielding)
                         {
@@ -2105,14 +2105,14 @@ public class Player : IListData
     {
         if (IsPlayerAttractedToClub(interestedClub))
         {
-            if (this.GetRoundedOverallRating() <= GetAttractiveness(interestedClub) - intesrestedRange)
+            if (this.GetRoundedOverallRating() <= GetAttractiveness(interestedClub) - interestedRange)
             {
                 return veryInterested;
             }
             else
             {
-                float percentConfidence = (Overall - ((GetAttractiveness(interestedClub) - intesrestedRange)));
-                percentConfidence /= intesrestedRange;
+                float percentConfidence = (Overall - ((GetAttractiveness(interestedClub) - interestedRange)));
+                percentConfidence /= interestedRange;
                 Color blended = veryInterested - (percentConfidence * (veryInterested - notInterested));
                 return blended;
             }            
