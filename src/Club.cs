@@ -323,11 +323,11 @@ public class Club
   public void DailyUpdate(DayOfWeek day)
   {
     Club myClub = GameManager.Instance.GetMyClub();
-    bool flag = this == myClub;
-    this._staffController.ProcessStaffActions(flag);
+    bool isMyClub = this == myClub;
+    this._staffController.ProcessStaffActions(isMyClub);
     if (day == DayOfWeek.Monday || day == DayOfWeek.Thursday)
       this._oldRank = this.GetCurrentRank();
-    if (!flag)
+    if (!isMyClub)
       return;
     if (this._financeController.GetRemainingWeeklyWageBudgetWithMargin() < 0)
       ++DataManager.Instance.CurrentUser.DaysOverBudget;
@@ -451,43 +451,43 @@ public class Club
 
   private void EndOfSeasonReview()
   {
-    bool flag1 = false;
-    bool flag2 = false;
-    bool flag3 = false;
-    bool flag4 = false;
+    bool hitTargets = false;
+    bool financesWorsened = false;
+    bool financeSuitable = false;
+    bool promoted = false;
     if (this == GameManager.Instance.GetMyClub())
     {
       float days = (float) new DateTime(DateManager.GetDate().Year, 6, 7).Subtract(DateManager.GetDate()).Days;
       int expectedFinishLowerBound = this.GetExpectedFinishLowerBound();
       if ((double) this._financeController.FinancialHealth < (double) this._financeController.GetCurrentFinancialHealth())
-        flag2 = true;
+        financesWorsened = true;
       if (this.GetCurrentRank() <= expectedFinishLowerBound)
-        flag1 = true;
-      flag4 = this.CheckForPromotion();
-      if (flag4 && !flag1)
-        flag1 = true;
+        hitTargets = true;
+      promoted = this.CheckForPromotion();
+      if (promoted && !hitTargets)
+        hitTargets = true;
       if (this.Country == Country.Germany && this.Tier == 1 && (this.GetCurrentRank() == 16 && this.CheckForRelegation()))
-        flag1 = false;
+        hitTargets = false;
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewIntro, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       if ((double) this._financeController.GetAnnualNet() > (double) this._financeController.GetThreshold())
       {
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance1, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = true;
+        financeSuitable = true;
       }
       else if ((double) this._financeController.GetAnnualNet() > 0.0)
       {
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance2, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = true;
+        financeSuitable = true;
       }
       else
       {
-        if (!flag2)
+        if (!financesWorsened)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance3, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         else
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance4, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = false;
+        financeSuitable = false;
       }
-      if (flag1)
+      if (hitTargets)
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewTarget1, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       else if (this.GetCurrentRank() <= expectedFinishLowerBound + 4)
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewTarget2, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
@@ -504,26 +504,26 @@ public class Club
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
           else if (this.GetCurrentRank() == 1)
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, 2, -1, false);
-          else if (flag1 && (!flag2 || flag4))
+          else if (hitTargets && (!financesWorsened || promoted))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNewDeal, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, -1, -1, -1, false);
-          else if (flag1 && flag2 || !flag1 && !flag2)
+          else if (hitTargets && financesWorsened || !hitTargets && !financesWorsened)
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNoDeal, (string) null, ScriptLocalization.ButtonOkay, (int) days, remainingContractYears, -1, -1, false);
-          else if (!flag1 && (flag2 || (double) this._financeController.GetAnnualNet() < 0.0))
+          else if (!hitTargets && (financesWorsened || (double) this._financeController.GetAnnualNet() < 0.0))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         }
         else if (this.WillBeRelegated() && (this.BoardStyle == 4 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        else if (this.GetCurrentRank() == 1 || flag1 && !flag2)
+        else if (this.GetCurrentRank() == 1 || hitTargets && !financesWorsened)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, -1, -1, false);
-        else if (flag1 && flag2 || this.GetCurrentRank() < this.ExpectedRank + 3 && (double) this._financeController.GetAnnualNet() > 0.0 && this.BoardStyle != 5)
+        else if (hitTargets && financesWorsened || this.GetCurrentRank() < this.ExpectedRank + 3 && (double) this._financeController.GetAnnualNet() > 0.0 && this.BoardStyle != 5)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireNewDeal1Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, -1, -1, -1, false);
         else
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       }
       this.ShowNewSeasonMessages((int) days + 1);
     }
-    DataManager.Instance.CurrentUser.HitTargets = flag1;
-    DataManager.Instance.CurrentUser.FinanceSuitableForJobOffers = flag3;
+    DataManager.Instance.CurrentUser.HitTargets = hitTargets;
+    DataManager.Instance.CurrentUser.FinanceSuitableForJobOffers = financeSuitable;
   }
 
   public void MonthlyUpdate()
