@@ -347,9 +347,9 @@ public class Club
 
   public void SendTVMoneyEmail()
   {
-    int tvRewardMoney1 = this.GetTVRewardMoney(1);
-    int tvRewardMoney2 = this.GetTVRewardMoney(this._currentLeague.GetTeamCount());
-    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, tvRewardMoney1, tvRewardMoney2, 0);
+    int firstPlaceMoney = this.GetTVRewardMoney(1);
+    int lastPlaceMoney = this.GetTVRewardMoney(this._currentLeague.GetTeamCount());
+    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, firstPlaceMoney, lastPlaceMoney, 0);
   }
 
   public void FinalWeeklyUpdate()
@@ -407,9 +407,9 @@ public class Club
       if (this.Country == Country.Germany)
       {
         List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) this.Tier + "_P");
-        int num1 = competition[0]._homeScore + competition[1]._awayScore;
-        int num2 = competition[0]._awayScore + competition[1]._homeScore;
-        if (num1 > num2)
+        int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
+        int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
+        if (homeAggregate > awayAggregate)
         {
           if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier && competition[0]._homeTeam == this)
             return true;
@@ -436,9 +436,9 @@ public class Club
     if (this.Tier == 1 && this.Country == Country.Germany && this.GetCurrentRank() == 16)
     {
       List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) (this.Tier + 1) + "_P");
-      int num1 = competition[0]._homeScore + competition[1]._awayScore;
-      int num2 = competition[0]._awayScore + competition[1]._homeScore;
-      if (num1 > num2)
+      int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
+      int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
+      if (homeAggregate > awayAggregate)
       {
         if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier && competition[0]._awayTeam == this)
           return true;
@@ -936,17 +936,17 @@ public class Club
 
   public User.GatePriceEnum GetOptimalTicketPrice()
   {
-    int num1 = 80;
-    int num2 = 120;
-    int num3 = (num2 - num1) / 4;
-    int num4 = 0;
+    int lowestPrice = 80;
+    int highestPrice = 120;
+    int priceStep = (highestPrice - lowestPrice) / 4;
+    int highestDemand = 0;
     User.GatePriceEnum gatePriceEnum = User.GatePriceEnum.VeryLow;
-    for (int withGatePrice = num1; withGatePrice <= num2; withGatePrice += num3)
+    for (int withGatePrice = lowestPrice; withGatePrice <= highestPrice; withGatePrice += priceStep)
     {
       int ticketDemand = this.GetTicketDemand((User.GatePriceEnum) withGatePrice);
-      if (ticketDemand > num4)
+      if (ticketDemand > highestDemand)
       {
-        num4 = ticketDemand;
+        highestDemand = ticketDemand;
         gatePriceEnum = (User.GatePriceEnum) withGatePrice;
       }
     }
@@ -1830,21 +1830,21 @@ public class Club
         {
           if (fixture.Replay >= 0)
           {
-            Club club = (Club) null;
-            Fixture fixture1 = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find((Predicate<Fixture>) (f => f.GameId == fixture.Replay));
-            if (fixture1 != null)
+            Club loser = (Club) null;
+            Fixture otherLeg = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find((Predicate<Fixture>) (f => f.GameId == fixture.Replay));
+            if (otherLeg != null)
             {
-              int num1 = fixture._homeScore + fixture1._awayScore;
-              int num2 = fixture._awayScore + fixture1._homeScore;
-              if (num1 > num2)
-                club = fixture._awayTeam;
-              else if (num2 > num1)
-                club = fixture._homeTeam;
-              else if (fixture1._awayScore > fixture._awayScore)
-                club = fixture._awayTeam;
-              else if (fixture._awayScore > fixture1._awayScore)
-                club = fixture._homeTeam;
-              if (club == this)
+              int homeAggregate = fixture._homeScore + otherLeg._awayScore;
+              int awayAggregate = fixture._awayScore + otherLeg._homeScore;
+              if (homeAggregate > awayAggregate)
+                loser = fixture._awayTeam;
+              else if (awayAggregate > homeAggregate)
+                loser = fixture._homeTeam;
+              else if (otherLeg._awayScore > fixture._awayScore)
+                loser = fixture._awayTeam;
+              else if (fixture._awayScore > otherLeg._awayScore)
+                loser = fixture._homeTeam;
+              if (loser == this)
                 Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.TeamLosesInSemiFinalOfAnyCup, -1, fixture.CompetitionID, -1, 1);
             }
           }
