@@ -652,16 +652,16 @@ public class Club
 
   private void AdjustStaffRatingsAfterPromotion()
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    if (staffMember1 != null)
-      staffMember1.Rating = Mathf.Min(staffMember1.Rating + 2, 95);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    if (staffMember2 != null)
-      staffMember2.Rating = Mathf.Min(staffMember2.Rating + 2, 95);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
-    if (staffMember3 == null)
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    if (manager != null)
+      manager.Rating = Mathf.Min(manager.Rating + 2, 95);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    if (assistantManager != null)
+      assistantManager.Rating = Mathf.Min(assistantManager.Rating + 2, 95);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
+    if (coach == null)
       return;
-    staffMember3.Rating = Mathf.Min(staffMember3.Rating + 2, 95);
+    coach.Rating = Mathf.Min(coach.Rating + 2, 95);
   }
 
   public void Relegate()
@@ -700,16 +700,16 @@ public class Club
 
   private void AdjustStaffRatingsAfterRelegation()
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    if (staffMember1 != null)
-      staffMember1.Rating = Mathf.Max(staffMember1.Rating - 2, 45);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    if (staffMember2 != null)
-      staffMember2.Rating = Mathf.Max(staffMember2.Rating - 2, 45);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
-    if (staffMember3 == null)
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    if (manager != null)
+      manager.Rating = Mathf.Max(manager.Rating - 2, 45);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    if (assistantManager != null)
+      assistantManager.Rating = Mathf.Max(assistantManager.Rating - 2, 45);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
+    if (coach == null)
       return;
-    staffMember3.Rating = Mathf.Max(staffMember3.Rating - 2, 45);
+    coach.Rating = Mathf.Max(coach.Rating - 2, 45);
   }
 
   public bool WillBeRelegated()
@@ -1244,17 +1244,17 @@ public class Club
       MoraleManager.SeasonPlayerMoraleChecks();
     if ((date.Month == 8 || date.Month == 1) && (date.DayOfWeek == DayOfWeek.Monday && date.Day > 11 && date.Day < 19))
     {
-      Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-      Staff staffMember2 = this.GetStaffMember(StaffType.Scout);
-      if (staffMember1 != null && staffMember2 != null && staffMember1.Rating > staffMember2.Rating + 4)
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ScoutNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember2.StaffID, -1, -1, false);
+      Staff manager = this.GetStaffMember(StaffType.Manager);
+      Staff scout = this.GetStaffMember(StaffType.Scout);
+      if (manager != null && scout != null && manager.Rating > scout.Rating + 4)
+        PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ScoutNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, scout.StaffID, -1, -1, false);
     }
     if (date.DayOfWeek == DayOfWeek.Monday && (date.Month == 7 && date.Day > 18 && date.Day < 26 || date.Month == 3 && date.Day > 11 && date.Day < 19))
     {
-      Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-      Staff staffMember2 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember1 != null && staffMember2 != null && staffMember1.Rating > staffMember2.Rating + 4)
-        PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CommercialManNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember2.StaffID, -1, -1, false);
+      Staff manager = this.GetStaffMember(StaffType.Manager);
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (manager != null && commercialManager != null && manager.Rating > commercialManager.Rating + 4)
+        PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CommercialManNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, commercialManager.StaffID, -1, -1, false);
     }
     if (date.Month == 6 || date.Month == 7 || !FixtureManager.AnyRemainingSeasonFixturesForClub(this.ClubID) && !FixtureManager.MatchPlayedInLastXDaysForClub(7, this.ClubID))
       return;
@@ -1402,29 +1402,29 @@ public class Club
     if (week % 2 == 0 || date.Month == 6)
       return;
     int num;
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
     List<Player> players = this._squadController.GetPlayers();
     List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
     if (date.Month == 7 && date.Day < 15)
     {
-      if (staffMember1.Rating > this.GetClubRating() + 4 && firstStringPlayers.Count > 0)
+      if (manager.Rating > this.GetClubRating() + 4 && firstStringPlayers.Count > 0)
       {
         int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ImpressedWithManager, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember1.StaffID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ImpressedWithManager, (string) null, ScriptLocalization.ButtonOkay, 0, manager.StaffID, -1, -1, false);
         return;
       }
-      if (staffMember1.Rating < this.GetClubRating() - 4 && firstStringPlayers.Count > 0)
+      if (manager.Rating < this.GetClubRating() - 4 && firstStringPlayers.Count > 0)
       {
         int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded, ScriptLocalization.ButtonOkay, ScriptLocalization.Staff, 0, staffMember1.StaffID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded, ScriptLocalization.ButtonOkay, ScriptLocalization.Staff, 0, manager.StaffID, -1, -1, false);
         return;
       }
     }
     if ((date.Month > 6 || date.Month < 5) && (DataManager.Instance.CurrentUser.ScoutReportMessageShown == 0 || DataManager.Instance.CurrentUser.ScoutReportMessageShown + 13 <= week))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ScoutPotentialReport, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ScoutPotentialReport, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
       DataManager.Instance.CurrentUser.ScoutReportMessageShown = week;
       return;
     }
@@ -1482,7 +1482,7 @@ public class Club
       for (int playStyle = 0; playStyle < 5; ++playStyle)
       {
         int count = 0;
-        if (staffMember1.PreferredPlaystyle != playStyle)
+        if (manager.PreferredPlaystyle != playStyle)
         {
           for (int index = 0; index < players.Count; ++index)
           {
@@ -1492,7 +1492,7 @@ public class Club
         }
         if (count >= players.Count / 2)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayersWantStyleChange, (string) null, ScriptLocalization.ButtonOkay, 0, playStyle, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayersWantStyleChange, (string) null, ScriptLocalization.ButtonOkay, 0, playStyle, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerStyleMessageShown = week;
           return;
         }
@@ -1501,31 +1501,31 @@ public class Club
     if (!inTransferWindow && this.GetCurrentRank() > 4)
     {
       num = UnityEngine.Random.Range(0, 100);
-      if ((DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown == 0 || DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown + 9 <= week && num >= 50) && staffMember1.PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+      if ((DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown == 0 || DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown + 9 <= week && num >= 50) && manager.PreferredPlaystyle != coach.PreferredPlaystyle)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.CoachDoesntSuitManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.CoachDoesntSuitManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
         DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown = week;
         return;
       }
     }
     if (DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown + 7 <= week)
     {
-      if (this.GetCurrentRank() > 4 && staffMember1.Rating <= this.GetClubRating() - 2 && Utils.GetPersonalityString(staffMember1.Personality).Equals(ScriptLocalization.Controlling))
+      if (this.GetCurrentRank() > 4 && manager.Rating <= this.GetClubRating() - 2 && Utils.GetPersonalityString(manager.Personality).Equals(ScriptLocalization.Controlling))
       {
         if (firstStringPlayers.Count > 0)
         {
           int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 0, (int) firstStringPlayers[index].PlayerID, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 0, (int) firstStringPlayers[index].PlayerID, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown = week;
           return;
         }
       }
-      else if (staffMember1.Rating > this.GetClubRating())
+      else if (manager.Rating > this.GetClubRating())
       {
         PlayStyle playStyle = this._squadController.GetSquadsPrefferedPlayStyle();
-        if ((int) playStyle == staffMember1.PreferredPlaystyle)
+        if ((int) playStyle == manager.PreferredPlaystyle)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerLikesManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerLikesManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown = week;
           return;
         }
@@ -1536,7 +1536,7 @@ public class Club
       int num1 = 0;
       for (int index = 0; index < players.Count; ++index)
       {
-        if ((int) players[index].PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+        if ((int) players[index].PreferredPlaystyle != coach.PreferredPlaystyle)
           ++num1;
       }
       if (num1 > 0)
@@ -1545,11 +1545,11 @@ public class Club
         int num3 = 0;
         for (int index = 0; index < players.Count; ++index)
         {
-          if ((int) players[index].PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+          if ((int) players[index].PreferredPlaystyle != coach.PreferredPlaystyle)
           {
             if (num2 == num3)
             {
-              PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach, ScriptLocalization.ButtonOkay, ScriptLocalization.CoachesProfile, 0, (int) players[index].PlayerID, staffMember3.StaffID, -1, false);
+              PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach, ScriptLocalization.ButtonOkay, ScriptLocalization.CoachesProfile, 0, (int) players[index].PlayerID, coach.StaffID, -1, false);
               DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown = week;
               return;
             }
@@ -1560,12 +1560,12 @@ public class Club
     }
     if (DataManager.Instance.CurrentUser.PlayerLikesCoachMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerLikesCoachMessageShown + 7 <= week)
     {
-      if (staffMember3.Rating >= this.GetClubRating())
+      if (coach.Rating >= this.GetClubRating())
       {
         int num4 = 0;
         for (int index = 0; index < players.Count; ++index)
         {
-          if ((int) players[index].PreferredPlaystyle == staffMember3.PreferredPlaystyle)
+          if ((int) players[index].PreferredPlaystyle == coach.PreferredPlaystyle)
             ++num4;
         }
         if (num4 > 0)
@@ -1574,7 +1574,7 @@ public class Club
           int num6 = 0;
           for (int index = 0; index < players.Count; ++index)
           {
-            if ((int) players[index].PreferredPlaystyle == staffMember3.PreferredPlaystyle)
+            if ((int) players[index].PreferredPlaystyle == coach.PreferredPlaystyle)
             {
               if (num5 == num6)
               {
@@ -1605,7 +1605,7 @@ public class Club
       int num2 = 0;
       for (int index = 0; index < players.Count; ++index)
       {
-        if ((int) players[index].PreferredPlaystyle == staffMember1.PreferredPlaystyle)
+        if ((int) players[index].PreferredPlaystyle == manager.PreferredPlaystyle)
         {
           ++num1;
           if (firstStringPlayers.Contains(players[index]))
@@ -1618,11 +1618,11 @@ public class Club
         int num4 = 0;
         for (int index = 0; index < firstStringPlayers.Count; ++index)
         {
-          if ((int) firstStringPlayers[index].PreferredPlaystyle == staffMember1.PreferredPlaystyle)
+          if ((int) firstStringPlayers[index].PreferredPlaystyle == manager.PreferredPlaystyle)
           {
             if (num3 == num4)
             {
-              PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.PlayerLikesManagerStyle, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember1.StaffID, -1, -1, false);
+              PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.PlayerLikesManagerStyle, (string) null, ScriptLocalization.ButtonOkay, 0, manager.StaffID, -1, -1, false);
               DataManager.Instance.CurrentUser.PlayerLikesManagerStyleMessageShown = week;
               return;
             }
@@ -1633,26 +1633,26 @@ public class Club
     }
     if (!ConstructionController.AnyJobExists(this.ClubID) && (date.Month > 7 || date.Month < 5) && ((DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown == 0 || DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown + 13 <= week) && (double) this.GetFacilitiesReputation() < 3.0))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerUpgradeRequest, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerUpgradeRequest, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
       DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown = week;
       return;
     }
     if (this.CanIncreaseFanbase() && (date.Month <= 5 || date.Month > 9) && (DataManager.Instance.CurrentUser.FanbaseBoostRequestShown == 0 || DataManager.Instance.CurrentUser.FanbaseBoostRequestShown + 13 <= week))
     {
-      Staff staffMember4 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember4 != null && (float) this.GetTicketDemand() / (float) this.GetCapacity(false) < 0.699999988079071)
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (commercialManager != null && (float) this.GetTicketDemand() / (float) this.GetCapacity(false) < 0.699999988079071)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.FanBoostRequest, ScriptLocalization.NotNow, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FanbaseIncrease), -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.FanBoostRequest, ScriptLocalization.NotNow, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FanbaseIncrease), -1, -1, false);
         DataManager.Instance.CurrentUser.FanbaseBoostRequestShown = week;
         return;
       }
     }
     if (!ConstructionController.JobExists(this.ClubID, ConstructionType.facilities) && this.FacilitiesLevel < this.GetStadiumTier() && (date.Month > 8 || date.Month < 5) && (DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown == 0 || DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown + 13 <= week))
     {
-      Staff staffMember4 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember4 != null)
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (commercialManager != null)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.UpgradeFacReq, ScriptLocalization.NotNow, ScriptLocalization.ViewFacilities, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.UpgradeFacReq, ScriptLocalization.NotNow, ScriptLocalization.ViewFacilities, 0, -1, -1, -1, false);
         DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown = week;
         return;
       }
@@ -1660,18 +1660,18 @@ public class Club
     num = UnityEngine.Random.Range(0, 100);
     if (date.Month != 7 && !ConstructionController.JobExists(this.ClubID, ConstructionType.trainingGround) && (this.TrainingLevel < this.GetStadiumTier() && week % 3 == 0) && num < 10)
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerTrainingGroundPoor, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerTrainingGroundPoor, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
       return;
     }
     num = UnityEngine.Random.Range(0, 100);
     if (!ConstructionController.JobExists(this.ClubID, ConstructionType.academy) && this.YouthLevel < this.GetStadiumTier() && ((week + 1) % 3 == 0 && num < 10))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerYouthFacToPoor, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerYouthFacToPoor, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
       return;
     }
-    if ((double) staffMember1.Rating > (double) this.GetClubRating() + 3.0)
+    if ((double) manager.Rating > (double) this.GetClubRating() + 3.0)
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerSquadBelow, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerSquadBelow, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
       return;
     }
     if (DataManager.Instance.CurrentUser.PlayerSquadNotGoodEnoughMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerSquadNotGoodEnoughMessageShown + 9 <= week)
@@ -1706,8 +1706,8 @@ public class Club
       int num1 = 0;
       for (int index = 1; index < 7; ++index)
       {
-        Staff staffMember4 = this.GetStaffMember((StaffType) index);
-        if ((float) staffMember4.Rating < (float) staffMember1.Rating - 5f && staffMember4.GetRemainingContractDays() >= staffMember4.GetDaysToContractDeadline())
+        Staff staff = this.GetStaffMember((StaffType) index);
+        if ((float) staff.Rating < (float) manager.Rating - 5f && staff.GetRemainingContractDays() >= staff.GetDaysToContractDeadline())
           ++num1;
       }
       if (num1 <= 0)
@@ -1716,12 +1716,12 @@ public class Club
       int num3 = 0;
       for (int index = 1; index < 7; ++index)
       {
-        Staff staffMember4 = this.GetStaffMember((StaffType) index);
-        if ((float) staffMember4.Rating < (float) staffMember1.Rating - 5f && staffMember4.GetRemainingContractDays() >= staffMember4.GetDaysToContractDeadline())
+        Staff staff = this.GetStaffMember((StaffType) index);
+        if ((float) staff.Rating < (float) manager.Rating - 5f && staff.GetRemainingContractDays() >= staff.GetDaysToContractDeadline())
         {
           if (num2 == num3)
           {
-            PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.StaffWantsTraining, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetStaffTrainingPrice(staffMember4), -1, -1, false);
+            PanelManager.Instance.ShowTickerTapeMessage((object) staff, TickerTapeEntry.TickerTapePanelType.StaffWantsTraining, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetStaffTrainingPrice(staff), -1, -1, false);
             break;
           }
           ++num3;
@@ -1967,8 +1967,8 @@ public class Club
     Fixture todaysFixture = GameManager.Instance.GetTodaysFixture();
     MatchStats teamStats1 = todaysFixture.GetTeamStats(true);
     MatchStats teamStats2 = todaysFixture.GetTeamStats(false);
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.Physiotherapist);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff physio = this.GetStaffMember(StaffType.Physiotherapist);
     if (result == 1)
       RewardsList.NewReward(Reward.RewardType.MatchWin, 0);
     Club club;
@@ -1997,9 +1997,9 @@ public class Club
     {
       if (lastStartingEleven[index].IsInjured() && (double) lastStartingEleven[index].GetEstimatedDaysLeftUntilRecovery() > 1.0)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingEleven[index].PlayerID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) physio, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingEleven[index].PlayerID, -1, -1, false);
         if (lastStartingEleven[index]._squadStatus == SquadStatus.FirstString && (double) lastStartingEleven[index].GetEstimatedDaysLeftUntilRecovery() > 30.0)
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingEleven[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingEleven[index]), -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingEleven[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingEleven[index]), -1, false);
       }
     }
     List<Player> players = this._squadController.GetPlayers();
@@ -2018,9 +2018,9 @@ public class Club
     {
       if (lastStartingSubs[index].IsInjured() && (double) lastStartingSubs[index].GetEstimatedDaysLeftUntilRecovery() > 1.0)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingSubs[index].PlayerID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) physio, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingSubs[index].PlayerID, -1, -1, false);
         if (lastStartingSubs[index]._squadStatus == SquadStatus.FirstString && (double) lastStartingSubs[index].GetEstimatedDaysLeftUntilRecovery() > 30.0)
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingSubs[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingSubs[index]), -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingSubs[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingSubs[index]), -1, false);
       }
     }
     if (this.GetGamesPlayed() > 0 && this.GetGamesPlayed() % 8 == 0 && DataManager.Instance.CurrentUser.GetTimeInCurrentJob() > 7)
@@ -2075,7 +2075,7 @@ public class Club
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ExceptionalResult, club.ClubID, (string) null, -1, 1);
         if (ourRank <= opponentRank + 10)
           break;
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerLadsPerformedWell, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerLadsPerformedWell, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
         return;
       case -1:
         if (ourRank < opponentRank - 17)
@@ -2089,7 +2089,7 @@ public class Club
           PanelManager.Instance.ShowTickerTapeMessage((object) list[list.Count - (index + 1)], TickerTapeEntry.TickerTapePanelType.PlayerMoansAboutPlayer, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, (int) list[0].PlayerID, -1, -1, false);
           return;
         }
-        if (staffMember1 != null && (double) staffMember1.Morale < 35.0 && lastStartingEleven != null && lastStartingEleven.Count > 0)
+        if (manager != null && (double) manager.Morale < 35.0 && lastStartingEleven != null && lastStartingEleven.Count > 0)
         {
           int index = UnityEngine.Random.Range(0, lastStartingEleven.Count);
           PanelManager.Instance.ShowTickerTapeMessage((object) lastStartingEleven[index], TickerTapeEntry.TickerTapePanelType.ManagersMoodNotHelping, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 2, -1, -1, -1, false);
@@ -2097,20 +2097,20 @@ public class Club
         }
         if (ourRank < opponentRank - 7 && ourRank >= opponentRank - 10)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithPerformance, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithPerformance, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           return;
         }
         if (ourRank < opponentRank - 10)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithAttitude, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithAttitude, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           return;
         }
-        if ((int) this.PlayingStyle == 1 && (staffMember1.GetPreferredPlaystyle(false) == 2 || staffMember1.GetPreferredPlaystyle(false) == 3) && (this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline + 9 <= DateManager.GetWeek())))
+        if ((int) this.PlayingStyle == 1 && (manager.GetPreferredPlaystyle(false) == 2 || manager.GetPreferredPlaystyle(false) == 3) && (this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline + 9 <= DateManager.GetWeek())))
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorStyleNotPassing, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline = DateManager.GetWeek();
         }
-        if (((int) this.PlayingStyle == 2 || (int) this.PlayingStyle == 3) && (staffMember1.GetPreferredPlaystyle(false) == 1 && this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline + 9 <= DateManager.GetWeek())))
+        if (((int) this.PlayingStyle == 2 || (int) this.PlayingStyle == 3) && (manager.GetPreferredPlaystyle(false) == 1 && this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline + 9 <= DateManager.GetWeek())))
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorStyleNotLongBallDirect, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline = DateManager.GetWeek();
@@ -2129,7 +2129,7 @@ public class Club
     }
     if (num6 <= 3)
       return;
-    PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries, ScriptLocalization.ButtonOkay, ScriptLocalization.InjuredList, 0, -1, -1, -1, false);
+    PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries, ScriptLocalization.ButtonOkay, ScriptLocalization.InjuredList, 0, -1, -1, -1, false);
   }
 
   public void FindLoanTargetsForProspects()
@@ -2168,9 +2168,9 @@ public class Club
 
   public void SetupNewClubMessage(bool switchedFromAnotherClub)
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.CommercialManager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Scout);
+    Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff scout = this.GetStaffMember(StaffType.Scout);
     if (switchedFromAnotherClub)
     {
       if (DataManager.Instance.CurrentUser._playerClubRecords != null && DataManager.Instance.CurrentUser._playerClubRecords.Count > 0 && DataManager.Instance.CurrentUser._playerClubRecords[DataManager.Instance.CurrentUser._playerClubRecords.Count - 1] != null)
@@ -2181,11 +2181,11 @@ public class Club
     }
     else
       Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.YouAppointed, -1, (string) null, -1, 0);
-    PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ComManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.CommercialProfile, 14, -1, -1, -1, false);
-    if (staffMember2 == null || staffMember2.StaffID == -1)
+    PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.ComManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.CommercialProfile, 14, -1, -1, -1, false);
+    if (manager == null || manager.StaffID == -1)
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.NoManagerIntroduction, (string) null, ScriptLocalization.ButtonOkay, 3, -1, -1, -1, false);
     else
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.ManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 3, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 3, -1, -1, -1, false);
     if (this.IsCustomClub())
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CustomClubIntro, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
     else
@@ -2200,8 +2200,8 @@ public class Club
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardIntroductionadvice, (string) null, ScriptLocalization.ButtonOkay, 4, -1, -1, -1, false);
     for (int index = 0; index < 7; ++index)
     {
-      Staff staffMember4 = this.GetStaffMember((StaffType) index);
-      if (staffMember4 == null || staffMember4.StaffID == -1)
+      Staff staff = this.GetStaffMember((StaffType) index);
+      if (staff == null || staff.StaffID == -1)
         StaffTransferMarket.SetUpStaffApplicants((StaffType) index);
     }
     if (DateManager.GetDate().Month != 6)
