@@ -633,7 +633,7 @@ public class Player : IListData
         float minimumWage;
         if (scaledRating < 0)
         {
-            minimumWage = Mathf.Max(45000.0f * Mathf.Pow(2.0f, 10.0f * scaledRating) + 50.0f, 150.0f);
+            minimumWage = Mathf.Max(45000.0f * Mathf.Pow(2.0f, 10.0f * scaledRating) + 50.0f, minPlayerWage);
         }
         else
         {
@@ -1850,7 +1850,7 @@ public class Player : IListData
 
     public void ApplyGrowth(int month) //Synchronous version for youth players
     {
-        if ((this.ClubID <= 0) && this.ClubID > -5)
+        if ((this.ClubID <= 0) && this.ClubID > (int)Utils.SpecialClubIDs.AirDrop)
         {
             return;
         }

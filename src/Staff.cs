@@ -209,7 +209,7 @@ public class Staff : IListData
 	/// </summary>
 	public int GetTimeInJob()
 	{
-		if(ClubID == 159)
+		if(ClubID == (int)Utils.SpecialClubIDs.FreeAgent)
 			return -1;
 		return (DateManager.GetDate().Subtract(_contractStartDate).Days);
 	}
@@ -276,7 +276,7 @@ public class Staff : IListData
 	/// </summary>
 	public int GetRemainingContractDays()
 	{
-		if(ClubID == 159)
+		if(ClubID == (int)Utils.SpecialClubIDs.FreeAgent)
 			return 0;		
 		int diff = _contractEndDate.Subtract(DateManager.GetDate()).Days;
 		return Mathf.Max(diff,0);
@@ -284,7 +284,7 @@ public class Staff : IListData
 
 	public int GetRemainingContract()
 	{
-		if(ClubID == 159)
+		if(ClubID == (int)Utils.SpecialClubIDs.FreeAgent)
 			return 0;		
 		int diff = _contractEndDate.Subtract(DateManager.GetDate()).Days;
 		return Mathf.Max(diff/7,0);
@@ -292,7 +292,7 @@ public class Staff : IListData
 
 	public int GetRemainingContractMonths()
 	{
-		if(ClubID == 159)
+		if(ClubID == (int)Utils.SpecialClubIDs.FreeAgent)
 			return 0;		
 		int diff = _contractEndDate.Subtract(DateManager.GetDate()).Days;
 		return Mathf.Max(diff/30,0);
@@ -518,11 +518,11 @@ public class Staff : IListData
 	public void SetClub(Club club)
 	{
 		// LastClub keeps the previous ClubID unless it was 159, the no-club value.
-		if(this.ClubID != 159) // do not save if free agent
+		if(this.ClubID != (int)Utils.SpecialClubIDs.FreeAgent) // do not save if free agent
 		LastClub = ClubID;
 		if(club == null)
 		{
-			ClubID = 159;
+			ClubID = (int)Utils.SpecialClubIDs.FreeAgent;
 			Wage = 0;
 		}
 		else
