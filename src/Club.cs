@@ -111,7 +111,7 @@ public class Club
 
   public static void HardReset()
   {
-    Club.LeagueInfoUpdated = (System.Action) null;
+    Club.LeagueInfoUpdated = null;
   }
 
   public void ResetSeasonStats()
@@ -204,7 +204,7 @@ public class Club
   {
     if (this._initialised)
     {
-      Debug.LogWarning((object) "Squad already initialised");
+      Debug.LogWarning("Squad already initialised");
     }
     else
     {
@@ -406,7 +406,7 @@ public class Club
     {
       if (this.Country == Country.Germany)
       {
-        List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) this.Tier + "_P");
+        List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + this.Tier + "_P");
         int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
         int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
         if (homeAggregate > awayAggregate)
@@ -419,7 +419,7 @@ public class Club
       }
       else if (this.Country != Country.France)
       {
-        if (FixtureManager.GetAllFixturesForCompetition(this.Country.ToString()[0].ToString() + "_" + (object) this.Tier + "_P").First<Fixture>((Func<Fixture, bool>) (f => f.Round == 2)).GetWinner() == this)
+        if (FixtureManager.GetAllFixturesForCompetition(this.Country.ToString()[0].ToString() + "_" + this.Tier + "_P").First<Fixture>(f => f.Round == 2).GetWinner() == this)
           return true;
       }
     }
@@ -435,7 +435,7 @@ public class Club
       return true;
     if (this.Tier == 1 && this.Country == Country.Germany && this.GetCurrentRank() == 16)
     {
-      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) (this.Tier + 1) + "_P");
+      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (this.Tier + 1) + "_P");
       int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
       int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
       if (homeAggregate > awayAggregate)
@@ -599,7 +599,7 @@ public class Club
   {
     if (this.Tier == 1)
     {
-      UnityEngine.Debug.LogError((object) "cannot promote already in top tier");
+      UnityEngine.Debug.LogError("cannot promote already in top tier");
     }
     else
     {
@@ -847,7 +847,7 @@ public class Club
       case 30:
         return 98000;
       default:
-        Debug.LogError((object) "Invalid stadium level");
+        Debug.LogError("Invalid stadium level");
         return 0;
     }
   }
@@ -1808,7 +1808,7 @@ public class Club
         {
           for (int index1 = 0; index1 < 8; ++index1)
           {
-            List<CompetitionManager.CupEntry> list = CompetitionManager.GetChampionsLeagueGroup(index1 + 1).OrderByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.points)).ThenByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.goalDiff)).ThenByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.goalsFor)).ToList<CompetitionManager.CupEntry>();
+            List<CompetitionManager.CupEntry> list = CompetitionManager.GetChampionsLeagueGroup(index1 + 1).OrderByDescending<CompetitionManager.CupEntry, int>(c => c._info.points).ThenByDescending<CompetitionManager.CupEntry, int>(c => c._info.goalDiff).ThenByDescending<CompetitionManager.CupEntry, int>(c => c._info.goalsFor).ToList<CompetitionManager.CupEntry>();
             if (list != null && list.Count > 0)
             {
               for (int index2 = 0; index2 < list.Count; ++index2)
@@ -1830,8 +1830,8 @@ public class Club
         {
           if (fixture.Replay >= 0)
           {
-            Club loser = (Club) null;
-            Fixture otherLeg = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find((Predicate<Fixture>) (f => f.GameId == fixture.Replay));
+            Club loser = null;
+            Fixture otherLeg = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find(f => f.GameId == fixture.Replay);
             if (otherLeg != null)
             {
               int homeAggregate = fixture._homeScore + otherLeg._awayScore;
@@ -1896,8 +1896,8 @@ public class Club
             List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID);
             if (competition != null && competition.Count == 2 && (competition[0] != null && competition[1] != null) && (competition[0]._played && competition[1]._played))
             {
-              Club club1 = (Club) null;
-              Club club2 = (Club) null;
+              Club club1 = null;
+              Club club2 = null;
               if (competition[0]._homeScore + competition[1]._awayScore > competition[0]._awayScore + competition[1]._homeScore)
               {
                 if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier)
@@ -2085,7 +2085,7 @@ public class Club
         if (num5 < 20 && date.Month > 7)
         {
           int index = UnityEngine.Random.Range(0, 4);
-          List<Player> list = Enumerable.ToList<Player>(Enumerable.OrderBy<Player, float>((IEnumerable<Player>) lastStartingEleven, (Func<Player, float>) (p => p.Overall)));
+          List<Player> list = Enumerable.ToList<Player>(Enumerable.OrderBy<Player, float>(lastStartingEleven, p => p.Overall));
           PanelManager.Instance.ShowTickerTapeMessage((object) list[list.Count - (index + 1)], TickerTapeEntry.TickerTapePanelType.PlayerMoansAboutPlayer, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, (int) list[0].PlayerID, -1, -1, false);
           return;
         }
@@ -2225,7 +2225,7 @@ public class Club
   {
     float num = 0.0f + (float) (((double) this.GetCurrentLeague().GetAverageSquadRating() - (double) this.GetClubRating()) * 5.0) + (float) ((2 - (int) this.GetExpectedFinish() % 6) * 5) + (float) (((double) this.GetCurrentLeague().GetAverageSquadRating() - (double) this.GetStaffRating()) * 2.0) + (float) ((this._financeController.FinancialHealth - 3) * 5);
     float f = (float) ((double) num * 1.25);
-    UnityEngine.Debug.Log((object) (this.ClubName + " difficulty: " + (50f + f).ToString()));
+    UnityEngine.Debug.Log(this.ClubName + " difficulty: " + (50f + f).ToString());
     return (int) Mathf.Clamp(f + 50f, 1f, 100f);
   }
 

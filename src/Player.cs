@@ -421,7 +421,7 @@ public class Player : IListData
         {
             return -1;
         }
-        return (int)DateManager.GetDate().Subtract(_contractStartDate).Days;
+        return DateManager.GetDate().Subtract(_contractStartDate).Days;
     }
 
     public int GetKitStyle()

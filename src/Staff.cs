@@ -377,7 +377,7 @@ public class Staff : IListData
 	{
 		//Use staff rating to calculate a wage.
 
-		float scRatingNorm = (float)(((float)Rating-40.0f)/30.0f);
+		float scRatingNorm = (Rating-40.0f)/30.0f;
 		float wage;
 		//No wages for a 40 rating, above maximum for a 90 rating, continuous between.
 		if(scRatingNorm < 1.4f)
