@@ -612,19 +612,19 @@ public class Club
         {
           case 1:
             List<Club> leagueTable = CompetitionManager.GetLeague(GameManager.Instance.GetMyClub().Country, 1).GetLeagueTable(false);
-            int num = 0;
+            int totalFanbase = 0;
             for (int index = 0; index < leagueTable.Count; ++index)
-              num += leagueTable[index].Fanbase;
-            int amount = num / leagueTable.Count;
-            if (this.Fanbase >= amount)
+              totalFanbase += leagueTable[index].Fanbase;
+            int averageFanbase = totalFanbase / leagueTable.Count;
+            if (this.Fanbase >= averageFanbase)
             {
               this.AdjustFanbase(this.Fanbase / 10);
             }
             else
             {
               int fanbase = this.Fanbase / 10 * 8;
-              if (this.Fanbase + fanbase > amount)
-                fanbase = amount - this.Fanbase;
+              if (this.Fanbase + fanbase > averageFanbase)
+                fanbase = averageFanbase - this.Fanbase;
               this.AdjustFanbase(fanbase);
             }
             break;
@@ -1310,17 +1310,17 @@ public class Club
       {
         List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
         Staff staffMember = this.GetStaffMember(StaffType.Manager);
-        float num = 0.0f;
-        int index1 = 0;
-        for (int index2 = 0; index2 < firstStringPlayers.Count; ++index2)
+        float averageFitness = 0.0f;
+        int fitPlayers = 0;
+        for (int index = 0; index < firstStringPlayers.Count; ++index)
         {
-          if (!firstStringPlayers[index2].IsInjured())
+          if (!firstStringPlayers[index].IsInjured())
           {
-            num += firstStringPlayers[index2].Fitness;
-            ++index1;
+            averageFitness += firstStringPlayers[index].Fitness;
+            ++fitPlayers;
           }
         }
-        if ((double) (num /= (float) index1) < 64.0)
+        if ((double) (averageFitness /= (float) fitPlayers) < 64.0)
         {
           PanelManager.Instance.ShowTickerTapeMessage((object) staffMember, TickerTapeEntry.TickerTapePanelType.ManagerRequestFitnessCamp, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FitnessCamp), -1, -1, false);
           DataManager.Instance.CurrentUser.TrainingCampMessageShown = week;
@@ -1336,23 +1336,23 @@ public class Club
     Staff staffMember = this.GetStaffMember(StaffType.Manager);
     if (staffMember == null)
       return;
-    Club club;
+    Club opponent;
     if (nextFixture._homeTeam == this)
-      club = nextFixture._awayTeam;
+      opponent = nextFixture._awayTeam;
     else
-      club = nextFixture._homeTeam;
+      opponent = nextFixture._homeTeam;
     StaffDataCardTrainingFocus.TrainingFocus focus;
-    if (club.GetClubRating() > this.GetClubRating() + 2 && nextFixture._awayTeam == this)
+    if (opponent.GetClubRating() > this.GetClubRating() + 2 && nextFixture._awayTeam == this)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Defending;
-    else if (club.GetClubRating() > this.GetClubRating() + 3 && nextFixture._homeTeam == this)
+    else if (opponent.GetClubRating() > this.GetClubRating() + 3 && nextFixture._homeTeam == this)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Defending;
-    else if ((int) club.PlayingStyle == 1)
+    else if ((int) opponent.PlayingStyle == 1)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Possession;
-    else if (club.GetClubRating() < this.GetClubRating() - 2)
+    else if (opponent.GetClubRating() < this.GetClubRating() - 2)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Finishing;
     else
     {
-      float num1 = 0.0f;
+      float averageGoals = 0.0f;
       if (this.GetGamesPlayed() >= 4)
       {
         List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 4);
@@ -1361,14 +1361,14 @@ public class Club
           for (int index = 0; index < fixturesForClub.Count; ++index)
           {
             if (fixturesForClub[index]._homeTeam == this)
-              num1 += (float) fixturesForClub[index]._homeScore;
+              averageGoals += (float) fixturesForClub[index]._homeScore;
             else if (fixturesForClub[index]._awayTeam == this)
-              num1 += (float) fixturesForClub[index]._awayScore;
+              averageGoals += (float) fixturesForClub[index]._awayScore;
           }
-          num1 /= 4f;
+          averageGoals /= 4f;
         }
       }
-      if (this.GetGamesPlayed() >= 4 && (double) num1 < 1.0)
+      if (this.GetGamesPlayed() >= 4 && (double) averageGoals < 1.0)
         focus = StaffDataCardTrainingFocus.TrainingFocus.Finishing;
       else if (nextFixture._homeTeam == this)
         focus = StaffDataCardTrainingFocus.TrainingFocus.Attacking;
@@ -1971,11 +1971,11 @@ public class Club
     Staff physio = this.GetStaffMember(StaffType.Physiotherapist);
     if (result == 1)
       RewardsList.NewReward(Reward.RewardType.MatchWin, 0);
-    Club club;
+    Club opponent;
     if (todaysFixture._homeTeam == this)
-      club = todaysFixture._awayTeam;
+      opponent = todaysFixture._awayTeam;
     else if (todaysFixture._awayTeam == this)
-      club = todaysFixture._homeTeam;
+      opponent = todaysFixture._homeTeam;
     else
       return;
     int ourRank;
@@ -1983,14 +1983,14 @@ public class Club
     if (todaysFixture.CompetitionID.Length == 3)
     {
       ourRank = this.GetCurrentRank();
-      opponentRank = club.GetCurrentRank();
+      opponentRank = opponent.GetCurrentRank();
     }
     else
     {
       ourRank = 100 - this.GetClubRating();
-      opponentRank = 100 - club.GetClubRating();
+      opponentRank = 100 - opponent.GetClubRating();
     }
-    this.CheckForCompetitionMessages(result, todaysFixture, ourRank, club, opponentRank);
+    this.CheckForCompetitionMessages(result, todaysFixture, ourRank, opponent, opponentRank);
     List<Player> lastStartingEleven = this._squadController.GetLastStartingEleven();
     List<Player> lastStartingSubs = this._squadController.GetLastStartingSubs();
     for (int index = 0; index < lastStartingEleven.Count; ++index)
@@ -2003,13 +2003,13 @@ public class Club
       }
     }
     List<Player> players = this._squadController.GetPlayers();
-    int num3 = 0;
+    int injuredCount = 0;
     for (int index = 0; index < players.Count; ++index)
     {
       if (players[index].IsInjured())
-        ++num3;
+        ++injuredCount;
     }
-    if (num3 > 4 && (DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline == 0 || DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline + 4 <= DateManager.GetWeek()))
+    if (injuredCount > 4 && (DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline == 0 || DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline + 4 <= DateManager.GetWeek()))
     {
       Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ManagerBemonasInjuries, -1, (string) null, -1, 1);
       DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline = DateManager.GetWeek();
@@ -2028,23 +2028,23 @@ public class Club
       List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 6);
       if (fixturesForClub.Count >= 6)
       {
-        int num4 = 0;
+        int points = 0;
         for (int index = 0; index < fixturesForClub.Count; ++index)
         {
           if (fixturesForClub[index].GetWinner() == this)
-            num4 += 3;
+            points += 3;
           else if (fixturesForClub[index].GetWinner() == null)
-            ++num4;
+            ++points;
         }
-        if (num4 < 6)
+        if (points < 6)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardConcernedWithForm, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
-        else if (num4 > 11)
+        else if (points > 11)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardPleasedWithForm, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
-        if (num4 < 5)
+        if (points < 5)
           MatchDayPrePressConference.SetPendingPreMatchQuestion(MatchDayPrePressConference.PreConferenceType.Points2, -1);
-        else if (num4 < 8)
+        else if (points < 8)
           MatchDayPrePressConference.SetPendingPreMatchQuestion(MatchDayPrePressConference.PreConferenceType.Points1, -1);
-        if (num4 < 5)
+        if (points < 5)
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.FansUnrest, -1, (string) null, -1, 1);
       }
     }
@@ -2053,15 +2053,15 @@ public class Club
       List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 10);
       if (fixturesForClub.Count >= 10)
       {
-        int num4 = 0;
+        int goals = 0;
         for (int index = 0; index < fixturesForClub.Count; ++index)
         {
           if (fixturesForClub[index]._homeTeam == this)
-            num4 += fixturesForClub[index]._homeScore;
+            goals += fixturesForClub[index]._homeScore;
           else if (fixturesForClub[index]._awayTeam == this)
-            num4 += fixturesForClub[index]._awayScore;
+            goals += fixturesForClub[index]._awayScore;
         }
-        if (num4 < 8)
+        if (goals < 8)
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.BoringFootball, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.BoringFootballHeadline = DateManager.GetWeek();
@@ -2072,17 +2072,17 @@ public class Club
     {
       case 1:
         if (ourRank > opponentRank + 17)
-          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ExceptionalResult, club.ClubID, (string) null, -1, 1);
+          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ExceptionalResult, opponent.ClubID, (string) null, -1, 1);
         if (ourRank <= opponentRank + 10)
           break;
         PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerLadsPerformedWell, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
         return;
       case -1:
         if (ourRank < opponentRank - 17)
-          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorResult1, club.ClubID, (string) null, -1, 1);
+          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorResult1, opponent.ClubID, (string) null, -1, 1);
         DateTime date = DateManager.GetDate();
-        int num5 = UnityEngine.Random.Range(0, 100);
-        if (num5 < 20 && date.Month > 7)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < 20 && date.Month > 7)
         {
           int index = UnityEngine.Random.Range(0, 4);
           List<Player> list = Enumerable.ToList<Player>(Enumerable.OrderBy<Player, float>(lastStartingEleven, p => p.Overall));
@@ -2120,14 +2120,14 @@ public class Club
     }
     if (result != 0 && result != -1 || ourRank >= opponentRank)
       return;
-    int num6 = 0;
+    int injuries = 0;
     List<Player> players1 = this._squadController.GetPlayers();
     for (int index = 0; index < players1.Count; ++index)
     {
       if (players1[index].IsInjured())
-        ++num6;
+        ++injuries;
     }
-    if (num6 <= 3)
+    if (injuries <= 3)
       return;
     PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries, ScriptLocalization.ButtonOkay, ScriptLocalization.InjuredList, 0, -1, -1, -1, false);
   }
@@ -2151,17 +2151,17 @@ public class Club
     Staff staffMember = this.GetStaffMember(StaffType.Manager);
     List<Player> players = this._squadController.GetPlayers();
     List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
-    int num = 0;
+    int terminationRequests = 0;
     if (players.Count < 20)
       return;
     for (int index = 0; index < players.Count; ++index)
     {
-      if (!players[index].IsOnLoan() && players[index]._squadStatus == SquadStatus.Surplus && ((double) players[index].GetRemainingContractMonths() < 12.0 && players.Count - num >= 20))
+      if (!players[index].IsOnLoan() && players[index]._squadStatus == SquadStatus.Surplus && ((double) players[index].GetRemainingContractMonths() < 12.0 && players.Count - terminationRequests >= 20))
       {
         if (!players[index].IsTransferListed())
           players[index].TransferListPlayer(players[index].GetMinTransferFee(true));
         PanelManager.Instance.ShowTickerTapeMessage((object) staffMember, TickerTapeEntry.TickerTapePanelType.ManagerPlayerTerminateRequest, ScriptLocalization.Decline, ScriptLocalization.PROCEED, 0, (int) players[index].PlayerID, this._squadController.GetDefaultSeverence(players[index]), -1, false);
-        ++num;
+        ++terminationRequests;
       }
     }
   }
