@@ -82,10 +82,10 @@ public static class FixtureManager
         if(myClub != null)
         {
             List<Fixture> clubFixtures = GetAllFixturesForClub(myClub);
-            List<Fixture> fixtures2 = clubFixtures.FindAll(f => f.CompetitionID.Equals("F"));
-            if (fixtures2.Count >= 3)
+            List<Fixture> friendlies = clubFixtures.FindAll(f => f.CompetitionID.Equals("F"));
+            if (friendlies.Count >= 3)
             {
-                MailManager.AddMail(Mail.MailType.Friendlies, I2.Loc.ScriptLocalization.The_Board, 14, 0, -1, null, null, null, fixtures2[0].GameId, null, fixtures2[1].GameId, fixtures2[2].GameId, 0, 0);
+                MailManager.AddMail(Mail.MailType.Friendlies, I2.Loc.ScriptLocalization.The_Board, 14, 0, -1, null, null, null, friendlies[0].GameId, null, friendlies[1].GameId, friendlies[2].GameId, 0, 0);
             }
 
             Fixture nextComp = GetNextFixtureForClubInCompetition(myClub, CompetitionManager.GetLeagueID(myClub.Country, myClub.Tier));
