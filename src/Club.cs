@@ -111,7 +111,7 @@ public class Club
 
   public static void HardReset()
   {
-    Club.LeagueInfoUpdated = (System.Action) null;
+    Club.LeagueInfoUpdated = null;
   }
 
   public void ResetSeasonStats()
@@ -204,7 +204,7 @@ public class Club
   {
     if (this._initialised)
     {
-      Debug.LogWarning((object) "Squad already initialised");
+      Debug.LogWarning("Squad already initialised");
     }
     else
     {
@@ -323,11 +323,11 @@ public class Club
   public void DailyUpdate(DayOfWeek day)
   {
     Club myClub = GameManager.Instance.GetMyClub();
-    bool flag = this == myClub;
-    this._staffController.ProcessStaffActions(flag);
+    bool isMyClub = this == myClub;
+    this._staffController.ProcessStaffActions(isMyClub);
     if (day == DayOfWeek.Monday || day == DayOfWeek.Thursday)
       this._oldRank = this.GetCurrentRank();
-    if (!flag)
+    if (!isMyClub)
       return;
     if (this._financeController.GetRemainingWeeklyWageBudgetWithMargin() < 0)
       ++DataManager.Instance.CurrentUser.DaysOverBudget;
@@ -347,9 +347,9 @@ public class Club
 
   public void SendTVMoneyEmail()
   {
-    int tvRewardMoney1 = this.GetTVRewardMoney(1);
-    int tvRewardMoney2 = this.GetTVRewardMoney(this._currentLeague.GetTeamCount());
-    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, tvRewardMoney1, tvRewardMoney2, 0);
+    int firstPlaceMoney = this.GetTVRewardMoney(1);
+    int lastPlaceMoney = this.GetTVRewardMoney(this._currentLeague.GetTeamCount());
+    MailManager.AddMail(Mail.MailType.TVMoney, ScriptLocalization.The_Board, 14, 0, -1, (Player) null, (Staff) null, (Club) null, (int) ((double) this._financeController._tvMoney * (double) this._currentLeague.GetTeamCount()), (Objective) null, (int) this._financeController._tvMoney, firstPlaceMoney, lastPlaceMoney, 0);
   }
 
   public void FinalWeeklyUpdate()
@@ -406,10 +406,10 @@ public class Club
     {
       if (this.Country == Country.Germany)
       {
-        List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) this.Tier + "_P");
-        int num1 = competition[0]._homeScore + competition[1]._awayScore;
-        int num2 = competition[0]._awayScore + competition[1]._homeScore;
-        if (num1 > num2)
+        List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + this.Tier + "_P");
+        int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
+        int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
+        if (homeAggregate > awayAggregate)
         {
           if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier && competition[0]._homeTeam == this)
             return true;
@@ -419,7 +419,7 @@ public class Club
       }
       else if (this.Country != Country.France)
       {
-        if (FixtureManager.GetAllFixturesForCompetition(this.Country.ToString()[0].ToString() + "_" + (object) this.Tier + "_P").First<Fixture>((Func<Fixture, bool>) (f => f.Round == 2)).GetWinner() == this)
+        if (FixtureManager.GetAllFixturesForCompetition(this.Country.ToString()[0].ToString() + "_" + this.Tier + "_P").First<Fixture>(f => f.Round == 2).GetWinner() == this)
           return true;
       }
     }
@@ -435,10 +435,10 @@ public class Club
       return true;
     if (this.Tier == 1 && this.Country == Country.Germany && this.GetCurrentRank() == 16)
     {
-      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (object) (this.Tier + 1) + "_P");
-      int num1 = competition[0]._homeScore + competition[1]._awayScore;
-      int num2 = competition[0]._awayScore + competition[1]._homeScore;
-      if (num1 > num2)
+      List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition("G_" + (this.Tier + 1) + "_P");
+      int homeAggregate = competition[0]._homeScore + competition[1]._awayScore;
+      int awayAggregate = competition[0]._awayScore + competition[1]._homeScore;
+      if (homeAggregate > awayAggregate)
       {
         if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier && competition[0]._awayTeam == this)
           return true;
@@ -451,43 +451,43 @@ public class Club
 
   private void EndOfSeasonReview()
   {
-    bool flag1 = false;
-    bool flag2 = false;
-    bool flag3 = false;
-    bool flag4 = false;
+    bool hitTargets = false;
+    bool financesWorsened = false;
+    bool financeSuitable = false;
+    bool promoted = false;
     if (this == GameManager.Instance.GetMyClub())
     {
       float days = (float) new DateTime(DateManager.GetDate().Year, 6, 7).Subtract(DateManager.GetDate()).Days;
       int expectedFinishLowerBound = this.GetExpectedFinishLowerBound();
       if ((double) this._financeController.FinancialHealth < (double) this._financeController.GetCurrentFinancialHealth())
-        flag2 = true;
+        financesWorsened = true;
       if (this.GetCurrentRank() <= expectedFinishLowerBound)
-        flag1 = true;
-      flag4 = this.CheckForPromotion();
-      if (flag4 && !flag1)
-        flag1 = true;
+        hitTargets = true;
+      promoted = this.CheckForPromotion();
+      if (promoted && !hitTargets)
+        hitTargets = true;
       if (this.Country == Country.Germany && this.Tier == 1 && (this.GetCurrentRank() == 16 && this.CheckForRelegation()))
-        flag1 = false;
+        hitTargets = false;
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewIntro, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       if ((double) this._financeController.GetAnnualNet() > (double) this._financeController.GetThreshold())
       {
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance1, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = true;
+        financeSuitable = true;
       }
       else if ((double) this._financeController.GetAnnualNet() > 0.0)
       {
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance2, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = true;
+        financeSuitable = true;
       }
       else
       {
-        if (!flag2)
+        if (!financesWorsened)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance3, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         else
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewFinance4, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        flag3 = false;
+        financeSuitable = false;
       }
-      if (flag1)
+      if (hitTargets)
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewTarget1, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       else if (this.GetCurrentRank() <= expectedFinishLowerBound + 4)
         PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonReviewTarget2, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
@@ -504,26 +504,26 @@ public class Club
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
           else if (this.GetCurrentRank() == 1)
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, 2, -1, false);
-          else if (flag1 && (!flag2 || flag4))
+          else if (hitTargets && (!financesWorsened || promoted))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNewDeal, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, -1, -1, -1, false);
-          else if (flag1 && flag2 || !flag1 && !flag2)
+          else if (hitTargets && financesWorsened || !hitTargets && !financesWorsened)
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractNoDeal, (string) null, ScriptLocalization.ButtonOkay, (int) days, remainingContractYears, -1, -1, false);
-          else if (!flag1 && (flag2 || (double) this._financeController.GetAnnualNet() < 0.0))
+          else if (!hitTargets && (financesWorsened || (double) this._financeController.GetAnnualNet() < 0.0))
             PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonContractDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
         }
         else if (this.WillBeRelegated() && (this.BoardStyle == 4 || this.BoardStyle == 5 || (this.BoardStyle == 2 && UnityEngine.Random.Range(0, 100) < 25 || this.BoardStyle == 3 && UnityEngine.Random.Range(0, 100) < 50)))
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
-        else if (this.GetCurrentRank() == 1 || flag1 && !flag2)
+        else if (this.GetCurrentRank() == 1 || hitTargets && !financesWorsened)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireNewDeal2Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, remainingContractYears, -1, -1, false);
-        else if (flag1 && flag2 || this.GetCurrentRank() < this.ExpectedRank + 3 && (double) this._financeController.GetAnnualNet() > 0.0 && this.BoardStyle != 5)
+        else if (hitTargets && financesWorsened || this.GetCurrentRank() < this.ExpectedRank + 3 && (double) this._financeController.GetAnnualNet() > 0.0 && this.BoardStyle != 5)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireNewDeal1Year, ScriptLocalization.Decline, ScriptLocalization.Accept, (int) days, -1, -1, -1, false);
         else
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.EndSeasonExpireDismiss, (string) null, ScriptLocalization.ButtonOkay, (int) days, -1, -1, -1, false);
       }
       this.ShowNewSeasonMessages((int) days + 1);
     }
-    DataManager.Instance.CurrentUser.HitTargets = flag1;
-    DataManager.Instance.CurrentUser.FinanceSuitableForJobOffers = flag3;
+    DataManager.Instance.CurrentUser.HitTargets = hitTargets;
+    DataManager.Instance.CurrentUser.FinanceSuitableForJobOffers = financeSuitable;
   }
 
   public void MonthlyUpdate()
@@ -599,7 +599,7 @@ public class Club
   {
     if (this.Tier == 1)
     {
-      UnityEngine.Debug.LogError((object) "cannot promote already in top tier");
+      UnityEngine.Debug.LogError("cannot promote already in top tier");
     }
     else
     {
@@ -612,19 +612,19 @@ public class Club
         {
           case 1:
             List<Club> leagueTable = CompetitionManager.GetLeague(GameManager.Instance.GetMyClub().Country, 1).GetLeagueTable(false);
-            int num = 0;
+            int totalFanbase = 0;
             for (int index = 0; index < leagueTable.Count; ++index)
-              num += leagueTable[index].Fanbase;
-            int amount = num / leagueTable.Count;
-            if (this.Fanbase >= amount)
+              totalFanbase += leagueTable[index].Fanbase;
+            int averageFanbase = totalFanbase / leagueTable.Count;
+            if (this.Fanbase >= averageFanbase)
             {
               this.AdjustFanbase(this.Fanbase / 10);
             }
             else
             {
               int fanbase = this.Fanbase / 10 * 8;
-              if (this.Fanbase + fanbase > amount)
-                fanbase = amount - this.Fanbase;
+              if (this.Fanbase + fanbase > averageFanbase)
+                fanbase = averageFanbase - this.Fanbase;
               this.AdjustFanbase(fanbase);
             }
             break;
@@ -652,16 +652,16 @@ public class Club
 
   private void AdjustStaffRatingsAfterPromotion()
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    if (staffMember1 != null)
-      staffMember1.Rating = Mathf.Min(staffMember1.Rating + 2, 95);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    if (staffMember2 != null)
-      staffMember2.Rating = Mathf.Min(staffMember2.Rating + 2, 95);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
-    if (staffMember3 == null)
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    if (manager != null)
+      manager.Rating = Mathf.Min(manager.Rating + 2, 95);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    if (assistantManager != null)
+      assistantManager.Rating = Mathf.Min(assistantManager.Rating + 2, 95);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
+    if (coach == null)
       return;
-    staffMember3.Rating = Mathf.Min(staffMember3.Rating + 2, 95);
+    coach.Rating = Mathf.Min(coach.Rating + 2, 95);
   }
 
   public void Relegate()
@@ -700,16 +700,16 @@ public class Club
 
   private void AdjustStaffRatingsAfterRelegation()
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    if (staffMember1 != null)
-      staffMember1.Rating = Mathf.Max(staffMember1.Rating - 2, 45);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    if (staffMember2 != null)
-      staffMember2.Rating = Mathf.Max(staffMember2.Rating - 2, 45);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
-    if (staffMember3 == null)
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    if (manager != null)
+      manager.Rating = Mathf.Max(manager.Rating - 2, 45);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    if (assistantManager != null)
+      assistantManager.Rating = Mathf.Max(assistantManager.Rating - 2, 45);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
+    if (coach == null)
       return;
-    staffMember3.Rating = Mathf.Max(staffMember3.Rating - 2, 45);
+    coach.Rating = Mathf.Max(coach.Rating - 2, 45);
   }
 
   public bool WillBeRelegated()
@@ -847,7 +847,7 @@ public class Club
       case 30:
         return 98000;
       default:
-        Debug.LogError((object) "Invalid stadium level");
+        Debug.LogError("Invalid stadium level");
         return 0;
     }
   }
@@ -936,17 +936,17 @@ public class Club
 
   public User.GatePriceEnum GetOptimalTicketPrice()
   {
-    int num1 = 80;
-    int num2 = 120;
-    int num3 = (num2 - num1) / 4;
-    int num4 = 0;
+    int lowestPrice = 80;
+    int highestPrice = 120;
+    int priceStep = (highestPrice - lowestPrice) / 4;
+    int highestDemand = 0;
     User.GatePriceEnum gatePriceEnum = User.GatePriceEnum.VeryLow;
-    for (int withGatePrice = num1; withGatePrice <= num2; withGatePrice += num3)
+    for (int withGatePrice = lowestPrice; withGatePrice <= highestPrice; withGatePrice += priceStep)
     {
       int ticketDemand = this.GetTicketDemand((User.GatePriceEnum) withGatePrice);
-      if (ticketDemand > num4)
+      if (ticketDemand > highestDemand)
       {
-        num4 = ticketDemand;
+        highestDemand = ticketDemand;
         gatePriceEnum = (User.GatePriceEnum) withGatePrice;
       }
     }
@@ -1244,17 +1244,17 @@ public class Club
       MoraleManager.SeasonPlayerMoraleChecks();
     if ((date.Month == 8 || date.Month == 1) && (date.DayOfWeek == DayOfWeek.Monday && date.Day > 11 && date.Day < 19))
     {
-      Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-      Staff staffMember2 = this.GetStaffMember(StaffType.Scout);
-      if (staffMember1 != null && staffMember2 != null && staffMember1.Rating > staffMember2.Rating + 4)
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ScoutNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember2.StaffID, -1, -1, false);
+      Staff manager = this.GetStaffMember(StaffType.Manager);
+      Staff scout = this.GetStaffMember(StaffType.Scout);
+      if (manager != null && scout != null && manager.Rating > scout.Rating + 4)
+        PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ScoutNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, scout.StaffID, -1, -1, false);
     }
     if (date.DayOfWeek == DayOfWeek.Monday && (date.Month == 7 && date.Day > 18 && date.Day < 26 || date.Month == 3 && date.Day > 11 && date.Day < 19))
     {
-      Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-      Staff staffMember2 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember1 != null && staffMember2 != null && staffMember1.Rating > staffMember2.Rating + 4)
-        PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CommercialManNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember2.StaffID, -1, -1, false);
+      Staff manager = this.GetStaffMember(StaffType.Manager);
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (manager != null && commercialManager != null && manager.Rating > commercialManager.Rating + 4)
+        PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CommercialManNotGoodEnough, (string) null, ScriptLocalization.ButtonOkay, 0, commercialManager.StaffID, -1, -1, false);
     }
     if (date.Month == 6 || date.Month == 7 || !FixtureManager.AnyRemainingSeasonFixturesForClub(this.ClubID) && !FixtureManager.MatchPlayedInLastXDaysForClub(7, this.ClubID))
       return;
@@ -1310,17 +1310,17 @@ public class Club
       {
         List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
         Staff staffMember = this.GetStaffMember(StaffType.Manager);
-        float num = 0.0f;
-        int index1 = 0;
-        for (int index2 = 0; index2 < firstStringPlayers.Count; ++index2)
+        float averageFitness = 0.0f;
+        int fitPlayers = 0;
+        for (int index = 0; index < firstStringPlayers.Count; ++index)
         {
-          if (!firstStringPlayers[index2].IsInjured())
+          if (!firstStringPlayers[index].IsInjured())
           {
-            num += firstStringPlayers[index2].Fitness;
-            ++index1;
+            averageFitness += firstStringPlayers[index].Fitness;
+            ++fitPlayers;
           }
         }
-        if ((double) (num /= (float) index1) < 64.0)
+        if ((double) (averageFitness /= (float) fitPlayers) < 64.0)
         {
           PanelManager.Instance.ShowTickerTapeMessage((object) staffMember, TickerTapeEntry.TickerTapePanelType.ManagerRequestFitnessCamp, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FitnessCamp), -1, -1, false);
           DataManager.Instance.CurrentUser.TrainingCampMessageShown = week;
@@ -1336,23 +1336,23 @@ public class Club
     Staff staffMember = this.GetStaffMember(StaffType.Manager);
     if (staffMember == null)
       return;
-    Club club;
+    Club opponent;
     if (nextFixture._homeTeam == this)
-      club = nextFixture._awayTeam;
+      opponent = nextFixture._awayTeam;
     else
-      club = nextFixture._homeTeam;
+      opponent = nextFixture._homeTeam;
     StaffDataCardTrainingFocus.TrainingFocus focus;
-    if (club.GetClubRating() > this.GetClubRating() + 2 && nextFixture._awayTeam == this)
+    if (opponent.GetClubRating() > this.GetClubRating() + 2 && nextFixture._awayTeam == this)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Defending;
-    else if (club.GetClubRating() > this.GetClubRating() + 3 && nextFixture._homeTeam == this)
+    else if (opponent.GetClubRating() > this.GetClubRating() + 3 && nextFixture._homeTeam == this)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Defending;
-    else if ((int) club.PlayingStyle == 1)
+    else if ((int) opponent.PlayingStyle == 1)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Possession;
-    else if (club.GetClubRating() < this.GetClubRating() - 2)
+    else if (opponent.GetClubRating() < this.GetClubRating() - 2)
       focus = StaffDataCardTrainingFocus.TrainingFocus.Finishing;
     else
     {
-      float num1 = 0.0f;
+      float averageGoals = 0.0f;
       if (this.GetGamesPlayed() >= 4)
       {
         List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 4);
@@ -1361,14 +1361,14 @@ public class Club
           for (int index = 0; index < fixturesForClub.Count; ++index)
           {
             if (fixturesForClub[index]._homeTeam == this)
-              num1 += (float) fixturesForClub[index]._homeScore;
+              averageGoals += (float) fixturesForClub[index]._homeScore;
             else if (fixturesForClub[index]._awayTeam == this)
-              num1 += (float) fixturesForClub[index]._awayScore;
+              averageGoals += (float) fixturesForClub[index]._awayScore;
           }
-          num1 /= 4f;
+          averageGoals /= 4f;
         }
       }
-      if (this.GetGamesPlayed() >= 4 && (double) num1 < 1.0)
+      if (this.GetGamesPlayed() >= 4 && (double) averageGoals < 1.0)
         focus = StaffDataCardTrainingFocus.TrainingFocus.Finishing;
       else if (nextFixture._homeTeam == this)
         focus = StaffDataCardTrainingFocus.TrainingFocus.Attacking;
@@ -1402,29 +1402,29 @@ public class Club
     if (week % 2 == 0 || date.Month == 6)
       return;
     int num;
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.AssistantManager);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Coach);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff assistantManager = this.GetStaffMember(StaffType.AssistantManager);
+    Staff coach = this.GetStaffMember(StaffType.Coach);
     List<Player> players = this._squadController.GetPlayers();
     List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
     if (date.Month == 7 && date.Day < 15)
     {
-      if (staffMember1.Rating > this.GetClubRating() + 4 && firstStringPlayers.Count > 0)
+      if (manager.Rating > this.GetClubRating() + 4 && firstStringPlayers.Count > 0)
       {
         int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ImpressedWithManager, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember1.StaffID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ImpressedWithManager, (string) null, ScriptLocalization.ButtonOkay, 0, manager.StaffID, -1, -1, false);
         return;
       }
-      if (staffMember1.Rating < this.GetClubRating() - 4 && firstStringPlayers.Count > 0)
+      if (manager.Rating < this.GetClubRating() - 4 && firstStringPlayers.Count > 0)
       {
         int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded, ScriptLocalization.ButtonOkay, ScriptLocalization.Staff, 0, staffMember1.StaffID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.ManagementChangesNeeded, ScriptLocalization.ButtonOkay, ScriptLocalization.Staff, 0, manager.StaffID, -1, -1, false);
         return;
       }
     }
     if ((date.Month > 6 || date.Month < 5) && (DataManager.Instance.CurrentUser.ScoutReportMessageShown == 0 || DataManager.Instance.CurrentUser.ScoutReportMessageShown + 13 <= week))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ScoutPotentialReport, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ScoutPotentialReport, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
       DataManager.Instance.CurrentUser.ScoutReportMessageShown = week;
       return;
     }
@@ -1482,7 +1482,7 @@ public class Club
       for (int playStyle = 0; playStyle < 5; ++playStyle)
       {
         int count = 0;
-        if (staffMember1.PreferredPlaystyle != playStyle)
+        if (manager.PreferredPlaystyle != playStyle)
         {
           for (int index = 0; index < players.Count; ++index)
           {
@@ -1492,7 +1492,7 @@ public class Club
         }
         if (count >= players.Count / 2)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayersWantStyleChange, (string) null, ScriptLocalization.ButtonOkay, 0, playStyle, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayersWantStyleChange, (string) null, ScriptLocalization.ButtonOkay, 0, playStyle, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerStyleMessageShown = week;
           return;
         }
@@ -1501,31 +1501,31 @@ public class Club
     if (!inTransferWindow && this.GetCurrentRank() > 4)
     {
       num = UnityEngine.Random.Range(0, 100);
-      if ((DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown == 0 || DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown + 9 <= week && num >= 50) && staffMember1.PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+      if ((DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown == 0 || DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown + 9 <= week && num >= 50) && manager.PreferredPlaystyle != coach.PreferredPlaystyle)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.CoachDoesntSuitManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.CoachDoesntSuitManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
         DataManager.Instance.CurrentUser.CoachDoesntSuitManagerMessageShown = week;
         return;
       }
     }
     if (DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown + 7 <= week)
     {
-      if (this.GetCurrentRank() > 4 && staffMember1.Rating <= this.GetClubRating() - 2 && Utils.GetPersonalityString(staffMember1.Personality).Equals(ScriptLocalization.Controlling))
+      if (this.GetCurrentRank() > 4 && manager.Rating <= this.GetClubRating() - 2 && Utils.GetPersonalityString(manager.Personality).Equals(ScriptLocalization.Controlling))
       {
         if (firstStringPlayers.Count > 0)
         {
           int index = UnityEngine.Random.Range(0, firstStringPlayers.Count);
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 0, (int) firstStringPlayers[index].PlayerID, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerDislikesManager, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 0, (int) firstStringPlayers[index].PlayerID, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown = week;
           return;
         }
       }
-      else if (staffMember1.Rating > this.GetClubRating())
+      else if (manager.Rating > this.GetClubRating())
       {
         PlayStyle playStyle = this._squadController.GetSquadsPrefferedPlayStyle();
-        if ((int) playStyle == staffMember1.PreferredPlaystyle)
+        if ((int) playStyle == manager.PreferredPlaystyle)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerLikesManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerLikesManager, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           DataManager.Instance.CurrentUser.PlayerLikesManagerMessageShown = week;
           return;
         }
@@ -1536,7 +1536,7 @@ public class Club
       int num1 = 0;
       for (int index = 0; index < players.Count; ++index)
       {
-        if ((int) players[index].PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+        if ((int) players[index].PreferredPlaystyle != coach.PreferredPlaystyle)
           ++num1;
       }
       if (num1 > 0)
@@ -1545,11 +1545,11 @@ public class Club
         int num3 = 0;
         for (int index = 0; index < players.Count; ++index)
         {
-          if ((int) players[index].PreferredPlaystyle != staffMember3.PreferredPlaystyle)
+          if ((int) players[index].PreferredPlaystyle != coach.PreferredPlaystyle)
           {
             if (num2 == num3)
             {
-              PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach, ScriptLocalization.ButtonOkay, ScriptLocalization.CoachesProfile, 0, (int) players[index].PlayerID, staffMember3.StaffID, -1, false);
+              PanelManager.Instance.ShowTickerTapeMessage((object) assistantManager, TickerTapeEntry.TickerTapePanelType.PlayerDislikesCoach, ScriptLocalization.ButtonOkay, ScriptLocalization.CoachesProfile, 0, (int) players[index].PlayerID, coach.StaffID, -1, false);
               DataManager.Instance.CurrentUser.PlayerDoesntLikeCoachMessageShown = week;
               return;
             }
@@ -1560,12 +1560,12 @@ public class Club
     }
     if (DataManager.Instance.CurrentUser.PlayerLikesCoachMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerLikesCoachMessageShown + 7 <= week)
     {
-      if (staffMember3.Rating >= this.GetClubRating())
+      if (coach.Rating >= this.GetClubRating())
       {
         int num4 = 0;
         for (int index = 0; index < players.Count; ++index)
         {
-          if ((int) players[index].PreferredPlaystyle == staffMember3.PreferredPlaystyle)
+          if ((int) players[index].PreferredPlaystyle == coach.PreferredPlaystyle)
             ++num4;
         }
         if (num4 > 0)
@@ -1574,7 +1574,7 @@ public class Club
           int num6 = 0;
           for (int index = 0; index < players.Count; ++index)
           {
-            if ((int) players[index].PreferredPlaystyle == staffMember3.PreferredPlaystyle)
+            if ((int) players[index].PreferredPlaystyle == coach.PreferredPlaystyle)
             {
               if (num5 == num6)
               {
@@ -1605,7 +1605,7 @@ public class Club
       int num2 = 0;
       for (int index = 0; index < players.Count; ++index)
       {
-        if ((int) players[index].PreferredPlaystyle == staffMember1.PreferredPlaystyle)
+        if ((int) players[index].PreferredPlaystyle == manager.PreferredPlaystyle)
         {
           ++num1;
           if (firstStringPlayers.Contains(players[index]))
@@ -1618,11 +1618,11 @@ public class Club
         int num4 = 0;
         for (int index = 0; index < firstStringPlayers.Count; ++index)
         {
-          if ((int) firstStringPlayers[index].PreferredPlaystyle == staffMember1.PreferredPlaystyle)
+          if ((int) firstStringPlayers[index].PreferredPlaystyle == manager.PreferredPlaystyle)
           {
             if (num3 == num4)
             {
-              PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.PlayerLikesManagerStyle, (string) null, ScriptLocalization.ButtonOkay, 0, staffMember1.StaffID, -1, -1, false);
+              PanelManager.Instance.ShowTickerTapeMessage((object) firstStringPlayers[index], TickerTapeEntry.TickerTapePanelType.PlayerLikesManagerStyle, (string) null, ScriptLocalization.ButtonOkay, 0, manager.StaffID, -1, -1, false);
               DataManager.Instance.CurrentUser.PlayerLikesManagerStyleMessageShown = week;
               return;
             }
@@ -1633,26 +1633,26 @@ public class Club
     }
     if (!ConstructionController.AnyJobExists(this.ClubID) && (date.Month > 7 || date.Month < 5) && ((DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown == 0 || DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown + 13 <= week) && (double) this.GetFacilitiesReputation() < 3.0))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerUpgradeRequest, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerUpgradeRequest, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
       DataManager.Instance.CurrentUser.ManagerFacilitiesMessageShown = week;
       return;
     }
     if (this.CanIncreaseFanbase() && (date.Month <= 5 || date.Month > 9) && (DataManager.Instance.CurrentUser.FanbaseBoostRequestShown == 0 || DataManager.Instance.CurrentUser.FanbaseBoostRequestShown + 13 <= week))
     {
-      Staff staffMember4 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember4 != null && (float) this.GetTicketDemand() / (float) this.GetCapacity(false) < 0.699999988079071)
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (commercialManager != null && (float) this.GetTicketDemand() / (float) this.GetCapacity(false) < 0.699999988079071)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.FanBoostRequest, ScriptLocalization.NotNow, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FanbaseIncrease), -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.FanBoostRequest, ScriptLocalization.NotNow, ScriptLocalization.BtnYes, 0, StoreManager.GetBasePrice(StoreManager.PurchaseID.FanbaseIncrease), -1, -1, false);
         DataManager.Instance.CurrentUser.FanbaseBoostRequestShown = week;
         return;
       }
     }
     if (!ConstructionController.JobExists(this.ClubID, ConstructionType.facilities) && this.FacilitiesLevel < this.GetStadiumTier() && (date.Month > 8 || date.Month < 5) && (DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown == 0 || DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown + 13 <= week))
     {
-      Staff staffMember4 = this.GetStaffMember(StaffType.CommercialManager);
-      if (staffMember4 != null)
+      Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+      if (commercialManager != null)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.UpgradeFacReq, ScriptLocalization.NotNow, ScriptLocalization.ViewFacilities, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.UpgradeFacReq, ScriptLocalization.NotNow, ScriptLocalization.ViewFacilities, 0, -1, -1, -1, false);
         DataManager.Instance.CurrentUser.UpgradeStadiumFacilitiesRequestShown = week;
         return;
       }
@@ -1660,18 +1660,18 @@ public class Club
     num = UnityEngine.Random.Range(0, 100);
     if (date.Month != 7 && !ConstructionController.JobExists(this.ClubID, ConstructionType.trainingGround) && (this.TrainingLevel < this.GetStadiumTier() && week % 3 == 0) && num < 10)
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerTrainingGroundPoor, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerTrainingGroundPoor, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
       return;
     }
     num = UnityEngine.Random.Range(0, 100);
     if (!ConstructionController.JobExists(this.ClubID, ConstructionType.academy) && this.YouthLevel < this.GetStadiumTier() && ((week + 1) % 3 == 0 && num < 10))
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerYouthFacToPoor, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerYouthFacToPoor, ScriptLocalization.ButtonOkay, ScriptLocalization.Training_Ground, 0, -1, -1, -1, false);
       return;
     }
-    if ((double) staffMember1.Rating > (double) this.GetClubRating() + 3.0)
+    if ((double) manager.Rating > (double) this.GetClubRating() + 3.0)
     {
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerSquadBelow, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerSquadBelow, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, -1, -1, -1, false);
       return;
     }
     if (DataManager.Instance.CurrentUser.PlayerSquadNotGoodEnoughMessageShown == 0 || DataManager.Instance.CurrentUser.PlayerSquadNotGoodEnoughMessageShown + 9 <= week)
@@ -1706,8 +1706,8 @@ public class Club
       int num1 = 0;
       for (int index = 1; index < 7; ++index)
       {
-        Staff staffMember4 = this.GetStaffMember((StaffType) index);
-        if ((float) staffMember4.Rating < (float) staffMember1.Rating - 5f && staffMember4.GetRemainingContractDays() >= staffMember4.GetDaysToContractDeadline())
+        Staff staff = this.GetStaffMember((StaffType) index);
+        if ((float) staff.Rating < (float) manager.Rating - 5f && staff.GetRemainingContractDays() >= staff.GetDaysToContractDeadline())
           ++num1;
       }
       if (num1 <= 0)
@@ -1716,12 +1716,12 @@ public class Club
       int num3 = 0;
       for (int index = 1; index < 7; ++index)
       {
-        Staff staffMember4 = this.GetStaffMember((StaffType) index);
-        if ((float) staffMember4.Rating < (float) staffMember1.Rating - 5f && staffMember4.GetRemainingContractDays() >= staffMember4.GetDaysToContractDeadline())
+        Staff staff = this.GetStaffMember((StaffType) index);
+        if ((float) staff.Rating < (float) manager.Rating - 5f && staff.GetRemainingContractDays() >= staff.GetDaysToContractDeadline())
         {
           if (num2 == num3)
           {
-            PanelManager.Instance.ShowTickerTapeMessage((object) staffMember4, TickerTapeEntry.TickerTapePanelType.StaffWantsTraining, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetStaffTrainingPrice(staffMember4), -1, -1, false);
+            PanelManager.Instance.ShowTickerTapeMessage((object) staff, TickerTapeEntry.TickerTapePanelType.StaffWantsTraining, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 0, StoreManager.GetStaffTrainingPrice(staff), -1, -1, false);
             break;
           }
           ++num3;
@@ -1808,7 +1808,7 @@ public class Club
         {
           for (int index1 = 0; index1 < 8; ++index1)
           {
-            List<CompetitionManager.CupEntry> list = CompetitionManager.GetChampionsLeagueGroup(index1 + 1).OrderByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.points)).ThenByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.goalDiff)).ThenByDescending<CompetitionManager.CupEntry, int>((Func<CompetitionManager.CupEntry, int>) (c => c._info.goalsFor)).ToList<CompetitionManager.CupEntry>();
+            List<CompetitionManager.CupEntry> list = CompetitionManager.GetChampionsLeagueGroup(index1 + 1).OrderByDescending<CompetitionManager.CupEntry, int>(c => c._info.points).ThenByDescending<CompetitionManager.CupEntry, int>(c => c._info.goalDiff).ThenByDescending<CompetitionManager.CupEntry, int>(c => c._info.goalsFor).ToList<CompetitionManager.CupEntry>();
             if (list != null && list.Count > 0)
             {
               for (int index2 = 0; index2 < list.Count; ++index2)
@@ -1830,21 +1830,21 @@ public class Club
         {
           if (fixture.Replay >= 0)
           {
-            Club club = (Club) null;
-            Fixture fixture1 = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find((Predicate<Fixture>) (f => f.GameId == fixture.Replay));
-            if (fixture1 != null)
+            Club loser = null;
+            Fixture otherLeg = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID).Find(f => f.GameId == fixture.Replay);
+            if (otherLeg != null)
             {
-              int num1 = fixture._homeScore + fixture1._awayScore;
-              int num2 = fixture._awayScore + fixture1._homeScore;
-              if (num1 > num2)
-                club = fixture._awayTeam;
-              else if (num2 > num1)
-                club = fixture._homeTeam;
-              else if (fixture1._awayScore > fixture._awayScore)
-                club = fixture._awayTeam;
-              else if (fixture._awayScore > fixture1._awayScore)
-                club = fixture._homeTeam;
-              if (club == this)
+              int homeAggregate = fixture._homeScore + otherLeg._awayScore;
+              int awayAggregate = fixture._awayScore + otherLeg._homeScore;
+              if (homeAggregate > awayAggregate)
+                loser = fixture._awayTeam;
+              else if (awayAggregate > homeAggregate)
+                loser = fixture._homeTeam;
+              else if (otherLeg._awayScore > fixture._awayScore)
+                loser = fixture._awayTeam;
+              else if (fixture._awayScore > otherLeg._awayScore)
+                loser = fixture._homeTeam;
+              if (loser == this)
                 Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.TeamLosesInSemiFinalOfAnyCup, -1, fixture.CompetitionID, -1, 1);
             }
           }
@@ -1896,8 +1896,8 @@ public class Club
             List<Fixture> competition = FixtureManager.GetAllFixturesForCompetition(fixture.CompetitionID);
             if (competition != null && competition.Count == 2 && (competition[0] != null && competition[1] != null) && (competition[0]._played && competition[1]._played))
             {
-              Club club1 = (Club) null;
-              Club club2 = (Club) null;
+              Club club1 = null;
+              Club club2 = null;
               if (competition[0]._homeScore + competition[1]._awayScore > competition[0]._awayScore + competition[1]._homeScore)
               {
                 if (competition[0]._homeTeam.Tier > competition[0]._awayTeam.Tier)
@@ -1967,15 +1967,15 @@ public class Club
     Fixture todaysFixture = GameManager.Instance.GetTodaysFixture();
     MatchStats teamStats1 = todaysFixture.GetTeamStats(true);
     MatchStats teamStats2 = todaysFixture.GetTeamStats(false);
-    Staff staffMember1 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.Physiotherapist);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff physio = this.GetStaffMember(StaffType.Physiotherapist);
     if (result == 1)
       RewardsList.NewReward(Reward.RewardType.MatchWin, 0);
-    Club club;
+    Club opponent;
     if (todaysFixture._homeTeam == this)
-      club = todaysFixture._awayTeam;
+      opponent = todaysFixture._awayTeam;
     else if (todaysFixture._awayTeam == this)
-      club = todaysFixture._homeTeam;
+      opponent = todaysFixture._homeTeam;
     else
       return;
     int ourRank;
@@ -1983,33 +1983,33 @@ public class Club
     if (todaysFixture.CompetitionID.Length == 3)
     {
       ourRank = this.GetCurrentRank();
-      opponentRank = club.GetCurrentRank();
+      opponentRank = opponent.GetCurrentRank();
     }
     else
     {
       ourRank = 100 - this.GetClubRating();
-      opponentRank = 100 - club.GetClubRating();
+      opponentRank = 100 - opponent.GetClubRating();
     }
-    this.CheckForCompetitionMessages(result, todaysFixture, ourRank, club, opponentRank);
+    this.CheckForCompetitionMessages(result, todaysFixture, ourRank, opponent, opponentRank);
     List<Player> lastStartingEleven = this._squadController.GetLastStartingEleven();
     List<Player> lastStartingSubs = this._squadController.GetLastStartingSubs();
     for (int index = 0; index < lastStartingEleven.Count; ++index)
     {
       if (lastStartingEleven[index].IsInjured() && (double) lastStartingEleven[index].GetEstimatedDaysLeftUntilRecovery() > 1.0)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingEleven[index].PlayerID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) physio, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingEleven[index].PlayerID, -1, -1, false);
         if (lastStartingEleven[index]._squadStatus == SquadStatus.FirstString && (double) lastStartingEleven[index].GetEstimatedDaysLeftUntilRecovery() > 30.0)
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingEleven[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingEleven[index]), -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingEleven[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingEleven[index]), -1, false);
       }
     }
     List<Player> players = this._squadController.GetPlayers();
-    int num3 = 0;
+    int injuredCount = 0;
     for (int index = 0; index < players.Count; ++index)
     {
       if (players[index].IsInjured())
-        ++num3;
+        ++injuredCount;
     }
-    if (num3 > 4 && (DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline == 0 || DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline + 4 <= DateManager.GetWeek()))
+    if (injuredCount > 4 && (DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline == 0 || DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline + 4 <= DateManager.GetWeek()))
     {
       Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ManagerBemonasInjuries, -1, (string) null, -1, 1);
       DataManager.Instance.CurrentUser.ManagerBemoansInjuriesHeadline = DateManager.GetWeek();
@@ -2018,9 +2018,9 @@ public class Club
     {
       if (lastStartingSubs[index].IsInjured() && (double) lastStartingSubs[index].GetEstimatedDaysLeftUntilRecovery() > 1.0)
       {
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingSubs[index].PlayerID, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) physio, TickerTapeEntry.TickerTapePanelType.PlayerInjured1, (string) null, ScriptLocalization.ButtonOkay, 1, (int) lastStartingSubs[index].PlayerID, -1, -1, false);
         if (lastStartingSubs[index]._squadStatus == SquadStatus.FirstString && (double) lastStartingSubs[index].GetEstimatedDaysLeftUntilRecovery() > 30.0)
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingSubs[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingSubs[index]), -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerRequestPlayerRehab, ScriptLocalization.BtnNo, ScriptLocalization.BtnYes, 3, (int) lastStartingSubs[index].PlayerID, StoreManager.GetPlayerRehabPrice(lastStartingSubs[index]), -1, false);
       }
     }
     if (this.GetGamesPlayed() > 0 && this.GetGamesPlayed() % 8 == 0 && DataManager.Instance.CurrentUser.GetTimeInCurrentJob() > 7)
@@ -2028,23 +2028,23 @@ public class Club
       List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 6);
       if (fixturesForClub.Count >= 6)
       {
-        int num4 = 0;
+        int points = 0;
         for (int index = 0; index < fixturesForClub.Count; ++index)
         {
           if (fixturesForClub[index].GetWinner() == this)
-            num4 += 3;
+            points += 3;
           else if (fixturesForClub[index].GetWinner() == null)
-            ++num4;
+            ++points;
         }
-        if (num4 < 6)
+        if (points < 6)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardConcernedWithForm, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
-        else if (num4 > 11)
+        else if (points > 11)
           PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardPleasedWithForm, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
-        if (num4 < 5)
+        if (points < 5)
           MatchDayPrePressConference.SetPendingPreMatchQuestion(MatchDayPrePressConference.PreConferenceType.Points2, -1);
-        else if (num4 < 8)
+        else if (points < 8)
           MatchDayPrePressConference.SetPendingPreMatchQuestion(MatchDayPrePressConference.PreConferenceType.Points1, -1);
-        if (num4 < 5)
+        if (points < 5)
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.FansUnrest, -1, (string) null, -1, 1);
       }
     }
@@ -2053,15 +2053,15 @@ public class Club
       List<Fixture> fixturesForClub = FixtureManager.GetLastXFixturesForClub(this.ClubID, 10);
       if (fixturesForClub.Count >= 10)
       {
-        int num4 = 0;
+        int goals = 0;
         for (int index = 0; index < fixturesForClub.Count; ++index)
         {
           if (fixturesForClub[index]._homeTeam == this)
-            num4 += fixturesForClub[index]._homeScore;
+            goals += fixturesForClub[index]._homeScore;
           else if (fixturesForClub[index]._awayTeam == this)
-            num4 += fixturesForClub[index]._awayScore;
+            goals += fixturesForClub[index]._awayScore;
         }
-        if (num4 < 8)
+        if (goals < 8)
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.BoringFootball, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.BoringFootballHeadline = DateManager.GetWeek();
@@ -2072,24 +2072,24 @@ public class Club
     {
       case 1:
         if (ourRank > opponentRank + 17)
-          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ExceptionalResult, club.ClubID, (string) null, -1, 1);
+          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.ExceptionalResult, opponent.ClubID, (string) null, -1, 1);
         if (ourRank <= opponentRank + 10)
           break;
-        PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerLadsPerformedWell, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+        PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerLadsPerformedWell, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
         return;
       case -1:
         if (ourRank < opponentRank - 17)
-          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorResult1, club.ClubID, (string) null, -1, 1);
+          Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorResult1, opponent.ClubID, (string) null, -1, 1);
         DateTime date = DateManager.GetDate();
-        int num5 = UnityEngine.Random.Range(0, 100);
-        if (num5 < 20 && date.Month > 7)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < 20 && date.Month > 7)
         {
           int index = UnityEngine.Random.Range(0, 4);
-          List<Player> list = Enumerable.ToList<Player>(Enumerable.OrderBy<Player, float>((IEnumerable<Player>) lastStartingEleven, (Func<Player, float>) (p => p.Overall)));
+          List<Player> list = Enumerable.ToList<Player>(Enumerable.OrderBy<Player, float>(lastStartingEleven, p => p.Overall));
           PanelManager.Instance.ShowTickerTapeMessage((object) list[list.Count - (index + 1)], TickerTapeEntry.TickerTapePanelType.PlayerMoansAboutPlayer, ScriptLocalization.ButtonOkay, ScriptLocalization.Squad, 0, (int) list[0].PlayerID, -1, -1, false);
           return;
         }
-        if (staffMember1 != null && (double) staffMember1.Morale < 35.0 && lastStartingEleven != null && lastStartingEleven.Count > 0)
+        if (manager != null && (double) manager.Morale < 35.0 && lastStartingEleven != null && lastStartingEleven.Count > 0)
         {
           int index = UnityEngine.Random.Range(0, lastStartingEleven.Count);
           PanelManager.Instance.ShowTickerTapeMessage((object) lastStartingEleven[index], TickerTapeEntry.TickerTapePanelType.ManagersMoodNotHelping, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 2, -1, -1, -1, false);
@@ -2097,20 +2097,20 @@ public class Club
         }
         if (ourRank < opponentRank - 7 && ourRank >= opponentRank - 10)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithPerformance, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithPerformance, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           return;
         }
         if (ourRank < opponentRank - 10)
         {
-          PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithAttitude, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
+          PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerNotHappyWithAttitude, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
           return;
         }
-        if ((int) this.PlayingStyle == 1 && (staffMember1.GetPreferredPlaystyle(false) == 2 || staffMember1.GetPreferredPlaystyle(false) == 3) && (this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline + 9 <= DateManager.GetWeek())))
+        if ((int) this.PlayingStyle == 1 && (manager.GetPreferredPlaystyle(false) == 2 || manager.GetPreferredPlaystyle(false) == 3) && (this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline + 9 <= DateManager.GetWeek())))
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorStyleNotPassing, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.PoorStyleNotPassingHeadline = DateManager.GetWeek();
         }
-        if (((int) this.PlayingStyle == 2 || (int) this.PlayingStyle == 3) && (staffMember1.GetPreferredPlaystyle(false) == 1 && this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline + 9 <= DateManager.GetWeek())))
+        if (((int) this.PlayingStyle == 2 || (int) this.PlayingStyle == 3) && (manager.GetPreferredPlaystyle(false) == 1 && this.GetCurrentRank() > this.ExpectedRank + 4 && (DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline == 0 || DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline + 9 <= DateManager.GetWeek())))
         {
           Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.PoorStyleNotLongBallDirect, -1, (string) null, -1, 1);
           DataManager.Instance.CurrentUser.PoorStyleNotLongBallDirectHeadline = DateManager.GetWeek();
@@ -2120,16 +2120,16 @@ public class Club
     }
     if (result != 0 && result != -1 || ourRank >= opponentRank)
       return;
-    int num6 = 0;
+    int injuries = 0;
     List<Player> players1 = this._squadController.GetPlayers();
     for (int index = 0; index < players1.Count; ++index)
     {
       if (players1[index].IsInjured())
-        ++num6;
+        ++injuries;
     }
-    if (num6 <= 3)
+    if (injuries <= 3)
       return;
-    PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries, ScriptLocalization.ButtonOkay, ScriptLocalization.InjuredList, 0, -1, -1, -1, false);
+    PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerMoanInjuries, ScriptLocalization.ButtonOkay, ScriptLocalization.InjuredList, 0, -1, -1, -1, false);
   }
 
   public void FindLoanTargetsForProspects()
@@ -2151,26 +2151,26 @@ public class Club
     Staff staffMember = this.GetStaffMember(StaffType.Manager);
     List<Player> players = this._squadController.GetPlayers();
     List<Player> firstStringPlayers = this._squadController.GetFirstStringPlayers();
-    int num = 0;
+    int terminationRequests = 0;
     if (players.Count < 20)
       return;
     for (int index = 0; index < players.Count; ++index)
     {
-      if (!players[index].IsOnLoan() && players[index]._squadStatus == SquadStatus.Surplus && ((double) players[index].GetRemainingContractMonths() < 12.0 && players.Count - num >= 20))
+      if (!players[index].IsOnLoan() && players[index]._squadStatus == SquadStatus.Surplus && ((double) players[index].GetRemainingContractMonths() < 12.0 && players.Count - terminationRequests >= 20))
       {
         if (!players[index].IsTransferListed())
           players[index].TransferListPlayer(players[index].GetMinTransferFee(true));
         PanelManager.Instance.ShowTickerTapeMessage((object) staffMember, TickerTapeEntry.TickerTapePanelType.ManagerPlayerTerminateRequest, ScriptLocalization.Decline, ScriptLocalization.PROCEED, 0, (int) players[index].PlayerID, this._squadController.GetDefaultSeverence(players[index]), -1, false);
-        ++num;
+        ++terminationRequests;
       }
     }
   }
 
   public void SetupNewClubMessage(bool switchedFromAnotherClub)
   {
-    Staff staffMember1 = this.GetStaffMember(StaffType.CommercialManager);
-    Staff staffMember2 = this.GetStaffMember(StaffType.Manager);
-    Staff staffMember3 = this.GetStaffMember(StaffType.Scout);
+    Staff commercialManager = this.GetStaffMember(StaffType.CommercialManager);
+    Staff manager = this.GetStaffMember(StaffType.Manager);
+    Staff scout = this.GetStaffMember(StaffType.Scout);
     if (switchedFromAnotherClub)
     {
       if (DataManager.Instance.CurrentUser._playerClubRecords != null && DataManager.Instance.CurrentUser._playerClubRecords.Count > 0 && DataManager.Instance.CurrentUser._playerClubRecords[DataManager.Instance.CurrentUser._playerClubRecords.Count - 1] != null)
@@ -2181,11 +2181,11 @@ public class Club
     }
     else
       Newspaper.SetPendingNewspaper(Newspaper.NewsPaperHeadline.YouAppointed, -1, (string) null, -1, 0);
-    PanelManager.Instance.ShowTickerTapeMessage((object) staffMember1, TickerTapeEntry.TickerTapePanelType.ComManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.CommercialProfile, 14, -1, -1, -1, false);
-    if (staffMember2 == null || staffMember2.StaffID == -1)
+    PanelManager.Instance.ShowTickerTapeMessage((object) commercialManager, TickerTapeEntry.TickerTapePanelType.ComManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.CommercialProfile, 14, -1, -1, -1, false);
+    if (manager == null || manager.StaffID == -1)
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.NoManagerIntroduction, (string) null, ScriptLocalization.ButtonOkay, 3, -1, -1, -1, false);
     else
-      PanelManager.Instance.ShowTickerTapeMessage((object) staffMember2, TickerTapeEntry.TickerTapePanelType.ManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 3, -1, -1, -1, false);
+      PanelManager.Instance.ShowTickerTapeMessage((object) manager, TickerTapeEntry.TickerTapePanelType.ManagerIntroduction, ScriptLocalization.ButtonOkay, ScriptLocalization.ManagerProfile, 3, -1, -1, -1, false);
     if (this.IsCustomClub())
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.CustomClubIntro, (string) null, ScriptLocalization.ButtonOkay, 0, -1, -1, -1, false);
     else
@@ -2200,8 +2200,8 @@ public class Club
       PanelManager.Instance.ShowTickerTapeMessage((object) this, TickerTapeEntry.TickerTapePanelType.BoardIntroductionadvice, (string) null, ScriptLocalization.ButtonOkay, 4, -1, -1, -1, false);
     for (int index = 0; index < 7; ++index)
     {
-      Staff staffMember4 = this.GetStaffMember((StaffType) index);
-      if (staffMember4 == null || staffMember4.StaffID == -1)
+      Staff staff = this.GetStaffMember((StaffType) index);
+      if (staff == null || staff.StaffID == -1)
         StaffTransferMarket.SetUpStaffApplicants((StaffType) index);
     }
     if (DateManager.GetDate().Month != 6)
@@ -2225,7 +2225,7 @@ public class Club
   {
     float num = 0.0f + (float) (((double) this.GetCurrentLeague().GetAverageSquadRating() - (double) this.GetClubRating()) * 5.0) + (float) ((2 - (int) this.GetExpectedFinish() % 6) * 5) + (float) (((double) this.GetCurrentLeague().GetAverageSquadRating() - (double) this.GetStaffRating()) * 2.0) + (float) ((this._financeController.FinancialHealth - 3) * 5);
     float f = (float) ((double) num * 1.25);
-    UnityEngine.Debug.Log((object) (this.ClubName + " difficulty: " + (50f + f).ToString()));
+    UnityEngine.Debug.Log(this.ClubName + " difficulty: " + (50f + f).ToString());
     return (int) Mathf.Clamp(f + 50f, 1f, 100f);
   }
 
